@@ -1,0 +1,585 @@
+using System;
+using System.Collections.Generic;
+using System.CodeDom;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Media;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+using Newtonsoft.Json;
+using WebSocket4Net;
+using SuperSocket.ClientEngine;
+
+using System.ComponentModel.Design;
+using System.Threading;
+using System.Threading.Tasks;
+using Microsoft.Win32;
+using System.Security.Permissions;
+using System.Drawing.Drawing2D;
+using System.ComponentModel.Design.Serialization;
+
+namespace App
+{
+    public partial class MainForm : System.Windows.Forms.Form
+    {
+        private WebSocket MainSocket;
+        private WebSocket TickSocket;
+        public bool IsMainConnected;
+        public bool IsTickConnected;
+        public int MaxRetries;
+        public int RetryCount;
+        public bool IsLoggedIn;
+        public bool IsTickStreaming;
+        public bool IsReconnecting;
+        public bool IsClosing;
+        private IContainer components;
+        private ToolStripPanel BottomToolStripPanel;
+        private ToolStripPanel TopToolStripPanel;
+        private ToolStripPanel RightToolStripPanel;
+        private ToolStripPanel LeftToolStripPanel;
+        private ToolStripContentPanel ContentPanel;
+        public TextBox AmountTextBox;
+        private ComboBox ComboBox1;
+        private NumericUpDown NumericUpDown1;
+        private ComboBox ComboBox2;
+        private Button Button1;
+        private Button Button2;
+        private Button Button3;
+        private Button Button4;
+        private Label Label1;
+        private Panel Panel1;
+        private TextBox TextBox1;
+        private TextBox TextBox2;
+        private TextBox TextBox3;
+        private TextBox TextBox4;
+        private TextBox TextBox5;
+        private TextBox TextBox6;
+        private TextBox TextBox7;
+        private TextBox TextBox8;
+        private TextBox TextBox9;
+        private TextBox TextBox10;
+        private TextBox TextBox11;
+        private TextBox TextBox12;
+        private TextBox TextBox13;
+        private TextBox TextBox14;
+        private Label Label2;
+        private Button MainConnectButton;
+        private TabControl MainTabControl;
+        private Button Button5;
+        private TextBox TextBox15;
+        private NumericUpDown NumericUpDown2;
+        private ComboBox AccountComboBox;
+        private TextBox TokenTextBox;
+        public System.Windows.Forms.Timer RefreshTimer;
+        public TabPage TradeTab;
+        public TabPage HistoryTab;
+        public ListBox LogListBox;
+        private TabPage TabPage1;
+        private Button Button6;
+        public RadioButton OptionRadio01;
+        public RadioButton OptionRadio02;
+        public RadioButton OptionRadio03;
+        public RadioButton OptionRadio04;
+        public RadioButton OptionRadio05;
+        public RadioButton OptionRadio06;
+        public RadioButton OptionRadio07;
+        public RadioButton OptionRadio08;
+        public RadioButton OptionRadio09;
+        public RadioButton OptionRadio10;
+        public RadioButton OptionRadio11;
+        public RadioButton OptionRadio12;
+        public RadioButton OptionRadio13;
+        public RadioButton OptionRadio14;
+        private NumericUpDown NumericUpDown3;
+        private NumericUpDown NumericUpDown4;
+        private TextBox TextBox16;
+        private Button Button7;
+        private Button Button8;
+        private NumericUpDown NumericUpDown5;
+        private Button Button9;
+        public DataGridView HistoryGrid;
+        private TabPage TabPage2;
+        private TextBox TextBox17;
+        private Button TickConnectButton;
+        private Button Button10;
+        private Label Label3;
+        private Label Label4;
+        private TextBox TickTokenTextBox;
+        private Label Label5;
+        private NumericUpDown NumericUpDown6;
+        private NumericUpDown NumericUpDown7;
+        private Label Label6;
+        private TextBox TextBox18;
+        private TextBox TextBox19;
+        public ListBox SymbolListBox;
+        private DataGridViewTextBoxColumn Column1;
+        private DataGridViewTextBoxColumn Column2;
+        private DataGridViewTextBoxColumn Column3;
+        private DataGridViewTextBoxColumn Column4;
+        private DataGridViewTextBoxColumn Column5;
+        private DataGridViewTextBoxColumn Column6;
+        private DataGridViewTextBoxColumn Column7;
+        private DataGridViewTextBoxColumn Column8;
+
+        [DllImport("wininet.dll", EntryPoint = "InternetCheckConnection", SetLastError = true)]
+        private static extern bool CheckInternetConnection(string url, long flags, long reserved);
+
+        public string AuthToken = StringDecoder.Decode("");
+        public string Balance = StringDecoder.Decode("");
+        public string CurrencyCode = StringDecoder.Decode("");
+        public string AccountId = StringDecoder.Decode("");
+        public string ContractId = StringDecoder.Decode("");
+        public string PrimaryToken = StringDecoder.Decode("");
+        public string SecondaryToken = StringDecoder.Decode("");
+        private string WorkingText = StringDecoder.Decode("");
+        public string SymbolName = StringDecoder.Decode("");
+        public string Longcode = StringDecoder.Decode("");
+        public string ResultText = StringDecoder.Decode("");
+        private FileSystemWatcher FileWatcher = new FileSystemWatcher();
+        private ProfileForm ProfileWindow = new ProfileForm();
+        private ConnectionCheckForm ConnectionCheckWindow = new ConnectionCheckForm();
+        private AboutForm AboutWindow = new AboutForm();
+
+        public MainForm()
+        {
+            this.InitializeComponent();
+        }
+
+        private static double ParseDouble(string value)
+        {
+            string text = value.Trim(new char[]
+			{
+				'(',
+				')',
+				' '
+			});
+            double result = 0.0;
+            System.Globalization.NumberFormatInfo format = new System.Globalization.NumberFormatInfo();
+            if (double.TryParse(text, System.Globalization.NumberStyles.Float, format, out result))
+            {
+                return result;
+            }
+            if (format.NumberDecimalSeparator == StringDecoder.Decode("-"))
+            {
+                format.NumberDecimalSeparator = StringDecoder.Decode("/");
+            }
+            else if (format.NumberDecimalSeparator == StringDecoder.Decode("/"))
+            {
+                format.NumberDecimalSeparator = StringDecoder.Decode("-");
+            }
+            if (double.TryParse(text, System.Globalization.NumberStyles.Float, format, out result))
+            {
+                return result;
+            }
+            return -1.0;
+        }
+        private void OnMainSocketOpened(object sender, EventArgs e)
+        {
+            try
+            {
+                this.IsLoggedIn = true;
+                Action logAction;
+                if ((logAction = ActionCache.CachedLogEmptyErrorA) == null)
+                {
+                    logAction = (ActionCache.CachedLogEmptyErrorA = new Action(ActionCache.Instance.LogEmptyErrorA));
+                }
+                this.Invoke(logAction);
+                this.Invoke(new Action(this.SendPrimaryToken));
+            }
+            catch (Exception ex)
+            {
+                ErrorLogger errorLogger = new ErrorLogger();
+                errorLogger.Error = ex;
+                this.Invoke(new Action(errorLogger.LogError));
+            }
+        }
+        private void OnTickSocketOpened(object sender, EventArgs e)
+        {
+            try
+            {
+                this.IsTickStreaming = true;
+                Action logAction;
+                if ((logAction = ActionCache.CachedLogEmptyStatusA) == null)
+                {
+                    logAction = (ActionCache.CachedLogEmptyStatusA = new Action(ActionCache.Instance.LogEmptyStatusA));
+                }
+                this.Invoke(logAction);
+                this.Invoke(new Action(this.SendSecondaryToken));
+            }
+            catch (Exception ex)
+            {
+                StatusErrorLogger errorLogger = new StatusErrorLogger();
+                errorLogger.Error = ex;
+                this.Invoke(new Action(errorLogger.LogStatusError));
+            }
+        }
+        private void OnMainSocketError(object sender, SuperSocket.ClientEngine.ErrorEventArgs e)
+        {
+            MainSocketErrorHolder errorHolder = new MainSocketErrorHolder();
+            errorHolder.ErrorArgs = e;
+            try
+            {
+                this.Invoke(new Action(errorHolder.LogSocketError));
+            }
+            catch
+            {
+            }
+        }
+        private void OnTickSocketError(object sender, SuperSocket.ClientEngine.ErrorEventArgs e)
+        {
+            SocketStatusLogger statusLogger = new SocketStatusLogger();
+            statusLogger.ErrorArgs = e;
+            try
+            {
+                this.Invoke(new Action(statusLogger.LogSocketStatus));
+            }
+            catch
+            {
+            }
+        }
+        private void OnMainSocketClosed(object sender, EventArgs e)
+        {
+            try
+            {
+                this.MainSocket.Dispose();
+                this.IsMainConnected = false;
+                Action logAction;
+                if ((logAction = ActionCache.CachedLogEmptyErrorB) == null)
+                {
+                    logAction = (ActionCache.CachedLogEmptyErrorB = new Action(ActionCache.Instance.LogEmptyErrorB));
+                }
+                this.Invoke(logAction);
+                if (!this.IsLoggedIn)
+                {
+                    this.MainConnectButton.Text = StringDecoder.Decode("");
+                    this.MainConnectButton.BackColor = Color.Red;
+                    switch (this.AccountComboBox.SelectedIndex)
+                    {
+                        case 0:
+                            this.AccountComboBox.Enabled = (this.AmountTextBox.Enabled = (this.TokenTextBox.Enabled = true));
+                            break;
+
+                        case 1:
+                            this.AccountComboBox.Enabled = (this.AmountTextBox.Enabled = (this.TokenTextBox.Enabled = true));
+                            break;
+                    }
+                }
+                else
+                {
+                    this.Invoke(new Action(this.ReloadAccountInfo));
+                }
+            }
+            catch (Exception ex)
+            {
+                ConnectionErrorLogger errorLogger = new ConnectionErrorLogger();
+                errorLogger.Error = ex;
+                this.Invoke(new Action(errorLogger.LogConnectionError));
+            }
+        }
+        private void OnTickSocketClosed(object sender, EventArgs e)
+        {
+            try
+            {
+                this.TickSocket.Dispose();
+                this.IsTickConnected = false;
+                Action logAction;
+                if ((logAction = ActionCache.CachedLogEmptyStatusB) == null)
+                {
+                    logAction = (ActionCache.CachedLogEmptyStatusB = new Action(ActionCache.Instance.LogEmptyStatusB));
+                }
+                this.Invoke(logAction);
+                if (!this.IsTickStreaming)
+                {
+                    this.TickConnectButton.Text = StringDecoder.Decode("");
+                    this.TickConnectButton.BackColor = Color.Red;
+                    this.TickTokenTextBox.Enabled = true;
+                }
+                else
+                {
+                    this.Invoke(new Action(this.ResyncTransactions));
+                }
+            }
+            catch (Exception ex)
+            {
+                ConnectionStatusLogger statusLogger = new ConnectionStatusLogger();
+                statusLogger.Error = ex;
+                this.Invoke(new Action(statusLogger.LogConnectionStatus));
+            }
+        }
+        private void OnMainSocketMessage(object sender, MessageReceivedEventArgs e)
+        {
+            MessageHandler handler = new MessageHandler();
+            handler.Owner = this;
+            handler.MessageArgs = e;
+            try
+            {
+                if (handler.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ")))
+                {
+                    Action logAction;
+                    if ((logAction = ActionCache.CachedLogEmptyErrorC) == null)
+                    {
+                        logAction = (ActionCache.CachedLogEmptyErrorC = new Action(ActionCache.Instance.LogEmptyErrorC));
+                    }
+                    this.Invoke(logAction);
+                    this.Invoke(new Action(handler.LogMessage));
+                }
+                if ((handler.MessageArgs.Message.Contains(StringDecoder.Decode("")) && !handler.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ"))))
+                {
+                    try
+                    {
+                        JsonConvert.DeserializeObject<AuthorizeResponse>(handler.MessageArgs.Message);
+                        Action logAction;
+                        if ((logAction = ActionCache.CachedLogEmptyErrorD) == null)
+                        {
+                            logAction = (ActionCache.CachedLogEmptyErrorD = new Action(ActionCache.Instance.LogEmptyErrorD));
+                        }
+                        this.Invoke(logAction);
+                        this.IsMainConnected = true;
+                        this.MainConnectButton.Text = StringDecoder.Decode("Wŷɭͱ");
+                        this.MainConnectButton.BackColor = Color.Green;
+                        switch (this.AccountComboBox.SelectedIndex)
+                        {
+                            case 0:
+                                this.AccountComboBox.Enabled = (this.AmountTextBox.Enabled = (this.TokenTextBox.Enabled = false));
+                                break;
+
+                            case 1:
+                                this.AccountComboBox.Enabled = (this.AmountTextBox.Enabled = (this.TokenTextBox.Enabled = false));
+                                break;
+                        }
+                        this.Invoke(new Action(this.SendPrimaryKeepAlive));
+                        this.Invoke(new Action(this.SendPrimaryHeartbeat));
+                    }
+                    catch (Exception ex)
+                    {
+                        ProposalErrorHolder errorHolder = new ProposalErrorHolder();
+                        errorHolder.Error = ex;
+                        this.Invoke(new Action(errorHolder.LogReceiveError));
+                    }
+                }
+                if ((handler.MessageArgs.Message.Contains(StringDecoder.Decode("")) && handler.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ"))))
+                {
+                    try
+                    {
+                        if (this.IsLoggedIn)
+                        {
+                            Action logAction;
+                            if ((logAction = ActionCache.CachedLogEmptyErrorE) == null)
+                            {
+                                logAction = (ActionCache.CachedLogEmptyErrorE = new Action(ActionCache.Instance.LogEmptyErrorE));
+                            }
+                            this.Invoke(logAction);
+                            this.IsLoggedIn = false;
+                            this.MainSocket.Close();
+                            this.LoadDataAsync();
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        AuthorizeErrorHolder errorHolder = new AuthorizeErrorHolder();
+                        errorHolder.Error = ex;
+                        this.Invoke(new Action(errorHolder.LogSendError));
+                    }
+                }
+                if ((handler.MessageArgs.Message.Contains(StringDecoder.Decode("")) && !handler.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ"))))
+                {
+                    try
+                    {
+                        BalanceHolder balanceHolder = new BalanceHolder();
+                        balanceHolder.Owner = handler;
+                        balanceHolder.Balance = JsonConvert.DeserializeObject<BalanceResponse>(balanceHolder.Owner.MessageArgs.Message);
+                        if (this.Balance == StringDecoder.Decode(""))
+                        {
+                            this.Balance = MainForm.ParseDouble(balanceHolder.Balance.balance.balance).ToString(StringDecoder.Decode("4ĭȲ̱"));
+                        }
+                        this.Invoke(new Action(balanceHolder.UpdateBalanceLabel));
+                        this.Invoke(new Action(balanceHolder.UpdateDifferenceLabel));
+                        this.Invoke(new Action(balanceHolder.LogBalance));
+                    }
+                    catch (Exception ex)
+                    {
+                        BalanceErrorHolder errorHolder = new BalanceErrorHolder();
+                        errorHolder.Error = ex;
+                        this.Invoke(new Action(errorHolder.LogCloseError));
+                    }
+                }
+                if (((handler.MessageArgs.Message.Contains(StringDecoder.Decode("")) && handler.MessageArgs.Message.Contains(StringDecoder.Decode(""))) && !handler.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ"))))
+                {
+                    try
+                    {
+                        TransactionHolder transactionHolder = new TransactionHolder();
+                        transactionHolder.Owner = handler;
+                        transactionHolder.Transaction = JsonConvert.DeserializeObject<TransactionResponse>(transactionHolder.Owner.MessageArgs.Message);
+                        if (transactionHolder.Transaction.transaction.longcode.Contains(StringDecoder.Decode("")))
+                        {
+                            transactionHolder.Symbol = StringDecoder.Decode("GłɎ͍");
+                        }
+                        else
+                        {
+                            transactionHolder.Symbol = StringDecoder.Decode("Sŗɕ");
+                        }
+                        this.Invoke(new Action(transactionHolder.LogTransaction));
+                        string contractId = transactionHolder.Transaction.transaction.contract_id;
+                        transactionHolder.Text = MainForm.ParseDouble(transactionHolder.Transaction.transaction.balance).ToString(StringDecoder.Decode("4ĭȲ̱"));
+                        this.Invoke(new Action(transactionHolder.ShowText));
+                        transactionHolder.Amount = MainForm.ParseDouble(transactionHolder.Transaction.transaction.amount).ToString(StringDecoder.Decode("4ĭȲ̱"));
+                        if (this.HistoryGrid.RowCount > 0)
+                        {
+                            GridCellUpdater cellUpdater = new GridCellUpdater();
+                            cellUpdater.Summary = transactionHolder;
+                            cellUpdater.Column = 0;
+                            while (cellUpdater.Column < this.HistoryGrid.RowCount)
+                            {
+                                if (this.HistoryGrid[1, cellUpdater.Column].Value.ToString().Contains(contractId))
+                                {
+                                    this.HistoryGrid.Invoke(new Action(cellUpdater.SetCellValue));
+                                    if ((cellUpdater.Summary.Amount.ToString() == StringDecoder.Decode("4įȲ̱")) || (cellUpdater.Summary.Amount.ToString() == StringDecoder.Decode("4ĭȲ̱")))
+                                    {
+                                        this.HistoryGrid.Invoke(new Action(cellUpdater.MarkCellRed));
+                                    }
+                                    else
+                                    {
+                                        this.HistoryGrid.Invoke(new Action(cellUpdater.MarkCellGreen));
+                                    }
+                                }
+                                cellUpdater.Column += 1;
+                            }
+                            this.HistoryGrid.Invoke(new Action(this.ScrollToLastRow));
+                        }
+                        else
+                        {
+                            Action logAction;
+                            if ((logAction = ActionCache.CachedLogEmptyErrorF) == null)
+                            {
+                                logAction = (ActionCache.CachedLogEmptyErrorF = new Action(ActionCache.Instance.LogEmptyErrorF));
+                            }
+                            this.Invoke(logAction);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        OpenErrorLogger errorLogger = new OpenErrorLogger();
+                        errorLogger.Error = ex;
+                        this.Invoke(new Action(errorLogger.LogOpenError));
+                    }
+                }
+                if ((handler.MessageArgs.Message.Contains(StringDecoder.Decode("")) && !handler.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ"))))
+                {
+                    try
+                    {
+                        BuyBalanceUpdater buyUpdater = new BuyBalanceUpdater();
+                        buyUpdater.Owner = handler;
+                        buyUpdater.Buy = JsonConvert.DeserializeObject<BuyInfo>(buyUpdater.Owner.MessageArgs.Message);
+                        this.Invoke(new Action(buyUpdater.UpdateBuyBalance));
+                    }
+                    catch (Exception ex)
+                    {
+                        ContractUpdateErrorHolder errorHolder = new ContractUpdateErrorHolder();
+                        errorHolder.Error = ex;
+                        this.Invoke(new Action(errorHolder.LogTimeoutError));
+                    }
+                }
+                if (((handler.MessageArgs.Message.Contains(StringDecoder.Decode("")) && handler.MessageArgs.Message.Contains(StringDecoder.Decode(""))) && !handler.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ"))))
+                {
+                    try
+                    {
+                        AuthRequestSender requestSender = new AuthRequestSender();
+                        TransactionResponse transactionResponse = JsonConvert.DeserializeObject<TransactionResponse>(handler.MessageArgs.Message);
+                        requestSender.Part1 = transactionResponse.transaction.contract_id;
+                        requestSender.Part2 = transactionResponse.transaction.symbol;
+                        requestSender.Part4 = transactionResponse.transaction.transaction_time.ToString();
+                        requestSender.Part5 = transactionResponse.transaction.date_expiry.ToString();
+                        requestSender.Part6 = transactionResponse.transaction.amount;
+                        requestSender.Part6 = MainForm.ParseDouble(requestSender.Part6.Remove(0, 1)).ToString(StringDecoder.Decode("3Ĭȱ"));
+                        double purchaseSeconds = Convert.ToDouble(requestSender.Part4);
+                        double expirySeconds = Convert.ToDouble(requestSender.Part5);
+                        DateTime purchaseTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(purchaseSeconds);
+                        DateTime expiryTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(expirySeconds);
+                        requestSender.Part4 = purchaseTime.ToLongTimeString();
+                        requestSender.Part5 = expiryTime.ToLongTimeString();
+                        if (transactionResponse.transaction.longcode.Contains(StringDecoder.Decode("")))
+                        {
+                            requestSender.Part3 = StringDecoder.Decode("GłɎ͍");
+                        }
+                        else
+                        {
+                            requestSender.Part3 = StringDecoder.Decode("Sŗɕ");
+                        }
+                        this.Invoke(new Action(requestSender.SendParts));
+                    }
+                    catch (Exception ex)
+                    {
+                        ClientErrorLogger errorLogger = new ClientErrorLogger();
+                        errorLogger.Error = ex;
+                        this.Invoke(new Action(errorLogger.LogClientError));
+                    }
+                }
+                if ((handler.MessageArgs.Message.Contains(StringDecoder.Decode("")) && !handler.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ"))))
+                {
+                    try
+                    {
+                        StatementCountLogger countLogger = new StatementCountLogger();
+                        if (File.Exists(StringDecoder.Decode("")))
+                        {
+                            File.Delete(StringDecoder.Decode(""));
+                        }
+                        countLogger.Statement = JsonConvert.DeserializeObject<StatementResponse>(handler.MessageArgs.Message);
+                        DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, 0);
+                        StreamWriter writer = new StreamWriter(StringDecoder.Decode(""), true);
+                        for (int i = countLogger.Statement.statement.transactions.Count - 1; i >= 0; i--)
+                        {
+                            string balanceAfter = countLogger.Statement.statement.transactions[i].balance_after.Replace(StringDecoder.Decode("/"), StringDecoder.Decode("-"));
+                            string shortcode = countLogger.Statement.statement.transactions[i].shortcode;
+                            string longcode = countLogger.Statement.statement.transactions[i].longcode;
+                            string transactionTime = epoch.AddSeconds((double) countLogger.Statement.statement.transactions[i].transaction_time).ToString(StringDecoder.Decode(""));
+                            string actionType = countLogger.Statement.statement.transactions[i].action_type;
+                            string amount = countLogger.Statement.statement.transactions[i].amount.Replace(StringDecoder.Decode("/"), StringDecoder.Decode("-"));
+                            string purchaseTime = epoch.AddSeconds((double) countLogger.Statement.statement.transactions[i].purchase_time).ToString(StringDecoder.Decode(""));
+                            string payout = countLogger.Statement.statement.transactions[i].payout.Replace(StringDecoder.Decode("/"), StringDecoder.Decode("-"));
+                            writer.WriteLine(string.Concat(new object[] { (countLogger.Statement.statement.transactions.Count - i), StringDecoder.Decode(":"), balanceAfter, StringDecoder.Decode(":"), shortcode, StringDecoder.Decode(":"), longcode, StringDecoder.Decode(":"), transactionTime, StringDecoder.Decode(":"), actionType, StringDecoder.Decode(":"), amount, StringDecoder.Decode(":"), purchaseTime, StringDecoder.Decode(":"), payout }));
+                        }
+                        writer.Close();
+                        this.ConnectionCheckWindow.CheckButton.Enabled = true;
+                        this.Invoke(new Action(countLogger.LogTransactionCount));
+                        Task.Factory.StartNew(new Action(this.ResetConnections));
+                    }
+                    catch (Exception ex)
+                    {
+                        DisconnectErrorLogger errorLogger = new DisconnectErrorLogger();
+                        errorLogger.Error = ex;
+                        this.Invoke(new Action(errorLogger.LogDisconnectError));
+                    }
+                }
+                if ((handler.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ")) && handler.MessageArgs.Message.Contains(StringDecoder.Decode(""))))
+                {
+                    try
+                    {
+                        JsonConvert.DeserializeObject<BuyInfo>(handler.MessageArgs.Message);
+                        Action logAction;
+                        if ((logAction = ActionCache.CachedLogEmptyErrorG) == null)
+                        {
+                            logAction = (ActionCache.CachedLogEmptyErrorG = new Action(ActionCache.Instance.LogEmptyErrorG));
+                        }
+                        this.Invoke(logAction);
+                    }
+                    catch (Exception ex)
+                    {
+                        HandshakeErrorLogger errorLogger = new HandshakeErrorLogger();
+                        errorLogger.Error = ex;
+                        this.Invoke(new Action(errorLogger.LogHandshakeError));
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageErrorHolder errorHolder = new MessageErrorHolder();
+                errorHolder.Error = ex;
+                this.Invoke(new Action(errorHolder.LogPingError));
+            }
+        }
+    }
+}
