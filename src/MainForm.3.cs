@@ -163,7 +163,7 @@ namespace App
 			{
 				// Any other index, including -1 with no selection, leaves visibility and
 				// PrimaryToken unchanged.
-				if (ModeComboBox.SelectedIndex == 0)
+				if (AccountComboBox.SelectedIndex == 0)
 				{
 					AmountTextBox.Visible = true;
 					AlternateTextBox.Visible = false;
@@ -171,7 +171,7 @@ namespace App
 					// updated by later edits here.
 					PrimaryToken = AmountTextBox.Text;
 				}
-				else if (ModeComboBox.SelectedIndex == 1)
+				else if (AccountComboBox.SelectedIndex == 1)
 				{
 					AmountTextBox.Visible = false;
 					AlternateTextBox.Visible = true;

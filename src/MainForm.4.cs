@@ -6,7 +6,7 @@ namespace App
 
 		private void SaveFile(object sender, System.EventArgs e)
 		{
-			string fileName = StringDecoder.aci("△");
+			string fileName = StringDecoder.Decode("△");
 			System.Windows.Forms.SaveFileDialog dialog = new System.Windows.Forms.SaveFileDialog();
 			dialog.FileName = fileName;
 
