@@ -28,9 +28,9 @@ namespace App
                     {
                         Invoke(new Action(ActionCache.Instance.LogEmptyStatusD));
                         IsTickConnected = true;
-                        ExportButton.Text = "0";
-                        ExportButton.BackColor = Color.Green;
-                        PathTextBox.Enabled = false;
+                        TickConnectButton.Text = "0";
+                        TickConnectButton.BackColor = Color.Green;
+                        TickTokenTextBox.Enabled = false;
                         Invoke(new Action(SendSecondaryKeepAlive));
                         Invoke(new Action(SendSecondaryHeartbeat));
                     }
@@ -49,7 +49,7 @@ namespace App
                         {
                             Invoke(new Action(ActionCache.Instance.LogEmptyStatusE));
                             IsTickStreaming = false;
-                            secondarySocket.Close();
+                            TickSocket.Close();
                             SaveDataAsync();
                         }
                     }
@@ -69,7 +69,7 @@ namespace App
                         balanceUpdater.Balance = JsonConvert.DeserializeObject<BalanceResponse>(balanceUpdater.Owner.MessageArgs.Message);
                         if (CurrencyCode == "0")
                         {
-                            CurrencyCode = ParseBalance(balanceUpdater.Balance.balance.balance).ToString(StringDecoder.Decode("4ĭȲ̱"));
+                            CurrencyCode = ParseDouble(balanceUpdater.Balance.balance.balance).ToString(StringDecoder.Decode("4ĭȲ̱"));
                         }
                         if (SymbolName == "0")
                         {
@@ -103,16 +103,16 @@ namespace App
                             update.Price = StringDecoder.Decode("Sŗɕ");
                         }
                         Invoke(new Action(update.LogTransactionStatus));
-                        update.StatusText = ParseBalance(update.Transaction.transaction.balance).ToString(StringDecoder.Decode("4ĭȲ̱"));
+                        update.StatusText = ParseDouble(update.Transaction.transaction.balance).ToString(StringDecoder.Decode("4ĭȲ̱"));
                         AccountId = update.StatusText;
-                        double drawdown = ParseBalance(SymbolName) - ParseBalance(AccountId);
-                        if (drawdown < ParseBalance(IntervalUpDown.Value.ToString()))
+                        double drawdown = ParseDouble(SymbolName) - ParseDouble(AccountId);
+                        if (drawdown < ParseDouble(IntervalUpDown.Value.ToString()))
                         {
-                            if (ParseBalance(SymbolName) < ParseBalance(update.StatusText))
+                            if (ParseDouble(SymbolName) < ParseDouble(update.StatusText))
                             {
                                 SymbolName = update.StatusText;
                             }
-                            StatementTextBox.Text = (ParseBalance(SymbolName) - ParseBalance(update.StatusText)).ToString(StringDecoder.Decode("4ĭȲ̱"));
+                            StatementTextBox.Text = (ParseDouble(SymbolName) - ParseDouble(update.StatusText)).ToString(StringDecoder.Decode("4ĭȲ̱"));
                         }
                         Invoke(new Action(update.ShowStatusText));
                     }
@@ -136,10 +136,10 @@ namespace App
                         string amount = transactionResponse.transaction.amount;
                         string balance = transactionResponse.transaction.balance;
                         AccountId = balance;
-                        textUpdater.Text = ParseBalance(transactionResponse.transaction.balance).ToString(StringDecoder.Decode("4ĭȲ̱"));
+                        textUpdater.Text = ParseDouble(transactionResponse.transaction.balance).ToString(StringDecoder.Decode("4ĭȲ̱"));
                         Invoke(new Action(textUpdater.ShowText));
-                        string share = Convert.ToString(Math.Round(ParseBalance(amount.Remove(0, 1)) * ParseBalance(MinUpDown.Value.ToString()) / 100.0, 2)).Replace(StringDecoder.Decode("-"), StringDecoder.Decode("/"));
-                        double expirySeconds = ParseBalance(dateExpiry);
+                        string share = Convert.ToString(Math.Round(ParseDouble(amount.Remove(0, 1)) * ParseDouble(MinUpDown.Value.ToString()) / 100.0, 2)).Replace(StringDecoder.Decode("-"), StringDecoder.Decode("/"));
+                        double expirySeconds = ParseDouble(dateExpiry);
                         if (transactionResponse.transaction.longcode.Contains("Win payout"))
                         {
                             status = StringDecoder.Decode("GłɎ͍");
@@ -149,8 +149,8 @@ namespace App
                             status = StringDecoder.Decode("Sŗɕ");
                         }
                         Program.LogMessage("BDTh~" + symbol + StringDecoder.Decode("!") + status + StringDecoder.Decode("!") + share + "~" + expirySeconds.ToString());
-                        double loss = ParseBalance(SymbolName) - ParseBalance(balance);
-                        if (loss < ParseBalance(MaxUpDown.Value.ToString()))
+                        double loss = ParseDouble(SymbolName) - ParseDouble(balance);
+                        if (loss < ParseDouble(MaxUpDown.Value.ToString()))
                         {
                             SendRecord(symbol, status, share, "Less", expirySeconds.ToString(), StringDecoder.Decode("l"));
                         }
@@ -184,13 +184,13 @@ namespace App
                 DetailSpinner.Value = new decimal(15);
                 DetailCombo.SelectedIndex = 1;
                 ContractComboBox.SelectedIndex = 0;
-                ModeComboBox.SelectedIndex = 0;
-                MainTabs.SelectedTab = SettingsTab;
+                AccountComboBox.SelectedIndex = 0;
+                MainTabControl.SelectedTab = SettingsTab;
                 StreamReader streamReader = new StreamReader(path);
                 string text = streamReader.ReadLine();
                 AmountTextBox.Text = text.Split(new char[] { ';' })[0];
                 AlternateTextBox.Text = text.Split(new char[] { ';' })[1];
-                PathTextBox.Text = text.Split(new char[] { ';' })[2];
+                TickTokenTextBox.Text = text.Split(new char[] { ';' })[2];
                 TokenTextBox.Text = text.Split(new char[] { ';' })[3];
                 CurrencyTextBox.Text = text.Split(new char[] { ';' })[4];
                 LoginTextBox.Text = text.Split(new char[] { ';' })[5];
@@ -217,7 +217,7 @@ namespace App
                     StopButton.BackColor = Color.Green;
                 }
                 PrimaryToken = AmountTextBox.Text;
-                SecondaryToken = PathTextBox.Text;
+                SecondaryToken = TickTokenTextBox.Text;
                 StreamReader streamReader2 = new StreamReader(CFGfilename);
                 string text2 = streamReader2.ReadLine();
                 AppState.DecodedText02 = text2.Split(new char[] { ';' })[0];
@@ -263,62 +263,6 @@ namespace App
                 OptionRadio04.Text = AppState.DecodedText13;
                 OptionRadio03.Text = AppState.DecodedText14;
                 OptionRadio02.Text = AppState.DecodedText15;
-                if (AppState.DecodedText02 == "" || AppState.DecodedText16 == "")
-                {
-                    OptionRadio01.Enabled = false;
-                }
-                if (AppState.DecodedText03 == "" || AppState.DecodedText17 == "")
-                {
-                    OptionRadio14.Enabled = false;
-                }
-                if (AppState.DecodedText04 == "" || AppState.DecodedText18 == "")
-                {
-                    OptionRadio09.Enabled = false;
-                }
-                if (AppState.DecodedText05 == "" || AppState.DecodedText19 == "")
-                {
-                    OptionRadio10.Enabled = false;
-                }
-                if (AppState.DecodedText06 == "" || AppState.DecodedText20 == "")
-                {
-                    OptionRadio11.Enabled = false;
-                }
-                if (AppState.DecodedText07 == "" || AppState.DecodedText21 == "")
-                {
-                    OptionRadio12.Enabled = false;
-                }
-                if (AppState.DecodedText08 == "" || AppState.DecodedText22 == "")
-                {
-                    OptionRadio13.Enabled = false;
-                }
-                if (AppState.DecodedText09 == "" || AppState.DecodedText23 == "")
-                {
-                    OptionRadio05.Enabled = false;
-                }
-                if (AppState.DecodedText10 == "" || AppState.DecodedText24 == "")
-                {
-                    OptionRadio06.Enabled = false;
-                }
-                if (AppState.DecodedText11 == "" || AppState.DecodedText25 == "")
-                {
-                    OptionRadio07.Enabled = false;
-                }
-                if (AppState.DecodedText12 == "" || AppState.DecodedText26 == "")
-                {
-                    OptionRadio08.Enabled = false;
-                }
-                if (AppState.DecodedText13 == "" || AppState.DecodedText27 == "")
-                {
-                    OptionRadio04.Enabled = false;
-                }
-                if (AppState.DecodedText14 == "" || AppState.DecodedText28 == "")
-                {
-                    OptionRadio03.Enabled = false;
-                }
-                if (AppState.DecodedText15 == "" || AppState.DecodedText29 == "")
-                {
-                    OptionRadio02.Enabled = false;
-                }
                 if (AppState.DecodedText02 == "no" || AppState.DecodedText16 == "no")
                 {
                     Program.MainWindow.OptionRadio01.Enabled = false;
@@ -431,6 +375,62 @@ namespace App
                 {
                     Program.MainWindow.OptionRadio02.Enabled = true;
                 }
+                if (AppState.DecodedText02 == "" || AppState.DecodedText16 == "")
+                {
+                    OptionRadio01.Enabled = false;
+                }
+                if (AppState.DecodedText03 == "" || AppState.DecodedText17 == "")
+                {
+                    OptionRadio14.Enabled = false;
+                }
+                if (AppState.DecodedText04 == "" || AppState.DecodedText18 == "")
+                {
+                    OptionRadio09.Enabled = false;
+                }
+                if (AppState.DecodedText05 == "" || AppState.DecodedText19 == "")
+                {
+                    OptionRadio10.Enabled = false;
+                }
+                if (AppState.DecodedText06 == "" || AppState.DecodedText20 == "")
+                {
+                    OptionRadio11.Enabled = false;
+                }
+                if (AppState.DecodedText07 == "" || AppState.DecodedText21 == "")
+                {
+                    OptionRadio12.Enabled = false;
+                }
+                if (AppState.DecodedText08 == "" || AppState.DecodedText22 == "")
+                {
+                    OptionRadio13.Enabled = false;
+                }
+                if (AppState.DecodedText09 == "" || AppState.DecodedText23 == "")
+                {
+                    OptionRadio05.Enabled = false;
+                }
+                if (AppState.DecodedText10 == "" || AppState.DecodedText24 == "")
+                {
+                    OptionRadio06.Enabled = false;
+                }
+                if (AppState.DecodedText11 == "" || AppState.DecodedText25 == "")
+                {
+                    OptionRadio07.Enabled = false;
+                }
+                if (AppState.DecodedText12 == "" || AppState.DecodedText26 == "")
+                {
+                    OptionRadio08.Enabled = false;
+                }
+                if (AppState.DecodedText13 == "" || AppState.DecodedText27 == "")
+                {
+                    OptionRadio04.Enabled = false;
+                }
+                if (AppState.DecodedText14 == "" || AppState.DecodedText28 == "")
+                {
+                    OptionRadio03.Enabled = false;
+                }
+                if (AppState.DecodedText15 == "" || AppState.DecodedText29 == "")
+                {
+                    OptionRadio02.Enabled = false;
+                }
             }
             catch (Exception error)
             {
@@ -450,7 +450,7 @@ namespace App
                 {
                     streamWriter.WriteLine(AmountTextBox.Text + StringDecoder.Decode(":")
                         + AlternateTextBox.Text + StringDecoder.Decode(":")
-                        + PathTextBox.Text + StringDecoder.Decode(":")
+                        + TickTokenTextBox.Text + StringDecoder.Decode(":")
                         + TokenTextBox.Text + StringDecoder.Decode(":")
                         + CurrencyTextBox.Text + StringDecoder.Decode(":")
                         + LoginTextBox.Text + StringDecoder.Decode(":")
@@ -479,7 +479,7 @@ namespace App
                         streamWriter2.Dispose();
                     }
                 }
-                tradeState.ShowDialog(this);
+                AboutWindow.ShowDialog(this);
                 Process.GetCurrentProcess().Kill();
             }
             catch (Exception error)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Globalization;
 using System.Windows.Forms;
 using Newtonsoft.Json;
@@ -15,12 +16,12 @@ namespace App
     public static string DecimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
     private void SendPrimaryToken()
     {
-      this.mainSocket.Send("{\"authorize\":\"" + this.PrimaryToken + "\"}");
+      this.MainSocket.Send("{\"authorize\":\"" + this.PrimaryToken + "\"}");
     }
 
     private void SendSecondaryToken()
     {
-      this.secondarySocket.Send("{\"authorize\":\"" + this.SecondaryToken + "\"}");
+      this.TickSocket.Send("{\"authorize\":\"" + this.SecondaryToken + "\"}");
     }
 
     private void ReloadAccountInfo()
@@ -35,12 +36,12 @@ namespace App
 
     private void SendPrimaryKeepAlive()
     {
-      this.mainSocket.Send("{\"balance\":1}");
+      this.MainSocket.Send("{\"balance\":1}");
     }
 
     private void SendPrimaryHeartbeat()
     {
-      this.mainSocket.Send("{\"time\":1}");
+      this.MainSocket.Send("{\"time\":1}");
     }
 
     private void ScrollToLastRow()
@@ -55,17 +56,17 @@ namespace App
 
     private void SendSecondaryKeepAlive()
     {
-      this.secondarySocket.Send("{\"balance\":1}");
+      this.TickSocket.Send("{\"balance\":1}");
     }
 
     private void SendSecondaryHeartbeat()
     {
-      this.secondarySocket.Send("{\"time\":1}");
+      this.TickSocket.Send("{\"time\":1}");
     }
 
     private void ShowPrimaryDifference()
     {
-      this.NoteTextBox.Text = (this.ParseBalance(this.ApiUrlTextBox.Text) - this.ParseBalance(this.Balance)).ToString("N2");
+      this.NoteTextBox.Text = (MainForm.ParseDouble(this.ApiUrlTextBox.Text) - MainForm.ParseDouble(this.Balance)).ToString("N2");
     }
 
     private void ReloadBalanceInfo()
@@ -75,7 +76,7 @@ namespace App
 
     private void CloseConnectionForm()
     {
-      this.accountState.Close();
+      this.ConnectionCheckWindow.Close();
     }
 
     private void ReloadContracts()
@@ -95,7 +96,69 @@ namespace App
 
     private void ShowSecondaryDifference()
     {
-      this.ToTextBox.Text = (this.ParseBalance(this.FromTextBox.Text) - this.ParseBalance(this.CurrencyCode)).ToString("N2");
+      this.ToTextBox.Text = (MainForm.ParseDouble(this.FromTextBox.Text) - MainForm.ParseDouble(this.CurrencyCode)).ToString("N2");
+    }
+
+    private WebSocket NewAccountSocket(EventHandler opened, EventHandler<SuperSocket.ClientEngine.ErrorEventArgs> error, EventHandler closed, EventHandler<MessageReceivedEventArgs> received)
+    {
+      WebSocket socket = new WebSocket(ConfigurationManager.AppSettings["ServerUrl"]);
+      socket.Opened += opened;
+      socket.Error += error;
+      socket.Closed += closed;
+      socket.MessageReceived += received;
+      return socket;
+    }
+
+    private void SyncDataAsync()
+    {
+      this.MainSocket = this.NewAccountSocket(new EventHandler(this.OnMainSocketOpened), new EventHandler<SuperSocket.ClientEngine.ErrorEventArgs>(this.OnMainSocketError), new EventHandler(this.OnMainSocketClosed), new EventHandler<MessageReceivedEventArgs>(this.OnMainSocketMessage));
+      this.MainSocket.Open();
+    }
+
+    private void ExportDataAsync()
+    {
+      this.TickSocket = this.NewAccountSocket(new EventHandler(this.OnTickSocketOpened), new EventHandler<SuperSocket.ClientEngine.ErrorEventArgs>(this.OnTickSocketError), new EventHandler(this.OnTickSocketClosed), new EventHandler<MessageReceivedEventArgs>(this.OnSocketMessageReceived));
+      this.TickSocket.Open();
+    }
+
+    private void ConnectMainAccount(object sender, EventArgs e)
+    {
+      this.SwitchSourceInput(sender, e);
+      this.SyncDataAsync();
+    }
+
+    private void ConnectTickAccount(object sender, EventArgs e)
+    {
+      this.SecondaryToken = this.TickTokenTextBox.Text;
+      this.ExportDataAsync();
+    }
+
+    private void LoadDataAsync()
+    {
+      MessageBox.Show("The server refused the main account; its connection is closed.");
+    }
+
+    private void SaveDataAsync()
+    {
+      MessageBox.Show("The server refused the second account; its connection is closed.");
+    }
+
+    private void ShowInfoMessage()
+    {
+      this.Invoke(new Func<DialogResult>(this.ConnectionCheckWindow.ShowDialog));
+    }
+
+    private void SendRecord(string symbol, string contractType, string amount, string basis, string dateExpiry, string durationUnit)
+    {
+      MainForm.ProposalRequest parameters = new MainForm.ProposalRequest();
+      parameters.symbol = symbol;
+      parameters.contract_type = contractType;
+      parameters.amount = amount;
+      parameters.basis = basis;
+      parameters.date_expiry = dateExpiry;
+      parameters.duration_unit = durationUnit;
+      parameters.currency = this.CurrencyTextBox.Text;
+      this.MainSocket.Send("{\"buy\":1,\"price\":" + amount + ",\"parameters\":" + JsonConvert.SerializeObject(parameters) + "}");
     }
 
     public class AccountInfo
@@ -1363,9 +1426,6 @@ namespace App
 
     public partial class StatementResponse
     {
-      private MainForm.EchoRequestInfo echoRequest;
-      private MainForm.StatementDetails statement2;
-      private string messageType;
     }
   }
 }

@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace App
+{
+	public class AboutForm : Form
+	{
+		public AboutForm()
+		{
+			this.Text = "About";
+		}
+	}
+}

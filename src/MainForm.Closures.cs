@@ -1,0 +1,535 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using WebSocket4Net;
+
+namespace App
+{
+	public partial class MainForm : Form
+	{
+		// The classes that carry the state of the handlers of MainForm into the actions they invoke.
+		// Those of the main account and of the form log to LogListBox, those of the second account to
+		// SymbolListBox.
+		public class ErrorLogger
+		{
+			public Exception Error;
+
+			public void LogError()
+			{
+				Program.LogMessage(this.Error.Message);
+			}
+		}
+
+		public class ConnectionErrorLogger
+		{
+			public Exception Error;
+
+			public void LogConnectionError()
+			{
+				Program.LogMessage(this.Error.Message);
+			}
+		}
+
+		public class ProposalErrorHolder
+		{
+			public Exception Error;
+
+			public void LogReceiveError()
+			{
+				Program.LogMessage(this.Error.Message);
+			}
+		}
+
+		public class AuthorizeErrorHolder
+		{
+			public Exception Error;
+
+			public void LogSendError()
+			{
+				Program.LogMessage(this.Error.Message);
+			}
+		}
+
+		public class BalanceErrorHolder
+		{
+			public Exception Error;
+
+			public void LogCloseError()
+			{
+				Program.LogMessage(this.Error.Message);
+			}
+		}
+
+		public class OpenErrorLogger
+		{
+			public Exception Error;
+
+			public void LogOpenError()
+			{
+				Program.LogMessage(this.Error.Message);
+			}
+		}
+
+		public class ContractUpdateErrorHolder
+		{
+			public Exception Error;
+
+			public void LogTimeoutError()
+			{
+				Program.LogMessage(this.Error.Message);
+			}
+		}
+
+		public class ClientErrorLogger
+		{
+			public Exception Error;
+
+			public void LogClientError()
+			{
+				Program.LogMessage(this.Error.Message);
+			}
+		}
+
+		public class DisconnectErrorLogger
+		{
+			public Exception Error;
+
+			public void LogDisconnectError()
+			{
+				Program.LogMessage(this.Error.Message);
+			}
+		}
+
+		public class HandshakeErrorLogger
+		{
+			public Exception Error;
+
+			public void LogHandshakeError()
+			{
+				Program.LogMessage(this.Error.Message);
+			}
+		}
+
+		public class MessageErrorHolder
+		{
+			public Exception Error;
+
+			public void LogPingError()
+			{
+				Program.LogMessage(this.Error.Message);
+			}
+		}
+
+		public class ConfirmErrorLogger
+		{
+			public Exception Error;
+
+			public void LogConfirmError()
+			{
+				Program.LogMessage(this.Error.Message);
+			}
+		}
+
+		public class CloseErrorHandler
+		{
+			public Exception Error;
+
+			public void LogValidateError()
+			{
+				Program.LogMessage(this.Error.Message);
+			}
+		}
+
+		public class ParseErrorLogger
+		{
+			public Exception Error;
+
+			public void LogParseError()
+			{
+				Program.LogMessage(this.Error.Message);
+			}
+		}
+
+		public class FormatErrorLogger
+		{
+			public Exception Error;
+
+			public void LogFormatError()
+			{
+				Program.LogMessage(this.Error.Message);
+			}
+		}
+
+		public class ConvertErrorLogger
+		{
+			public Exception Error;
+
+			public void LogConvertError()
+			{
+				Program.LogMessage(this.Error.Message);
+			}
+		}
+
+		public class RefreshErrorContext
+		{
+			public Exception Error;
+
+			public void LogSaveError()
+			{
+				Program.LogMessage(this.Error.Message);
+			}
+		}
+
+		public class StatusErrorLogger
+		{
+			public Exception Error;
+
+			public void LogStatusError()
+			{
+				Program.MainWindow.SymbolListBox.Items.Add(this.Error.Message);
+			}
+		}
+
+		public class ConnectionStatusLogger
+		{
+			public Exception Error;
+
+			public void LogConnectionStatus()
+			{
+				Program.MainWindow.SymbolListBox.Items.Add(this.Error.Message);
+			}
+		}
+
+		public class FirstStageErrorHandler
+		{
+			public Exception Error;
+
+			public void LogRetryStatus()
+			{
+				Program.MainWindow.SymbolListBox.Items.Add(this.Error.Message);
+			}
+		}
+
+		public class ResetErrorLogger
+		{
+			public Exception Error;
+
+			public void LogResetStatus()
+			{
+				Program.MainWindow.SymbolListBox.Items.Add(this.Error.Message);
+			}
+		}
+
+		public class BalanceErrorHandler
+		{
+			public Exception Error;
+
+			public void LogCancelStatus()
+			{
+				Program.MainWindow.SymbolListBox.Items.Add(this.Error.Message);
+			}
+		}
+
+		public class CompleteErrorLogger
+		{
+			public Exception Error;
+
+			public void LogCompleteStatus()
+			{
+				Program.MainWindow.SymbolListBox.Items.Add(this.Error.Message);
+			}
+		}
+
+		public class ResumeErrorLogger
+		{
+			public Exception Error;
+
+			public void LogResumeStatus()
+			{
+				Program.MainWindow.SymbolListBox.Items.Add(this.Error.Message);
+			}
+		}
+
+		public class MessageErrorHandler
+		{
+			public Exception Error;
+
+			public void LogPauseStatus()
+			{
+				Program.MainWindow.SymbolListBox.Items.Add(this.Error.Message);
+			}
+		}
+
+		public class MainSocketErrorHolder
+		{
+			public SuperSocket.ClientEngine.ErrorEventArgs ErrorArgs;
+
+			public void LogSocketError()
+			{
+				Program.LogMessage(this.ErrorArgs.Exception.Message);
+			}
+		}
+
+		public class SocketStatusLogger
+		{
+			public SuperSocket.ClientEngine.ErrorEventArgs ErrorArgs;
+
+			public void LogSocketStatus()
+			{
+				Program.MainWindow.SymbolListBox.Items.Add(this.ErrorArgs.Exception.Message);
+			}
+		}
+
+		public class MessageHandler
+		{
+			public MainForm Owner;
+			public MessageReceivedEventArgs MessageArgs;
+
+			public void LogMessage()
+			{
+				this.Owner.LogListBox.Items.Add(this.MessageArgs.Message);
+			}
+		}
+
+		public class MessageTextUpdater
+		{
+			public MainForm Owner;
+			public MessageReceivedEventArgs MessageArgs;
+
+			public void LogMessageText()
+			{
+				this.Owner.SymbolListBox.Items.Add(this.MessageArgs.Message);
+			}
+		}
+
+		public class BalanceHolder
+		{
+			public MessageHandler Owner;
+			public BalanceResponse Balance;
+
+			public void UpdateBalanceLabel()
+			{
+				this.Owner.Owner.ApiUrlTextBox.Text = this.Balance.balance.balance;
+			}
+
+			public void UpdateDifferenceLabel()
+			{
+				this.Owner.Owner.ShowPrimaryDifference();
+			}
+
+			public void LogBalance()
+			{
+				this.Owner.Owner.LogListBox.Items.Add(this.Balance.balance.balance + " " + this.Balance.balance.currency);
+			}
+		}
+
+		public class BalanceLabelUpdater
+		{
+			public MessageTextUpdater Owner;
+			public BalanceResponse Balance;
+
+			public void UpdateBalanceLabel()
+			{
+				this.Owner.Owner.FromTextBox.Text = this.Balance.balance.balance;
+			}
+
+			public void UpdateDifferenceLabel()
+			{
+				this.Owner.Owner.ShowSecondaryDifference();
+			}
+
+			public void LogBalanceStatus()
+			{
+				this.Owner.Owner.SymbolListBox.Items.Add(this.Balance.balance.balance + " " + this.Balance.balance.currency);
+			}
+		}
+
+		public class TransactionHolder
+		{
+			public MessageHandler Owner;
+			public TransactionResponse Transaction;
+			public string Symbol;
+			public string Text;
+			public string Amount;
+
+			public void LogTransaction()
+			{
+				this.Owner.Owner.LogListBox.Items.Add(this.Transaction.transaction.symbol + " " + this.Symbol + " " + this.Transaction.transaction.contract_id + " " + this.Transaction.transaction.amount);
+			}
+
+			public void ShowText()
+			{
+				this.Owner.Owner.ApiUrlTextBox.Text = this.Text;
+			}
+		}
+
+		public class ContractUpdateContext
+		{
+			public MessageTextUpdater Owner;
+			public TransactionResponse Transaction;
+			public string Price;
+			public string StatusText;
+
+			public void LogTransactionStatus()
+			{
+				this.Owner.Owner.SymbolListBox.Items.Add(this.Transaction.transaction.symbol + " " + this.Price + " " + this.Transaction.transaction.contract_id + " " + this.Transaction.transaction.amount);
+			}
+
+			public void ShowStatusText()
+			{
+				this.Owner.Owner.FromTextBox.Text = this.StatusText;
+			}
+		}
+
+		public class TextUpdater
+		{
+			public MessageTextUpdater Owner;
+			public string Text;
+
+			public void ShowText()
+			{
+				this.Owner.Owner.FromTextBox.Text = this.Text;
+			}
+		}
+
+		public class BuyBalanceUpdater
+		{
+			public MessageHandler Owner;
+			public BuyInfo Buy;
+
+			public void UpdateBuyBalance()
+			{
+				this.Owner.Owner.ApiUrlTextBox.Text = this.Buy.buy.balance_after;
+			}
+		}
+
+		public class GridCellUpdater
+		{
+			public TransactionHolder Summary;
+			public int Column;
+
+			public void SetCellValue()
+			{
+				DataGridView grid = this.Summary.Owner.Owner.HistoryGrid;
+				grid[grid.ColumnCount - 1, this.Column].Value = this.Summary.Amount;
+			}
+
+			public void MarkCellRed()
+			{
+				DataGridView grid = this.Summary.Owner.Owner.HistoryGrid;
+				grid[grid.ColumnCount - 1, this.Column].Style.BackColor = Color.Red;
+			}
+
+			public void MarkCellGreen()
+			{
+				DataGridView grid = this.Summary.Owner.Owner.HistoryGrid;
+				grid[grid.ColumnCount - 1, this.Column].Style.BackColor = Color.Green;
+			}
+		}
+
+		public class AuthRequestSender
+		{
+			public string Part1;
+			public string Part2;
+			public string Part3;
+			public string Part4;
+			public string Part5;
+			public string Part6;
+
+			public void SendParts()
+			{
+				DataGridView grid = Program.MainWindow.HistoryGrid;
+				grid.Rows.Add(grid.RowCount + 1, this.Part1, this.Part2, this.Part3, this.Part4, this.Part5, this.Part6);
+			}
+		}
+
+		public class StatementCountLogger
+		{
+			public StatementResponse Statement;
+
+			public void LogTransactionCount()
+			{
+				Program.LogMessage("Statement written: " + this.Statement.statement.transactions.Count + " transactions.");
+			}
+		}
+		// The cached actions that capture nothing: one line each in the log of the account they report on.
+		public class ActionCache
+		{
+			public static readonly ActionCache Instance = new ActionCache();
+			public static Action CachedLogEmptyErrorA;
+			public static Action CachedLogEmptyErrorB;
+			public static Action CachedLogEmptyErrorC;
+			public static Action CachedLogEmptyErrorD;
+			public static Action CachedLogEmptyErrorE;
+			public static Action CachedLogEmptyErrorF;
+			public static Action CachedLogEmptyErrorG;
+			public static Action CachedLogEmptyStatusA;
+			public static Action CachedLogEmptyStatusB;
+
+			public void LogEmptyErrorA()
+			{
+				Program.LogMessage("Main account: connection opened.");
+			}
+
+			public void LogEmptyErrorB()
+			{
+				Program.LogMessage("Main account: connection closed.");
+			}
+
+			public void LogEmptyErrorC()
+			{
+				Program.LogMessage("Main account: the server answered with an error:");
+			}
+
+			public void LogEmptyErrorD()
+			{
+				Program.LogMessage("Main account: authorized.");
+			}
+
+			public void LogEmptyErrorE()
+			{
+				Program.LogMessage("Main account: the server refused the account.");
+			}
+
+			public void LogEmptyErrorF()
+			{
+				Program.LogMessage("Main account: no history row for this transaction yet.");
+			}
+
+			public void LogEmptyErrorG()
+			{
+				Program.LogMessage("Main account: the server refused the buy.");
+			}
+
+			public void LogEmptyStatusA()
+			{
+				Program.MainWindow.SymbolListBox.Items.Add("Second account: connection opened.");
+			}
+
+			public void LogEmptyStatusB()
+			{
+				Program.MainWindow.SymbolListBox.Items.Add("Second account: connection closed.");
+			}
+
+			public void LogEmptyStatusC()
+			{
+				Program.MainWindow.SymbolListBox.Items.Add("Second account: the server answered with an error:");
+			}
+
+			public void LogEmptyStatusD()
+			{
+				Program.MainWindow.SymbolListBox.Items.Add("Second account: authorized.");
+			}
+
+			public void LogEmptyStatusE()
+			{
+				Program.MainWindow.SymbolListBox.Items.Add("Second account: the server refused the account.");
+			}
+
+			public void LogEmptyStatusF()
+			{
+				Program.MainWindow.SymbolListBox.Items.Add("Second account: loss limit reached, the trade is not copied.");
+			}
+		}
+	}
+}
