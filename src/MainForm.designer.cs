@@ -7,5 +7,878 @@ namespace App
 {
 	public partial class MainForm : System.Windows.Forms.Form
 	{
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			this.MainTabControl = new System.Windows.Forms.TabControl();
+			this.TradeTab = new System.Windows.Forms.TabPage();
+			this.HistoryTab = new System.Windows.Forms.TabPage();
+			this.SettingsTab = new System.Windows.Forms.TabPage();
+			this.Label1 = new System.Windows.Forms.Label();
+			this.AccountComboBox = new System.Windows.Forms.ComboBox();
+			this.AmountTextBox = new System.Windows.Forms.TextBox();
+			this.AlternateTextBox = new System.Windows.Forms.TextBox();
+			this.TokenTextBox = new System.Windows.Forms.TextBox();
+			this.MainConnectButton = new System.Windows.Forms.Button();
+			this.ApiUrlTextBox = new System.Windows.Forms.TextBox();
+			this.NoteTextBox = new System.Windows.Forms.TextBox();
+			this.Label2 = new System.Windows.Forms.Label();
+			this.TickTokenTextBox = new System.Windows.Forms.TextBox();
+			this.TickConnectButton = new System.Windows.Forms.Button();
+			this.FromTextBox = new System.Windows.Forms.TextBox();
+			this.ToTextBox = new System.Windows.Forms.TextBox();
+			this.StatementTextBox = new System.Windows.Forms.TextBox();
+			this.Label3 = new System.Windows.Forms.Label();
+			this.OptionRadio01 = new System.Windows.Forms.RadioButton();
+			this.OptionRadio02 = new System.Windows.Forms.RadioButton();
+			this.OptionRadio03 = new System.Windows.Forms.RadioButton();
+			this.OptionRadio04 = new System.Windows.Forms.RadioButton();
+			this.OptionRadio05 = new System.Windows.Forms.RadioButton();
+			this.OptionRadio06 = new System.Windows.Forms.RadioButton();
+			this.OptionRadio07 = new System.Windows.Forms.RadioButton();
+			this.OptionRadio08 = new System.Windows.Forms.RadioButton();
+			this.OptionRadio09 = new System.Windows.Forms.RadioButton();
+			this.OptionRadio10 = new System.Windows.Forms.RadioButton();
+			this.OptionRadio11 = new System.Windows.Forms.RadioButton();
+			this.OptionRadio12 = new System.Windows.Forms.RadioButton();
+			this.OptionRadio13 = new System.Windows.Forms.RadioButton();
+			this.OptionRadio14 = new System.Windows.Forms.RadioButton();
+			this.Label4 = new System.Windows.Forms.Label();
+			this.ContractComboBox = new System.Windows.Forms.ComboBox();
+			this.DetailSpinner = new System.Windows.Forms.NumericUpDown();
+			this.DetailCombo = new System.Windows.Forms.ComboBox();
+			this.LowerSpinner = new System.Windows.Forms.NumericUpDown();
+			this.TakeProfitUpDown = new System.Windows.Forms.NumericUpDown();
+			this.Label5 = new System.Windows.Forms.Label();
+			this.IntervalUpDown = new System.Windows.Forms.NumericUpDown();
+			this.RepeatUpDown = new System.Windows.Forms.NumericUpDown();
+			this.MaxUpDown = new System.Windows.Forms.NumericUpDown();
+			this.MinUpDown = new System.Windows.Forms.NumericUpDown();
+			this.StopButton = new System.Windows.Forms.Button();
+			this.LogListBox = new System.Windows.Forms.ListBox();
+			this.SymbolListBox = new System.Windows.Forms.ListBox();
+			this.HistoryGrid = new System.Windows.Forms.DataGridView();
+			this.Button2 = new System.Windows.Forms.Button();
+			this.Label6 = new System.Windows.Forms.Label();
+			this.CurrencyTextBox = new System.Windows.Forms.TextBox();
+			this.LoginTextBox = new System.Windows.Forms.TextBox();
+			this.ProfitTextBox = new System.Windows.Forms.TextBox();
+			this.ContractIdTextBox = new System.Windows.Forms.TextBox();
+			this.BalanceTextBox = new System.Windows.Forms.TextBox();
+			this.ExitSpotTextBox = new System.Windows.Forms.TextBox();
+			this.EntrySpotTextBox = new System.Windows.Forms.TextBox();
+			this.ExpiryTextBox = new System.Windows.Forms.TextBox();
+			this.PayoutTextBox = new System.Windows.Forms.TextBox();
+			this.AccountTextBox = new System.Windows.Forms.TextBox();
+			this.BarrierTextBox = new System.Windows.Forms.TextBox();
+			this.SymbolTextBox = new System.Windows.Forms.TextBox();
+			this.DurationTextBox = new System.Windows.Forms.TextBox();
+			this.Column1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.Column2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.Column3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.Column4 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.Column5 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.Column6 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.Column7 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.Column8 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.RefreshTimer = new System.Windows.Forms.Timer(this.components);
+			this.MainTabControl.SuspendLayout();
+			this.TradeTab.SuspendLayout();
+			this.HistoryTab.SuspendLayout();
+			this.SettingsTab.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.DetailSpinner)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.LowerSpinner)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.TakeProfitUpDown)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.IntervalUpDown)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.RepeatUpDown)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.MaxUpDown)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.MinUpDown)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.HistoryGrid)).BeginInit();
+			this.SuspendLayout();
+			// 
+			// MainTabControl
+			// 
+			this.MainTabControl.Controls.Add(this.TradeTab);
+			this.MainTabControl.Controls.Add(this.HistoryTab);
+			this.MainTabControl.Controls.Add(this.SettingsTab);
+			this.MainTabControl.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.MainTabControl.Location = new System.Drawing.Point(0, 0);
+			this.MainTabControl.Name = "MainTabControl";
+			this.MainTabControl.SelectedIndex = 0;
+			this.MainTabControl.Size = new System.Drawing.Size(924, 537);
+			this.MainTabControl.TabIndex = 0;
+			// 
+			// TradeTab
+			// 
+			this.TradeTab.Controls.Add(this.Label1);
+			this.TradeTab.Controls.Add(this.AccountComboBox);
+			this.TradeTab.Controls.Add(this.AmountTextBox);
+			this.TradeTab.Controls.Add(this.AlternateTextBox);
+			this.TradeTab.Controls.Add(this.TokenTextBox);
+			this.TradeTab.Controls.Add(this.MainConnectButton);
+			this.TradeTab.Controls.Add(this.ApiUrlTextBox);
+			this.TradeTab.Controls.Add(this.NoteTextBox);
+			this.TradeTab.Controls.Add(this.Label2);
+			this.TradeTab.Controls.Add(this.TickTokenTextBox);
+			this.TradeTab.Controls.Add(this.TickConnectButton);
+			this.TradeTab.Controls.Add(this.FromTextBox);
+			this.TradeTab.Controls.Add(this.ToTextBox);
+			this.TradeTab.Controls.Add(this.StatementTextBox);
+			this.TradeTab.Controls.Add(this.Label3);
+			this.TradeTab.Controls.Add(this.OptionRadio01);
+			this.TradeTab.Controls.Add(this.OptionRadio02);
+			this.TradeTab.Controls.Add(this.OptionRadio03);
+			this.TradeTab.Controls.Add(this.OptionRadio04);
+			this.TradeTab.Controls.Add(this.OptionRadio05);
+			this.TradeTab.Controls.Add(this.OptionRadio06);
+			this.TradeTab.Controls.Add(this.OptionRadio07);
+			this.TradeTab.Controls.Add(this.OptionRadio08);
+			this.TradeTab.Controls.Add(this.OptionRadio09);
+			this.TradeTab.Controls.Add(this.OptionRadio10);
+			this.TradeTab.Controls.Add(this.OptionRadio11);
+			this.TradeTab.Controls.Add(this.OptionRadio12);
+			this.TradeTab.Controls.Add(this.OptionRadio13);
+			this.TradeTab.Controls.Add(this.OptionRadio14);
+			this.TradeTab.Controls.Add(this.Label4);
+			this.TradeTab.Controls.Add(this.ContractComboBox);
+			this.TradeTab.Controls.Add(this.DetailSpinner);
+			this.TradeTab.Controls.Add(this.DetailCombo);
+			this.TradeTab.Controls.Add(this.LowerSpinner);
+			this.TradeTab.Controls.Add(this.TakeProfitUpDown);
+			this.TradeTab.Controls.Add(this.Label5);
+			this.TradeTab.Controls.Add(this.IntervalUpDown);
+			this.TradeTab.Controls.Add(this.RepeatUpDown);
+			this.TradeTab.Controls.Add(this.MaxUpDown);
+			this.TradeTab.Controls.Add(this.MinUpDown);
+			this.TradeTab.Controls.Add(this.StopButton);
+			this.TradeTab.Controls.Add(this.LogListBox);
+			this.TradeTab.Controls.Add(this.SymbolListBox);
+			this.TradeTab.Location = new System.Drawing.Point(4, 22);
+			this.TradeTab.Name = "TradeTab";
+			this.TradeTab.Padding = new System.Windows.Forms.Padding(3);
+			this.TradeTab.Size = new System.Drawing.Size(916, 511);
+			this.TradeTab.TabIndex = 0;
+			this.TradeTab.Text = "Trade";
+			this.TradeTab.UseVisualStyleBackColor = true;
+			// 
+			// Label1
+			// 
+			this.Label1.AutoSize = true;
+			this.Label1.Location = new System.Drawing.Point(10, 11);
+			this.Label1.Name = "Label1";
+			this.Label1.Size = new System.Drawing.Size(95, 17);
+			this.Label1.TabIndex = 0;
+			this.Label1.Text = "Main account";
+			// 
+			// AccountComboBox
+			// 
+			this.AccountComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+			this.AccountComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.AccountComboBox.FormattingEnabled = true;
+			this.AccountComboBox.Items.AddRange(new object[] {
+			"Real", "Demo"});
+			this.AccountComboBox.Location = new System.Drawing.Point(110, 8);
+			this.AccountComboBox.Name = "AccountComboBox";
+			this.AccountComboBox.Size = new System.Drawing.Size(90, 21);
+			this.AccountComboBox.TabIndex = 1;
+			this.AccountComboBox.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.DrawComboItem);
+			this.AccountComboBox.SelectedIndexChanged += new System.EventHandler(this.SwitchSourceInput);
+			// 
+			// AmountTextBox
+			// 
+			this.AmountTextBox.Location = new System.Drawing.Point(210, 8);
+			this.AmountTextBox.Name = "AmountTextBox";
+			this.AmountTextBox.Size = new System.Drawing.Size(220, 20);
+			this.AmountTextBox.TabIndex = 2;
+			// 
+			// AlternateTextBox
+			// 
+			this.AlternateTextBox.Location = new System.Drawing.Point(210, 8);
+			this.AlternateTextBox.Name = "AlternateTextBox";
+			this.AlternateTextBox.Size = new System.Drawing.Size(220, 20);
+			this.AlternateTextBox.TabIndex = 3;
+			this.AlternateTextBox.Visible = false;
+			// 
+			// TokenTextBox
+			// 
+			this.TokenTextBox.Location = new System.Drawing.Point(440, 8);
+			this.TokenTextBox.Name = "TokenTextBox";
+			this.TokenTextBox.Size = new System.Drawing.Size(150, 20);
+			this.TokenTextBox.TabIndex = 4;
+			// 
+			// MainConnectButton
+			// 
+			this.MainConnectButton.Location = new System.Drawing.Point(600, 7);
+			this.MainConnectButton.Name = "MainConnectButton";
+			this.MainConnectButton.Size = new System.Drawing.Size(90, 23);
+			this.MainConnectButton.TabIndex = 5;
+			this.MainConnectButton.Text = "Connect";
+			this.MainConnectButton.UseVisualStyleBackColor = true;
+			this.MainConnectButton.Click += new System.EventHandler(this.ConnectMainAccount);
+			// 
+			// ApiUrlTextBox
+			// 
+			this.ApiUrlTextBox.Location = new System.Drawing.Point(700, 8);
+			this.ApiUrlTextBox.Name = "ApiUrlTextBox";
+			this.ApiUrlTextBox.ReadOnly = true;
+			this.ApiUrlTextBox.Size = new System.Drawing.Size(100, 20);
+			this.ApiUrlTextBox.TabIndex = 6;
+			// 
+			// NoteTextBox
+			// 
+			this.NoteTextBox.Location = new System.Drawing.Point(810, 8);
+			this.NoteTextBox.Name = "NoteTextBox";
+			this.NoteTextBox.ReadOnly = true;
+			this.NoteTextBox.Size = new System.Drawing.Size(100, 20);
+			this.NoteTextBox.TabIndex = 7;
+			this.NoteTextBox.TextChanged += new System.EventHandler(this.UpdateStatusColor);
+			// 
+			// Label2
+			// 
+			this.Label2.AutoSize = true;
+			this.Label2.Location = new System.Drawing.Point(10, 41);
+			this.Label2.Name = "Label2";
+			this.Label2.Size = new System.Drawing.Size(95, 17);
+			this.Label2.TabIndex = 8;
+			this.Label2.Text = "Second account";
+			// 
+			// TickTokenTextBox
+			// 
+			this.TickTokenTextBox.Location = new System.Drawing.Point(210, 38);
+			this.TickTokenTextBox.Name = "TickTokenTextBox";
+			this.TickTokenTextBox.Size = new System.Drawing.Size(380, 20);
+			this.TickTokenTextBox.TabIndex = 9;
+			// 
+			// TickConnectButton
+			// 
+			this.TickConnectButton.Location = new System.Drawing.Point(600, 37);
+			this.TickConnectButton.Name = "TickConnectButton";
+			this.TickConnectButton.Size = new System.Drawing.Size(90, 23);
+			this.TickConnectButton.TabIndex = 10;
+			this.TickConnectButton.Text = "Connect";
+			this.TickConnectButton.UseVisualStyleBackColor = true;
+			this.TickConnectButton.Click += new System.EventHandler(this.ConnectTickAccount);
+			// 
+			// FromTextBox
+			// 
+			this.FromTextBox.Location = new System.Drawing.Point(700, 38);
+			this.FromTextBox.Name = "FromTextBox";
+			this.FromTextBox.ReadOnly = true;
+			this.FromTextBox.Size = new System.Drawing.Size(100, 20);
+			this.FromTextBox.TabIndex = 11;
+			// 
+			// ToTextBox
+			// 
+			this.ToTextBox.Location = new System.Drawing.Point(810, 38);
+			this.ToTextBox.Name = "ToTextBox";
+			this.ToTextBox.ReadOnly = true;
+			this.ToTextBox.Size = new System.Drawing.Size(100, 20);
+			this.ToTextBox.TabIndex = 12;
+			// 
+			// StatementTextBox
+			// 
+			this.StatementTextBox.Location = new System.Drawing.Point(610, 152);
+			this.StatementTextBox.Name = "StatementTextBox";
+			this.StatementTextBox.ReadOnly = true;
+			this.StatementTextBox.Size = new System.Drawing.Size(100, 20);
+			this.StatementTextBox.TabIndex = 13;
+			// 
+			// Label3
+			// 
+			this.Label3.AutoSize = true;
+			this.Label3.Location = new System.Drawing.Point(10, 71);
+			this.Label3.Name = "Label3";
+			this.Label3.Size = new System.Drawing.Size(95, 17);
+			this.Label3.TabIndex = 14;
+			this.Label3.Text = "Symbols";
+			// 
+			// OptionRadio01
+			// 
+			this.OptionRadio01.Location = new System.Drawing.Point(110, 68);
+			this.OptionRadio01.Name = "OptionRadio01";
+			this.OptionRadio01.Size = new System.Drawing.Size(110, 20);
+			this.OptionRadio01.TabIndex = 15;
+			this.OptionRadio01.TabStop = true;
+			this.OptionRadio01.Text = "OptionRadio01";
+			this.OptionRadio01.UseVisualStyleBackColor = true;
+			// 
+			// OptionRadio02
+			// 
+			this.OptionRadio02.Location = new System.Drawing.Point(225, 68);
+			this.OptionRadio02.Name = "OptionRadio02";
+			this.OptionRadio02.Size = new System.Drawing.Size(110, 20);
+			this.OptionRadio02.TabIndex = 16;
+			this.OptionRadio02.TabStop = true;
+			this.OptionRadio02.Text = "OptionRadio02";
+			this.OptionRadio02.UseVisualStyleBackColor = true;
+			// 
+			// OptionRadio03
+			// 
+			this.OptionRadio03.Location = new System.Drawing.Point(340, 68);
+			this.OptionRadio03.Name = "OptionRadio03";
+			this.OptionRadio03.Size = new System.Drawing.Size(110, 20);
+			this.OptionRadio03.TabIndex = 17;
+			this.OptionRadio03.TabStop = true;
+			this.OptionRadio03.Text = "OptionRadio03";
+			this.OptionRadio03.UseVisualStyleBackColor = true;
+			// 
+			// OptionRadio04
+			// 
+			this.OptionRadio04.Location = new System.Drawing.Point(455, 68);
+			this.OptionRadio04.Name = "OptionRadio04";
+			this.OptionRadio04.Size = new System.Drawing.Size(110, 20);
+			this.OptionRadio04.TabIndex = 18;
+			this.OptionRadio04.TabStop = true;
+			this.OptionRadio04.Text = "OptionRadio04";
+			this.OptionRadio04.UseVisualStyleBackColor = true;
+			// 
+			// OptionRadio05
+			// 
+			this.OptionRadio05.Location = new System.Drawing.Point(570, 68);
+			this.OptionRadio05.Name = "OptionRadio05";
+			this.OptionRadio05.Size = new System.Drawing.Size(110, 20);
+			this.OptionRadio05.TabIndex = 19;
+			this.OptionRadio05.TabStop = true;
+			this.OptionRadio05.Text = "OptionRadio05";
+			this.OptionRadio05.UseVisualStyleBackColor = true;
+			// 
+			// OptionRadio06
+			// 
+			this.OptionRadio06.Location = new System.Drawing.Point(685, 68);
+			this.OptionRadio06.Name = "OptionRadio06";
+			this.OptionRadio06.Size = new System.Drawing.Size(110, 20);
+			this.OptionRadio06.TabIndex = 20;
+			this.OptionRadio06.TabStop = true;
+			this.OptionRadio06.Text = "OptionRadio06";
+			this.OptionRadio06.UseVisualStyleBackColor = true;
+			// 
+			// OptionRadio07
+			// 
+			this.OptionRadio07.Location = new System.Drawing.Point(800, 68);
+			this.OptionRadio07.Name = "OptionRadio07";
+			this.OptionRadio07.Size = new System.Drawing.Size(110, 20);
+			this.OptionRadio07.TabIndex = 21;
+			this.OptionRadio07.TabStop = true;
+			this.OptionRadio07.Text = "OptionRadio07";
+			this.OptionRadio07.UseVisualStyleBackColor = true;
+			// 
+			// OptionRadio08
+			// 
+			this.OptionRadio08.Location = new System.Drawing.Point(110, 92);
+			this.OptionRadio08.Name = "OptionRadio08";
+			this.OptionRadio08.Size = new System.Drawing.Size(110, 20);
+			this.OptionRadio08.TabIndex = 22;
+			this.OptionRadio08.TabStop = true;
+			this.OptionRadio08.Text = "OptionRadio08";
+			this.OptionRadio08.UseVisualStyleBackColor = true;
+			// 
+			// OptionRadio09
+			// 
+			this.OptionRadio09.Location = new System.Drawing.Point(225, 92);
+			this.OptionRadio09.Name = "OptionRadio09";
+			this.OptionRadio09.Size = new System.Drawing.Size(110, 20);
+			this.OptionRadio09.TabIndex = 23;
+			this.OptionRadio09.TabStop = true;
+			this.OptionRadio09.Text = "OptionRadio09";
+			this.OptionRadio09.UseVisualStyleBackColor = true;
+			// 
+			// OptionRadio10
+			// 
+			this.OptionRadio10.Location = new System.Drawing.Point(340, 92);
+			this.OptionRadio10.Name = "OptionRadio10";
+			this.OptionRadio10.Size = new System.Drawing.Size(110, 20);
+			this.OptionRadio10.TabIndex = 24;
+			this.OptionRadio10.TabStop = true;
+			this.OptionRadio10.Text = "OptionRadio10";
+			this.OptionRadio10.UseVisualStyleBackColor = true;
+			// 
+			// OptionRadio11
+			// 
+			this.OptionRadio11.Location = new System.Drawing.Point(455, 92);
+			this.OptionRadio11.Name = "OptionRadio11";
+			this.OptionRadio11.Size = new System.Drawing.Size(110, 20);
+			this.OptionRadio11.TabIndex = 25;
+			this.OptionRadio11.TabStop = true;
+			this.OptionRadio11.Text = "OptionRadio11";
+			this.OptionRadio11.UseVisualStyleBackColor = true;
+			// 
+			// OptionRadio12
+			// 
+			this.OptionRadio12.Location = new System.Drawing.Point(570, 92);
+			this.OptionRadio12.Name = "OptionRadio12";
+			this.OptionRadio12.Size = new System.Drawing.Size(110, 20);
+			this.OptionRadio12.TabIndex = 26;
+			this.OptionRadio12.TabStop = true;
+			this.OptionRadio12.Text = "OptionRadio12";
+			this.OptionRadio12.UseVisualStyleBackColor = true;
+			// 
+			// OptionRadio13
+			// 
+			this.OptionRadio13.Location = new System.Drawing.Point(685, 92);
+			this.OptionRadio13.Name = "OptionRadio13";
+			this.OptionRadio13.Size = new System.Drawing.Size(110, 20);
+			this.OptionRadio13.TabIndex = 27;
+			this.OptionRadio13.TabStop = true;
+			this.OptionRadio13.Text = "OptionRadio13";
+			this.OptionRadio13.UseVisualStyleBackColor = true;
+			// 
+			// OptionRadio14
+			// 
+			this.OptionRadio14.Location = new System.Drawing.Point(800, 92);
+			this.OptionRadio14.Name = "OptionRadio14";
+			this.OptionRadio14.Size = new System.Drawing.Size(110, 20);
+			this.OptionRadio14.TabIndex = 28;
+			this.OptionRadio14.TabStop = true;
+			this.OptionRadio14.Text = "OptionRadio14";
+			this.OptionRadio14.UseVisualStyleBackColor = true;
+			// 
+			// Label4
+			// 
+			this.Label4.AutoSize = true;
+			this.Label4.Location = new System.Drawing.Point(10, 125);
+			this.Label4.Name = "Label4";
+			this.Label4.Size = new System.Drawing.Size(95, 17);
+			this.Label4.TabIndex = 29;
+			this.Label4.Text = "Contract";
+			// 
+			// ContractComboBox
+			// 
+			this.ContractComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+			this.ContractComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.ContractComboBox.FormattingEnabled = true;
+			this.ContractComboBox.Items.AddRange(new object[] {
+			"Duration", "End time"});
+			this.ContractComboBox.Location = new System.Drawing.Point(110, 122);
+			this.ContractComboBox.Name = "ContractComboBox";
+			this.ContractComboBox.Size = new System.Drawing.Size(90, 21);
+			this.ContractComboBox.TabIndex = 30;
+			this.ContractComboBox.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.DrawComboEntry);
+			this.ContractComboBox.SelectedIndexChanged += new System.EventHandler(this.SwitchDetailPanels);
+			// 
+			// DetailSpinner
+			// 
+			this.DetailSpinner.Location = new System.Drawing.Point(210, 122);
+			this.DetailSpinner.Maximum = new decimal(new int[] {
+			1440,
+			0,
+			0,
+			0});
+			this.DetailSpinner.Name = "DetailSpinner";
+			this.DetailSpinner.Size = new System.Drawing.Size(70, 20);
+			this.DetailSpinner.TabIndex = 31;
+			this.DetailSpinner.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterSpinnerKeyPress);
+			// 
+			// DetailCombo
+			// 
+			this.DetailCombo.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+			this.DetailCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.DetailCombo.FormattingEnabled = true;
+			this.DetailCombo.Items.AddRange(new object[] {
+			"Ticks", "Minutes", "Hours"});
+			this.DetailCombo.Location = new System.Drawing.Point(290, 122);
+			this.DetailCombo.Name = "DetailCombo";
+			this.DetailCombo.Size = new System.Drawing.Size(100, 21);
+			this.DetailCombo.TabIndex = 32;
+			this.DetailCombo.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.DrawComboRow);
+			// 
+			// LowerSpinner
+			// 
+			this.LowerSpinner.Location = new System.Drawing.Point(210, 122);
+			this.LowerSpinner.Maximum = new decimal(new int[] {
+			24,
+			0,
+			0,
+			0});
+			this.LowerSpinner.Minimum = new decimal(new int[] {
+			1,
+			0,
+			0,
+			-2147483648});
+			this.LowerSpinner.Name = "LowerSpinner";
+			this.LowerSpinner.Size = new System.Drawing.Size(70, 20);
+			this.LowerSpinner.TabIndex = 33;
+			this.LowerSpinner.Visible = false;
+			this.LowerSpinner.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterLevelKeyPress);
+			this.LowerSpinner.ValueChanged += new System.EventHandler(this.ClampLowerSpinner);
+			// 
+			// TakeProfitUpDown
+			// 
+			this.TakeProfitUpDown.Increment = new decimal(new int[] {
+			5,
+			0,
+			0,
+			0});
+			this.TakeProfitUpDown.Location = new System.Drawing.Point(290, 122);
+			this.TakeProfitUpDown.Maximum = new decimal(new int[] {
+			60,
+			0,
+			0,
+			0});
+			this.TakeProfitUpDown.Minimum = new decimal(new int[] {
+			5,
+			0,
+			0,
+			-2147483648});
+			this.TakeProfitUpDown.Name = "TakeProfitUpDown";
+			this.TakeProfitUpDown.Size = new System.Drawing.Size(70, 20);
+			this.TakeProfitUpDown.TabIndex = 34;
+			this.TakeProfitUpDown.Visible = false;
+			this.TakeProfitUpDown.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterIndexKeyPress);
+			this.TakeProfitUpDown.ValueChanged += new System.EventHandler(this.ClampUpperSpinner);
+			// 
+			// Label5
+			// 
+			this.Label5.AutoSize = true;
+			this.Label5.Location = new System.Drawing.Point(10, 155);
+			this.Label5.Name = "Label5";
+			this.Label5.Size = new System.Drawing.Size(95, 17);
+			this.Label5.TabIndex = 35;
+			this.Label5.Text = "Limits";
+			// 
+			// IntervalUpDown
+			// 
+			this.IntervalUpDown.Location = new System.Drawing.Point(110, 152);
+			this.IntervalUpDown.Maximum = new decimal(new int[] {
+			100000,
+			0,
+			0,
+			0});
+			this.IntervalUpDown.Name = "IntervalUpDown";
+			this.IntervalUpDown.Size = new System.Drawing.Size(90, 20);
+			this.IntervalUpDown.TabIndex = 36;
+			this.IntervalUpDown.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterRangeKeyPress);
+			// 
+			// RepeatUpDown
+			// 
+			this.RepeatUpDown.Location = new System.Drawing.Point(210, 152);
+			this.RepeatUpDown.Maximum = new decimal(new int[] {
+			100000,
+			0,
+			0,
+			0});
+			this.RepeatUpDown.Name = "RepeatUpDown";
+			this.RepeatUpDown.Size = new System.Drawing.Size(90, 20);
+			this.RepeatUpDown.TabIndex = 37;
+			this.RepeatUpDown.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterCountKeyPress);
+			// 
+			// MaxUpDown
+			// 
+			this.MaxUpDown.Location = new System.Drawing.Point(310, 152);
+			this.MaxUpDown.Maximum = new decimal(new int[] {
+			100000,
+			0,
+			0,
+			0});
+			this.MaxUpDown.Name = "MaxUpDown";
+			this.MaxUpDown.Size = new System.Drawing.Size(90, 20);
+			this.MaxUpDown.TabIndex = 38;
+			this.MaxUpDown.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterLimitKeyPress);
+			// 
+			// MinUpDown
+			// 
+			this.MinUpDown.Location = new System.Drawing.Point(410, 152);
+			this.MinUpDown.Maximum = new decimal(new int[] {
+			100000,
+			0,
+			0,
+			0});
+			this.MinUpDown.Name = "MinUpDown";
+			this.MinUpDown.Size = new System.Drawing.Size(90, 20);
+			this.MinUpDown.TabIndex = 39;
+			this.MinUpDown.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterRateKeyPress);
+			// 
+			// StopButton
+			// 
+			this.StopButton.Location = new System.Drawing.Point(510, 151);
+			this.StopButton.Name = "StopButton";
+			this.StopButton.Size = new System.Drawing.Size(90, 23);
+			this.StopButton.TabIndex = 40;
+			this.StopButton.Text = "Stop";
+			this.StopButton.UseVisualStyleBackColor = true;
+			// 
+			// LogListBox
+			// 
+			this.LogListBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			| System.Windows.Forms.AnchorStyles.Left)));
+			this.LogListBox.FormattingEnabled = true;
+			this.LogListBox.HorizontalScrollbar = true;
+			this.LogListBox.Location = new System.Drawing.Point(10, 184);
+			this.LogListBox.Name = "LogListBox";
+			this.LogListBox.Size = new System.Drawing.Size(445, 316);
+			this.LogListBox.TabIndex = 41;
+			// 
+			// SymbolListBox
+			// 
+			this.SymbolListBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			| System.Windows.Forms.AnchorStyles.Left)));
+			this.SymbolListBox.FormattingEnabled = true;
+			this.SymbolListBox.HorizontalScrollbar = true;
+			this.SymbolListBox.Location = new System.Drawing.Point(465, 184);
+			this.SymbolListBox.Name = "SymbolListBox";
+			this.SymbolListBox.Size = new System.Drawing.Size(445, 316);
+			this.SymbolListBox.TabIndex = 42;
+			// 
+			// HistoryTab
+			// 
+			this.HistoryTab.Controls.Add(this.HistoryGrid);
+			this.HistoryTab.Controls.Add(this.Button2);
+			this.HistoryTab.Location = new System.Drawing.Point(4, 22);
+			this.HistoryTab.Name = "HistoryTab";
+			this.HistoryTab.Padding = new System.Windows.Forms.Padding(3);
+			this.HistoryTab.Size = new System.Drawing.Size(916, 511);
+			this.HistoryTab.TabIndex = 1;
+			this.HistoryTab.Text = "History";
+			this.HistoryTab.UseVisualStyleBackColor = true;
+			// 
+			// HistoryGrid
+			// 
+			this.HistoryGrid.AllowUserToAddRows = false;
+			this.HistoryGrid.AllowUserToDeleteRows = false;
+			this.HistoryGrid.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			| System.Windows.Forms.AnchorStyles.Left) 
+			| System.Windows.Forms.AnchorStyles.Right)));
+			this.HistoryGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+			this.HistoryGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+			this.Column1,
+			this.Column2,
+			this.Column3,
+			this.Column4,
+			this.Column5,
+			this.Column6,
+			this.Column7,
+			this.Column8});
+			this.HistoryGrid.Location = new System.Drawing.Point(6, 6);
+			this.HistoryGrid.Name = "HistoryGrid";
+			this.HistoryGrid.ReadOnly = true;
+			this.HistoryGrid.Size = new System.Drawing.Size(904, 460);
+			this.HistoryGrid.TabIndex = 0;
+			// 
+			// Button2
+			// 
+			this.Button2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.Button2.Location = new System.Drawing.Point(6, 475);
+			this.Button2.Name = "Button2";
+			this.Button2.Size = new System.Drawing.Size(90, 23);
+			this.Button2.TabIndex = 1;
+			this.Button2.Text = "Save...";
+			this.Button2.UseVisualStyleBackColor = true;
+			this.Button2.Click += new System.EventHandler(this.SaveFile);
+			// 
+			// SettingsTab
+			// 
+			this.SettingsTab.Controls.Add(this.Label6);
+			this.SettingsTab.Controls.Add(this.CurrencyTextBox);
+			this.SettingsTab.Controls.Add(this.LoginTextBox);
+			this.SettingsTab.Controls.Add(this.ProfitTextBox);
+			this.SettingsTab.Controls.Add(this.ContractIdTextBox);
+			this.SettingsTab.Controls.Add(this.BalanceTextBox);
+			this.SettingsTab.Controls.Add(this.ExitSpotTextBox);
+			this.SettingsTab.Controls.Add(this.EntrySpotTextBox);
+			this.SettingsTab.Controls.Add(this.ExpiryTextBox);
+			this.SettingsTab.Controls.Add(this.PayoutTextBox);
+			this.SettingsTab.Controls.Add(this.AccountTextBox);
+			this.SettingsTab.Controls.Add(this.BarrierTextBox);
+			this.SettingsTab.Controls.Add(this.SymbolTextBox);
+			this.SettingsTab.Controls.Add(this.DurationTextBox);
+			this.SettingsTab.Location = new System.Drawing.Point(4, 22);
+			this.SettingsTab.Name = "SettingsTab";
+			this.SettingsTab.Padding = new System.Windows.Forms.Padding(3);
+			this.SettingsTab.Size = new System.Drawing.Size(916, 511);
+			this.SettingsTab.TabIndex = 2;
+			this.SettingsTab.Text = "Settings";
+			this.SettingsTab.UseVisualStyleBackColor = true;
+			// 
+			// Label6
+			// 
+			this.Label6.AutoSize = true;
+			this.Label6.Location = new System.Drawing.Point(10, 11);
+			this.Label6.Name = "Label6";
+			this.Label6.Size = new System.Drawing.Size(95, 17);
+			this.Label6.TabIndex = 0;
+			this.Label6.Text = "Settings";
+			// 
+			// CurrencyTextBox
+			// 
+			this.CurrencyTextBox.Location = new System.Drawing.Point(110, 8);
+			this.CurrencyTextBox.Name = "CurrencyTextBox";
+			this.CurrencyTextBox.Size = new System.Drawing.Size(190, 20);
+			this.CurrencyTextBox.TabIndex = 1;
+			// 
+			// LoginTextBox
+			// 
+			this.LoginTextBox.Location = new System.Drawing.Point(310, 8);
+			this.LoginTextBox.Name = "LoginTextBox";
+			this.LoginTextBox.Size = new System.Drawing.Size(190, 20);
+			this.LoginTextBox.TabIndex = 2;
+			// 
+			// ProfitTextBox
+			// 
+			this.ProfitTextBox.Location = new System.Drawing.Point(510, 8);
+			this.ProfitTextBox.Name = "ProfitTextBox";
+			this.ProfitTextBox.Size = new System.Drawing.Size(190, 20);
+			this.ProfitTextBox.TabIndex = 3;
+			this.ProfitTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterTotalKeyPress);
+			// 
+			// ContractIdTextBox
+			// 
+			this.ContractIdTextBox.Location = new System.Drawing.Point(710, 8);
+			this.ContractIdTextBox.Name = "ContractIdTextBox";
+			this.ContractIdTextBox.Size = new System.Drawing.Size(190, 20);
+			this.ContractIdTextBox.TabIndex = 4;
+			this.ContractIdTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterCodeKeyPress);
+			// 
+			// BalanceTextBox
+			// 
+			this.BalanceTextBox.Location = new System.Drawing.Point(110, 38);
+			this.BalanceTextBox.Name = "BalanceTextBox";
+			this.BalanceTextBox.Size = new System.Drawing.Size(190, 20);
+			this.BalanceTextBox.TabIndex = 5;
+			this.BalanceTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterAmountKeyPress);
+			// 
+			// ExitSpotTextBox
+			// 
+			this.ExitSpotTextBox.Location = new System.Drawing.Point(310, 38);
+			this.ExitSpotTextBox.Name = "ExitSpotTextBox";
+			this.ExitSpotTextBox.Size = new System.Drawing.Size(190, 20);
+			this.ExitSpotTextBox.TabIndex = 6;
+			this.ExitSpotTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterPriceKeyPress);
+			// 
+			// EntrySpotTextBox
+			// 
+			this.EntrySpotTextBox.Location = new System.Drawing.Point(510, 38);
+			this.EntrySpotTextBox.Name = "EntrySpotTextBox";
+			this.EntrySpotTextBox.Size = new System.Drawing.Size(190, 20);
+			this.EntrySpotTextBox.TabIndex = 7;
+			this.EntrySpotTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterValueKeyPress);
+			// 
+			// ExpiryTextBox
+			// 
+			this.ExpiryTextBox.Location = new System.Drawing.Point(710, 38);
+			this.ExpiryTextBox.Name = "ExpiryTextBox";
+			this.ExpiryTextBox.Size = new System.Drawing.Size(190, 20);
+			this.ExpiryTextBox.TabIndex = 8;
+			// 
+			// PayoutTextBox
+			// 
+			this.PayoutTextBox.Location = new System.Drawing.Point(110, 68);
+			this.PayoutTextBox.Name = "PayoutTextBox";
+			this.PayoutTextBox.Size = new System.Drawing.Size(190, 20);
+			this.PayoutTextBox.TabIndex = 9;
+			this.PayoutTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterQuantityKeyPress);
+			// 
+			// AccountTextBox
+			// 
+			this.AccountTextBox.Location = new System.Drawing.Point(310, 68);
+			this.AccountTextBox.Name = "AccountTextBox";
+			this.AccountTextBox.Size = new System.Drawing.Size(190, 20);
+			this.AccountTextBox.TabIndex = 10;
+			// 
+			// BarrierTextBox
+			// 
+			this.BarrierTextBox.Location = new System.Drawing.Point(510, 68);
+			this.BarrierTextBox.Name = "BarrierTextBox";
+			this.BarrierTextBox.Size = new System.Drawing.Size(190, 20);
+			this.BarrierTextBox.TabIndex = 11;
+			this.BarrierTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterDepthKeyPress);
+			// 
+			// SymbolTextBox
+			// 
+			this.SymbolTextBox.Location = new System.Drawing.Point(710, 68);
+			this.SymbolTextBox.Name = "SymbolTextBox";
+			this.SymbolTextBox.Size = new System.Drawing.Size(190, 20);
+			this.SymbolTextBox.TabIndex = 12;
+			// 
+			// DurationTextBox
+			// 
+			this.DurationTextBox.Location = new System.Drawing.Point(110, 98);
+			this.DurationTextBox.Name = "DurationTextBox";
+			this.DurationTextBox.Size = new System.Drawing.Size(190, 20);
+			this.DurationTextBox.TabIndex = 13;
+			this.DurationTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterSizeKeyPress);
+			// 
+			// Column1
+			// 
+			this.Column1.HeaderText = "#";
+			this.Column1.Name = "Column1";
+			this.Column1.ReadOnly = true;
+			// 
+			// Column2
+			// 
+			this.Column2.HeaderText = "Contract";
+			this.Column2.Name = "Column2";
+			this.Column2.ReadOnly = true;
+			// 
+			// Column3
+			// 
+			this.Column3.HeaderText = "Symbol";
+			this.Column3.Name = "Column3";
+			this.Column3.ReadOnly = true;
+			// 
+			// Column4
+			// 
+			this.Column4.HeaderText = "Direction";
+			this.Column4.Name = "Column4";
+			this.Column4.ReadOnly = true;
+			// 
+			// Column5
+			// 
+			this.Column5.HeaderText = "Purchase time";
+			this.Column5.Name = "Column5";
+			this.Column5.ReadOnly = true;
+			// 
+			// Column6
+			// 
+			this.Column6.HeaderText = "Expiry time";
+			this.Column6.Name = "Column6";
+			this.Column6.ReadOnly = true;
+			// 
+			// Column7
+			// 
+			this.Column7.HeaderText = "Stake";
+			this.Column7.Name = "Column7";
+			this.Column7.ReadOnly = true;
+			// 
+			// Column8
+			// 
+			this.Column8.HeaderText = "Result";
+			this.Column8.Name = "Column8";
+			this.Column8.ReadOnly = true;
+			// 
+			// RefreshTimer
+			// 
+			this.RefreshTimer.Interval = 1000;
+			this.RefreshTimer.Tick += new System.EventHandler(this.RefreshOnUiThread);
+			// 
+			// MainForm
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(924, 537);
+			this.Controls.Add(this.MainTabControl);
+			this.Name = "MainForm";
+			this.Text = "Trading client";
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnFormClosing);
+			this.Load += new System.EventHandler(this.OnFormLoad);
+			this.MainTabControl.ResumeLayout(false);
+			this.TradeTab.ResumeLayout(false);
+			this.TradeTab.PerformLayout();
+			this.HistoryTab.ResumeLayout(false);
+			this.SettingsTab.ResumeLayout(false);
+			this.SettingsTab.PerformLayout();
+			((System.ComponentModel.ISupportInitialize)(this.DetailSpinner)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.LowerSpinner)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.TakeProfitUpDown)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.IntervalUpDown)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.RepeatUpDown)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.MaxUpDown)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.MinUpDown)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.HistoryGrid)).EndInit();
+			this.ResumeLayout(false);
+
+		}
 	}
 }
