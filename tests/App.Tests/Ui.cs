@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace App.Tests
+{
+	// Reaches the program's private members by reflection, and writes the files it reads beside the
+	// test assembly, where it looks for them.
+	public static class Ui
+	{
+		private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+		public static MainForm NewForm()
+		{
+			MainForm form = new MainForm();
+			Program.MainWindow = form;
+			IntPtr handle = form.Handle;
+			return form;
+		}
+
+		public static T Get<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, Any).GetValue(owner);
+		}
+
+		// owner is the object, or the type for a static method.
+		public static object Call(object owner, string name, params object[] args)
+		{
+			try
+			{
+				Type type = owner as Type ?? owner.GetType();
+				return type.GetMethod(name, Any).Invoke(owner is Type ? null : owner, args);
+			}
+			catch (TargetInvocationException e)
+			{
+				throw e.InnerException;
+			}
+		}
+
+		public static void Raise(Control control, string method, EventArgs args)
+		{
+			typeof(Control).GetMethod(method, Any).Invoke(control, new object[] { args });
+		}
+
+		public static void WriteFiles(string settings, string symbols)
+		{
+			string folder = AppDomain.CurrentDomain.BaseDirectory;
+			File.Delete(Path.Combine(folder, "settings.txt"));
+			if (settings != null)
+			{
+				File.WriteAllText(Path.Combine(folder, "settings.txt"), settings + "\n");
+			}
+			File.WriteAllText(Path.Combine(folder, "symbols.cfg"), symbols + "\n");
+		}
+
+		public static string Log(ListBox log)
+		{
+			string text = "";
+			foreach (object item in log.Items)
+			{
+				text += item + "\n";
+			}
+			return text;
+		}
+	}
+}
