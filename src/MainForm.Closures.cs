@@ -408,22 +408,25 @@ namespace App
 			public TransactionHolder Summary;
 			public int Column;
 
-			public void SetCellValue()
+			private DataGridViewCell ResultCell()
 			{
 				DataGridView grid = this.Summary.Owner.Owner.HistoryGrid;
-				grid[grid.ColumnCount - 1, this.Column].Value = this.Summary.Amount;
+				return grid[grid.ColumnCount - 1, this.Column];
+			}
+
+			public void SetCellValue()
+			{
+				this.ResultCell().Value = this.Summary.Amount;
 			}
 
 			public void MarkCellRed()
 			{
-				DataGridView grid = this.Summary.Owner.Owner.HistoryGrid;
-				grid[grid.ColumnCount - 1, this.Column].Style.BackColor = Color.Red;
+				this.ResultCell().Style.BackColor = Color.Red;
 			}
 
 			public void MarkCellGreen()
 			{
-				DataGridView grid = this.Summary.Owner.Owner.HistoryGrid;
-				grid[grid.ColumnCount - 1, this.Column].Style.BackColor = Color.Green;
+				this.ResultCell().Style.BackColor = Color.Green;
 			}
 		}
 
