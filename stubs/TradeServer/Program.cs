@@ -119,6 +119,12 @@ namespace TradeServer
 			return value.ToString("F2", CultureInfo.InvariantCulture);
 		}
 
+		// The account's balance, currency and loginid, as the authorize and balance answers carry them.
+		private static JsonObject Holding(Account account)
+		{
+			return new JsonObject { ["balance"] = Money(account.Balance), ["currency"] = account.Currency, ["loginid"] = account.LoginId };
+		}
+
 		private static JsonObject Answer(string type, JsonNode payload, JsonObject request)
 		{
 			return new JsonObject { ["msg_type"] = type, [type] = payload, ["echo_req"] = request?.DeepClone() };
@@ -215,7 +221,7 @@ namespace TradeServer
 			{
 				lock (account)
 				{
-					return Answer("balance", new JsonObject { ["balance"] = Money(account.Balance), ["currency"] = account.Currency, ["loginid"] = account.LoginId }, request);
+					return Answer("balance", Holding(account), request);
 				}
 			}
 			return this.Buy(account, request);
@@ -253,7 +259,7 @@ namespace TradeServer
 					account.Connections.Add(connection);
 				}
 				connection.Account = account;
-				return Answer("authorize", new JsonObject { ["balance"] = Money(account.Balance), ["currency"] = account.Currency, ["loginid"] = account.LoginId }, request);
+				return Answer("authorize", Holding(account), request);
 			}
 		}
 
