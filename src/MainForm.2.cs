@@ -22,7 +22,7 @@ namespace App
                     Invoke(new Action(ActionCache.Instance.LogEmptyStatusC));
                     Invoke(new Action(context.LogMessageText));
                 }
-                if (context.MessageArgs.Message.Contains("{\"msg_type\":\"proposal\"") && !context.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ")))
+                if (context.MessageArgs.Message.Contains("{\"msg_type\":\"authorize\"") && !context.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ")))
                 {
                     try
                     {
@@ -41,7 +41,7 @@ namespace App
                         Invoke(new Action(handler.LogRetryStatus));
                     }
                 }
-                if (context.MessageArgs.Message.Contains("{\"forget_all\":[\"proposal\"]") && context.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ")))
+                if (context.MessageArgs.Message.Contains("{\"msg_type\":\"authorize\"") && context.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ")))
                 {
                     try
                     {
@@ -87,7 +87,7 @@ namespace App
                         Invoke(new Action(handler.LogCancelStatus));
                     }
                 }
-                if (context.MessageArgs.Message.Contains("{\"msg_type\":\"buy\"") && context.MessageArgs.Message.Contains("{\"msg_type\":\"proposal\"") && !context.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ")))
+                if (context.MessageArgs.Message.Contains("{\"msg_type\":\"transaction\"") && context.MessageArgs.Message.Contains("\"action\":\"sell\"") && !context.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ")))
                 {
                     try
                     {
@@ -123,7 +123,7 @@ namespace App
                         Invoke(new Action(handler.LogCompleteStatus));
                     }
                 }
-                if (context.MessageArgs.Message.Contains("{\"msg_type\":\"buy\"") && context.MessageArgs.Message.Contains("{\"msg_type\":\"proposal\"") && !context.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ")))
+                if (context.MessageArgs.Message.Contains("{\"msg_type\":\"transaction\"") && context.MessageArgs.Message.Contains("\"action\":\"buy\"") && !context.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ")))
                 {
                     try
                     {

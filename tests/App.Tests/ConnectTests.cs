@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
@@ -11,10 +12,12 @@ using Xunit;
 
 namespace App.Tests
 {
-	// Builds and starts the trading-server stand-in of stubs/TradeServer on the port of the tests' ServerUrl.
+	// Builds and starts the trading-server stand-in of stubs/TradeServer on the port of the tests' ServerUrl,
+	// and keeps the lines it prints.
 	public class StandIn : IDisposable
 	{
 		private readonly Process server;
+		private readonly List<string> lines = new List<string>();
 
 		public StandIn()
 		{
@@ -27,6 +30,7 @@ namespace App.Tests
 			start.UseShellExecute = false;
 			start.RedirectStandardOutput = true;
 			this.server = Process.Start(start);
+			this.server.OutputDataReceived += this.Keep;
 			this.server.BeginOutputReadLine();
 			for (int tries = 0; ; tries++)
 			{
@@ -43,6 +47,22 @@ namespace App.Tests
 			}
 		}
 
+		private void Keep(object sender, System.Diagnostics.DataReceivedEventArgs e)
+		{
+			lock (this.lines)
+			{
+				this.lines.Add(e.Data);
+			}
+		}
+
+		public bool Printed(Predicate<string> line)
+		{
+			lock (this.lines)
+			{
+				return this.lines.Exists(line);
+			}
+		}
+
 		public void Dispose()
 		{
 			this.server.Kill();
@@ -52,6 +72,13 @@ namespace App.Tests
 
 	public class ConnectTests : IClassFixture<StandIn>
 	{
+		private readonly StandIn standIn;
+
+		public ConnectTests(StandIn standIn)
+		{
+			this.standIn = standIn;
+		}
+
 		private static void PumpUntil(Func<bool> done)
 		{
 			DateTime end = DateTime.Now.AddSeconds(20);
@@ -62,25 +89,57 @@ namespace App.Tests
 			}
 		}
 
+		private static void ConnectMain(MainForm form, string token)
+		{
+			form.Show();
+			Ui.Get<TabControl>(form, "MainTabControl").SelectedTab = form.TradeTab;
+			form.AmountTextBox.Text = token;
+			Button connect = Ui.Get<Button>(form, "MainConnectButton");
+			TextBox balance = Ui.Get<TextBox>(form, "ApiUrlTextBox");
+			connect.PerformClick();
+			PumpUntil(() => connect.BackColor == Color.Green && balance.Text == "10000.00");
+			Assert.Equal(Color.Green, connect.BackColor);
+			Assert.Equal("10000.00", balance.Text);
+		}
+
 		[Fact]
-		public void MainConnectButtonOpensTheMainAccountOnTheStandIn()
+		public void ConnectButtonsOpenTheMainAndTheSecondAccountOnTheStandIn()
 		{
 			using (MainForm form = Ui.NewForm())
 			{
-				form.Show();
-				Ui.Get<TabControl>(form, "MainTabControl").SelectedTab = form.TradeTab;
-				form.AmountTextBox.Text = "token-of-the-test";
-				Button connect = Ui.Get<Button>(form, "MainConnectButton");
-				TextBox balance = Ui.Get<TextBox>(form, "ApiUrlTextBox");
-				connect.PerformClick();
-				PumpUntil(() => connect.BackColor == Color.Green && balance.Text == "10000.00");
-				Assert.Equal(Color.Green, connect.BackColor);
-				Assert.Equal("10000.00", balance.Text);
+				ConnectMain(form, "token-of-the-test");
 				Assert.Equal("token-of-the-test", form.PrimaryToken);
+				TextBox token = Ui.Get<TextBox>(form, "TickTokenTextBox");
+				token.Text = "second-token-of-the-test";
+				Button tick = Ui.Get<Button>(form, "TickConnectButton");
+				TextBox balance = Ui.Get<TextBox>(form, "FromTextBox");
+				tick.PerformClick();
+				PumpUntil(() => tick.BackColor == Color.Green && balance.Text == "10000.00");
+				Assert.Equal(Color.Green, tick.BackColor);
+				Assert.False(token.Enabled);
+				Assert.Equal("10000.00", balance.Text);
+				form.IsTickStreaming = false;
+				Ui.Get<WebSocket>(form, "TickSocket").Close();
+				PumpUntil(() => tick.BackColor == Color.Red);
+				Assert.Equal(Color.Red, tick.BackColor);
 				form.IsLoggedIn = false;
 				Ui.Get<WebSocket>(form, "MainSocket").Close();
-				PumpUntil(() => connect.BackColor == Color.Red);
-				Assert.Equal(Color.Red, connect.BackColor);
+			}
+		}
+
+		[Fact]
+		public void ASecondAccountBuyIsCopiedToTheMainAccountAtItsShare()
+		{
+			using (MainForm form = Ui.NewForm())
+			{
+				ConnectMain(form, "copy-token-of-the-test");
+				Ui.Get<NumericUpDown>(form, "MinUpDown").Value = 40;
+				Ui.Call(form, "OnSocketMessageReceived", null, new MessageReceivedEventArgs("{\"msg_type\":\"transaction\",\"transaction\":{\"action\":\"buy\",\"amount\":\"-25.00\",\"balance\":\"9975.00\",\"contract_id\":4711,\"date_expiry\":1700000060,\"longcode\":\"CALL on COPY: Win payout 48.75 USD\",\"symbol\":\"COPY\",\"purchase_time\":1700000000,\"transaction_time\":1700000000},\"echo_req\":{\"subscribe\":1,\"transaction\":1}}"));
+				Predicate<string> copy = line => line != null && line.Contains("{\"buy\":1,\"price\":10,") && line.Contains("\"symbol\":\"COPY\"") && line.Contains("\"date_expiry\":\"1700000060\"");
+				PumpUntil(() => this.standIn.Printed(copy));
+				Assert.True(this.standIn.Printed(copy));
+				form.IsLoggedIn = false;
+				Ui.Get<WebSocket>(form, "MainSocket").Close();
 			}
 		}
 	}

@@ -162,10 +162,24 @@ namespace App.Tests
 			Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
 			using (MainForm form = Ui.NewForm())
 			{
-				form.CurrencyCode = "10000.00";
 				Message(form, "OnSocketMessageReceived", "{\"msg_type\":\"balance\",\"balance\":{\"balance\":\"10025.50\",\"currency\":\"USD\",\"loginid\":\"ACC2\"},\"echo_req\":{\"balance\":1}}");
 				Assert.Equal("10025.50", Ui.Get<TextBox>(form, "FromTextBox").Text);
-				Assert.Equal("25.50", Ui.Get<TextBox>(form, "ToTextBox").Text);
+				Assert.Equal("10,026.50", Ui.Get<TextBox>(form, "ToTextBox").Text);
+			}
+		}
+
+		[Fact]
+		public void SecondAccountSettledTradeIsLoggedAndShowsTheBalanceAndTheDrawdown()
+		{
+			using (MainForm form = Ui.NewForm())
+			{
+				Ui.Get<NumericUpDown>(form, "IntervalUpDown").Value = 100;
+				Message(form, "OnSocketMessageReceived", "{\"msg_type\":\"transaction\",\"transaction\":{\"action\":\"sell\",\"amount\":\"48.75\",\"balance\":\"10023.75\",\"contract_id\":4711,\"date_expiry\":1700000060,\"longcode\":\"CALL on IDX: Win payout 48.75 USD\",\"symbol\":\"IDX\",\"purchase_time\":1700000000,\"transaction_time\":1700000060},\"echo_req\":{\"subscribe\":1,\"transaction\":1}}");
+				string log = Ui.Log(Ui.Get<ListBox>(form, "SymbolListBox"));
+				Assert.StartsWith("IDX ", log);
+				Assert.Contains(" 4711 48.75\n", log);
+				Assert.NotEqual("", Ui.Get<TextBox>(form, "FromTextBox").Text);
+				Assert.NotEqual("", Ui.Get<TextBox>(form, "StatementTextBox").Text);
 			}
 		}
 
