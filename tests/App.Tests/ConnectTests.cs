@@ -134,8 +134,8 @@ namespace App.Tests
 			{
 				ConnectMain(form, "copy-token-of-the-test");
 				Ui.Get<NumericUpDown>(form, "MinUpDown").Value = 40;
-				Ui.Call(form, "OnSocketMessageReceived", null, new MessageReceivedEventArgs("{\"msg_type\":\"transaction\",\"transaction\":{\"action\":\"buy\",\"amount\":\"-25.00\",\"balance\":\"9975.00\",\"contract_id\":4711,\"date_expiry\":1700000060,\"longcode\":\"CALL on COPY: Win payout 48.75 USD\",\"symbol\":\"COPY\",\"purchase_time\":1700000000,\"transaction_time\":1700000000},\"echo_req\":{\"subscribe\":1,\"transaction\":1}}"));
-				Predicate<string> copy = line => line != null && line.Contains("{\"buy\":1,\"price\":10,") && line.Contains("\"symbol\":\"COPY\"") && line.Contains("\"date_expiry\":\"1700000060\"");
+				Ui.Message(form, "OnSocketMessageReceived", Ui.Transaction("buy", "-25.00", "9975.00", 1700000000));
+				Predicate<string> copy = line => line != null && line.Contains("{\"buy\":1,\"price\":10,") && line.Contains("\"symbol\":\"IDX\"") && line.Contains("\"date_expiry\":\"1700000060\"");
 				PumpUntil(() => this.standIn.Printed(copy));
 				Assert.True(this.standIn.Printed(copy));
 				form.IsLoggedIn = false;

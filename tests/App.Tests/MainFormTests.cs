@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
-using WebSocket4Net;
 using Xunit;
 
 namespace App.Tests
@@ -12,11 +11,6 @@ namespace App.Tests
 	{
 		private const string Settings = "t0;t1;t2;t3;EUR;login;11;12;13;14;15;16;17;acct;18;SYM;19;20;21;22;23;Ready";
 		private const string Symbols = "A;;B;no;C;c;D;d;E;e;F;f;G;g;H;h;I;i;J;j;K;k;L;l;M;m;N;n";
-
-		private static void Message(MainForm form, string handler, string json)
-		{
-			Ui.Call(form, handler, null, new MessageReceivedEventArgs(json));
-		}
 
 		[Fact]
 		public void StartFillsTheFieldsFromTheSettingsAndSymbolsFiles()
@@ -140,18 +134,17 @@ namespace App.Tests
 		[Fact]
 		public void MainAccountMessagesFillTheHistoryAndTheBalance()
 		{
-			const string Transaction = "{{\"msg_type\":\"transaction\",\"transaction\":{{\"action\":\"{0}\",\"amount\":\"{1}\",\"balance\":\"{2}\",\"contract_id\":4711,\"date_expiry\":1700000060,\"longcode\":\"CALL on IDX: Win payout 19.50 USD\",\"symbol\":\"IDX\",\"purchase_time\":1700000000,\"transaction_time\":{3}}},\"echo_req\":{{\"subscribe\":1,\"transaction\":1}}}}";
 			using (MainForm form = Ui.NewForm())
 			{
-				Message(form, "OnMainSocketMessage", string.Format(Transaction, "buy", "-10.00", "9990.00", 1700000000));
+				Ui.Message(form, "OnMainSocketMessage", Ui.Transaction("buy", "-10.00", "9990.00", 1700000000));
 				Assert.Equal(1, form.HistoryGrid.RowCount);
 				Assert.Equal("4711", form.HistoryGrid[1, 0].Value);
 				Assert.Equal("IDX", form.HistoryGrid[2, 0].Value);
-				Message(form, "OnMainSocketMessage", string.Format(Transaction, "sell", "19.50", "10009.50", 1700000060));
+				Ui.Message(form, "OnMainSocketMessage", Ui.Transaction("sell", "19.50", "10009.50", 1700000060));
 				DataGridViewCell result = form.HistoryGrid[form.HistoryGrid.ColumnCount - 1, 0];
 				Assert.NotNull(result.Value);
 				Assert.NotEqual(Color.Empty, result.Style.BackColor);
-				Message(form, "OnMainSocketMessage", "{\"msg_type\":\"balance\",\"balance\":{\"balance\":\"10009.50\",\"currency\":\"USD\",\"loginid\":\"ACC1\"},\"echo_req\":{\"balance\":1}}");
+				Ui.Message(form, "OnMainSocketMessage", "{\"msg_type\":\"balance\",\"balance\":{\"balance\":\"10009.50\",\"currency\":\"USD\",\"loginid\":\"ACC1\"},\"echo_req\":{\"balance\":1}}");
 				Assert.Equal("10009.50", Ui.Get<TextBox>(form, "ApiUrlTextBox").Text);
 			}
 		}
@@ -162,7 +155,7 @@ namespace App.Tests
 			Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
 			using (MainForm form = Ui.NewForm())
 			{
-				Message(form, "OnSocketMessageReceived", "{\"msg_type\":\"balance\",\"balance\":{\"balance\":\"10025.50\",\"currency\":\"USD\",\"loginid\":\"ACC2\"},\"echo_req\":{\"balance\":1}}");
+				Ui.Message(form, "OnSocketMessageReceived", "{\"msg_type\":\"balance\",\"balance\":{\"balance\":\"10025.50\",\"currency\":\"USD\",\"loginid\":\"ACC2\"},\"echo_req\":{\"balance\":1}}");
 				Assert.Equal("10025.50", Ui.Get<TextBox>(form, "FromTextBox").Text);
 				Assert.Equal("10,026.50", Ui.Get<TextBox>(form, "ToTextBox").Text);
 			}
@@ -174,7 +167,7 @@ namespace App.Tests
 			using (MainForm form = Ui.NewForm())
 			{
 				Ui.Get<NumericUpDown>(form, "IntervalUpDown").Value = 100;
-				Message(form, "OnSocketMessageReceived", "{\"msg_type\":\"transaction\",\"transaction\":{\"action\":\"sell\",\"amount\":\"48.75\",\"balance\":\"10023.75\",\"contract_id\":4711,\"date_expiry\":1700000060,\"longcode\":\"CALL on IDX: Win payout 48.75 USD\",\"symbol\":\"IDX\",\"purchase_time\":1700000000,\"transaction_time\":1700000060},\"echo_req\":{\"subscribe\":1,\"transaction\":1}}");
+				Ui.Message(form, "OnSocketMessageReceived", Ui.Transaction("sell", "48.75", "10023.75", 1700000060));
 				string log = Ui.Log(Ui.Get<ListBox>(form, "SymbolListBox"));
 				Assert.StartsWith("IDX ", log);
 				Assert.Contains(" 4711 48.75\n", log);
@@ -195,7 +188,7 @@ namespace App.Tests
 		{
 			using (MainForm form = Ui.NewForm())
 			{
-				Message(form, "OnMainSocketMessage", "not json");
+				Ui.Message(form, "OnMainSocketMessage", "not json");
 				Assert.Equal(0, form.HistoryGrid.RowCount);
 				Assert.NotEmpty(form.LogListBox.Items);
 				Assert.Equal("", Ui.Get<TextBox>(form, "ApiUrlTextBox").Text);

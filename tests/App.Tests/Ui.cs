@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using WebSocket4Net;
 
 namespace App.Tests
 {
@@ -36,6 +37,19 @@ namespace App.Tests
 			{
 				throw e.InnerException;
 			}
+		}
+
+		// Hands a message to one of the form's socket handlers, as the socket does.
+		public static void Message(MainForm form, string handler, string json)
+		{
+			Call(form, handler, null, new MessageReceivedEventArgs(json));
+		}
+
+		// A transaction of contract 4711 on IDX, bought at 1700000000 and expiring at 1700000060, as the server
+		// sends it to every connection of the account.
+		public static string Transaction(string action, string amount, string balance, long time)
+		{
+			return string.Format("{{\"msg_type\":\"transaction\",\"transaction\":{{\"action\":\"{0}\",\"amount\":\"{1}\",\"balance\":\"{2}\",\"contract_id\":4711,\"date_expiry\":1700000060,\"longcode\":\"CALL on IDX: Win payout 19.50 USD\",\"symbol\":\"IDX\",\"purchase_time\":1700000000,\"transaction_time\":{3}}},\"echo_req\":{{\"subscribe\":1,\"transaction\":1}}}}", action, amount, balance, time);
 		}
 
 		public static void Raise(Control control, string method, EventArgs args)
