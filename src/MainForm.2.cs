@@ -28,9 +28,12 @@ namespace App
                     {
                         Invoke(new Action(ActionCache.Instance.LogEmptyStatusD));
                         IsTickConnected = true;
-                        TickConnectButton.Text = "0";
-                        TickConnectButton.BackColor = Color.Green;
-                        TickTokenTextBox.Enabled = false;
+                        Invoke(new Action(() =>
+                        {
+                            TickConnectButton.Text = "0";
+                            TickConnectButton.BackColor = Color.Green;
+                            TickTokenTextBox.Enabled = false;
+                        }));
                         Invoke(new Action(SendSecondaryKeepAlive));
                         Invoke(new Action(SendSecondaryHeartbeat));
                     }
@@ -112,7 +115,7 @@ namespace App
                             {
                                 SymbolName = update.StatusText;
                             }
-                            StatementTextBox.Text = (ParseDouble(SymbolName) - ParseDouble(update.StatusText)).ToString(StringDecoder.Decode("4ĭȲ̱"));
+                            Invoke(new Action(() => StatementTextBox.Text = (ParseDouble(SymbolName) - ParseDouble(update.StatusText)).ToString(StringDecoder.Decode("4ĭȲ̱"))));
                         }
                         Invoke(new Action(update.ShowStatusText));
                     }
@@ -148,7 +151,7 @@ namespace App
                         {
                             status = StringDecoder.Decode("Sŗɕ");
                         }
-                        Program.LogMessage("BDTh~" + symbol + StringDecoder.Decode("!") + status + StringDecoder.Decode("!") + share + "~" + expirySeconds.ToString());
+                        Invoke(new Action(() => Program.LogMessage("BDTh~" + symbol + StringDecoder.Decode("!") + status + StringDecoder.Decode("!") + share + "~" + expirySeconds.ToString())));
                         double loss = ParseDouble(SymbolName) - ParseDouble(balance);
                         if (loss < ParseDouble(MaxUpDown.Value.ToString()))
                         {

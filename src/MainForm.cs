@@ -257,18 +257,21 @@ namespace App
                 this.Invoke(logAction);
                 if (!this.IsLoggedIn)
                 {
-                    this.MainConnectButton.Text = StringDecoder.Decode("");
-                    this.MainConnectButton.BackColor = Color.Red;
-                    switch (this.AccountComboBox.SelectedIndex)
+                    this.Invoke(new Action(() =>
                     {
-                        case 0:
-                            this.AccountComboBox.Enabled = (this.AmountTextBox.Enabled = (this.TokenTextBox.Enabled = true));
-                            break;
+                        this.MainConnectButton.Text = StringDecoder.Decode("");
+                        this.MainConnectButton.BackColor = Color.Red;
+                        switch (this.AccountComboBox.SelectedIndex)
+                        {
+                            case 0:
+                                this.AccountComboBox.Enabled = (this.AmountTextBox.Enabled = (this.TokenTextBox.Enabled = true));
+                                break;
 
-                        case 1:
-                            this.AccountComboBox.Enabled = (this.AmountTextBox.Enabled = (this.TokenTextBox.Enabled = true));
-                            break;
-                    }
+                            case 1:
+                                this.AccountComboBox.Enabled = (this.AmountTextBox.Enabled = (this.TokenTextBox.Enabled = true));
+                                break;
+                        }
+                    }));
                 }
                 else
                 {
@@ -296,9 +299,12 @@ namespace App
                 this.Invoke(logAction);
                 if (!this.IsTickStreaming)
                 {
-                    this.TickConnectButton.Text = StringDecoder.Decode("");
-                    this.TickConnectButton.BackColor = Color.Red;
-                    this.TickTokenTextBox.Enabled = true;
+                    this.Invoke(new Action(() =>
+                    {
+                        this.TickConnectButton.Text = StringDecoder.Decode("");
+                        this.TickConnectButton.BackColor = Color.Red;
+                        this.TickTokenTextBox.Enabled = true;
+                    }));
                 }
                 else
                 {
@@ -341,18 +347,21 @@ namespace App
                         }
                         this.Invoke(logAction);
                         this.IsMainConnected = true;
-                        this.MainConnectButton.Text = StringDecoder.Decode("Wŷɭͱ");
-                        this.MainConnectButton.BackColor = Color.Green;
-                        switch (this.AccountComboBox.SelectedIndex)
+                        this.Invoke(new Action(() =>
                         {
-                            case 0:
-                                this.AccountComboBox.Enabled = (this.AmountTextBox.Enabled = (this.TokenTextBox.Enabled = false));
-                                break;
+                            this.MainConnectButton.Text = StringDecoder.Decode("Wŷɭͱ");
+                            this.MainConnectButton.BackColor = Color.Green;
+                            switch (this.AccountComboBox.SelectedIndex)
+                            {
+                                case 0:
+                                    this.AccountComboBox.Enabled = (this.AmountTextBox.Enabled = (this.TokenTextBox.Enabled = false));
+                                    break;
 
-                            case 1:
-                                this.AccountComboBox.Enabled = (this.AmountTextBox.Enabled = (this.TokenTextBox.Enabled = false));
-                                break;
-                        }
+                                case 1:
+                                    this.AccountComboBox.Enabled = (this.AmountTextBox.Enabled = (this.TokenTextBox.Enabled = false));
+                                    break;
+                            }
+                        }));
                         this.Invoke(new Action(this.SendPrimaryKeepAlive));
                         this.Invoke(new Action(this.SendPrimaryHeartbeat));
                     }
@@ -545,7 +554,7 @@ namespace App
                             writer.WriteLine(string.Concat(new object[] { (countLogger.Statement.statement.transactions.Count - i), StringDecoder.Decode(":"), balanceAfter, StringDecoder.Decode(":"), shortcode, StringDecoder.Decode(":"), longcode, StringDecoder.Decode(":"), transactionTime, StringDecoder.Decode(":"), actionType, StringDecoder.Decode(":"), amount, StringDecoder.Decode(":"), purchaseTime, StringDecoder.Decode(":"), payout }));
                         }
                         writer.Close();
-                        this.ConnectionCheckWindow.CheckButton.Enabled = true;
+                        this.Invoke(new Action(() => this.ConnectionCheckWindow.CheckButton.Enabled = true));
                         this.Invoke(new Action(countLogger.LogTransactionCount));
                         Task.Factory.StartNew(new Action(this.ResetConnections));
                     }

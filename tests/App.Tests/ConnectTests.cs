@@ -79,16 +79,6 @@ namespace App.Tests
 			this.standIn = standIn;
 		}
 
-		private static void PumpUntil(Func<bool> done)
-		{
-			DateTime end = DateTime.Now.AddSeconds(20);
-			while (!done() && DateTime.Now < end)
-			{
-				Application.DoEvents();
-				Thread.Sleep(10);
-			}
-		}
-
 		private static void ConnectMain(MainForm form, string token)
 		{
 			form.Show();
@@ -97,7 +87,7 @@ namespace App.Tests
 			Button connect = Ui.Get<Button>(form, "MainConnectButton");
 			TextBox balance = Ui.Get<TextBox>(form, "ApiUrlTextBox");
 			connect.PerformClick();
-			PumpUntil(() => connect.BackColor == Color.Green && balance.Text == "10000.00");
+			Ui.PumpUntil(() => connect.BackColor == Color.Green && balance.Text == "10000.00");
 			Assert.Equal(Color.Green, connect.BackColor);
 			Assert.Equal("10000.00", balance.Text);
 		}
@@ -114,13 +104,13 @@ namespace App.Tests
 				Button tick = Ui.Get<Button>(form, "TickConnectButton");
 				TextBox balance = Ui.Get<TextBox>(form, "FromTextBox");
 				tick.PerformClick();
-				PumpUntil(() => tick.BackColor == Color.Green && balance.Text == "10000.00");
+				Ui.PumpUntil(() => tick.BackColor == Color.Green && balance.Text == "10000.00");
 				Assert.Equal(Color.Green, tick.BackColor);
 				Assert.False(token.Enabled);
 				Assert.Equal("10000.00", balance.Text);
 				form.IsTickStreaming = false;
 				Ui.Get<WebSocket>(form, "TickSocket").Close();
-				PumpUntil(() => tick.BackColor == Color.Red);
+				Ui.PumpUntil(() => tick.BackColor == Color.Red);
 				Assert.Equal(Color.Red, tick.BackColor);
 				form.IsLoggedIn = false;
 				Ui.Get<WebSocket>(form, "MainSocket").Close();
@@ -136,7 +126,7 @@ namespace App.Tests
 				Ui.Get<NumericUpDown>(form, "MinUpDown").Value = 40;
 				Ui.Message(form, "OnSocketMessageReceived", Ui.Transaction("buy", "-25.00", "9975.00", 1700000000));
 				Predicate<string> copy = line => line != null && line.Contains("{\"buy\":1,\"price\":10,") && line.Contains("\"symbol\":\"IDX\"") && line.Contains("\"date_expiry\":\"1700000060\"");
-				PumpUntil(() => this.standIn.Printed(copy));
+				Ui.PumpUntil(() => this.standIn.Printed(copy));
 				Assert.True(this.standIn.Printed(copy));
 				form.IsLoggedIn = false;
 				Ui.Get<WebSocket>(form, "MainSocket").Close();

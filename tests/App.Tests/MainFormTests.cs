@@ -166,6 +166,7 @@ namespace App.Tests
 		{
 			using (MainForm form = Ui.NewForm())
 			{
+				form.Show();
 				Ui.Get<NumericUpDown>(form, "IntervalUpDown").Value = 100;
 				Ui.Message(form, "OnSocketMessageReceived", Ui.Transaction("sell", "48.75", "10023.75", 1700000060));
 				string log = Ui.Log(Ui.Get<ListBox>(form, "SymbolListBox"));
@@ -173,6 +174,22 @@ namespace App.Tests
 				Assert.Contains(" 4711 48.75\n", log);
 				Assert.NotEqual("", Ui.Get<TextBox>(form, "FromTextBox").Text);
 				Assert.NotEqual("", Ui.Get<TextBox>(form, "StatementTextBox").Text);
+			}
+		}
+
+		// The stand-in runs only while ConnectTests run, so nothing answers on the tests' ServerUrl here.
+		[Fact]
+		public void AMainConnectionThatIsRefusedTurnsItsButtonRedAndFreesItsFields()
+		{
+			using (MainForm form = Ui.NewForm())
+			{
+				form.Show();
+				Ui.Get<TabControl>(form, "MainTabControl").SelectedTab = form.TradeTab;
+				Button connect = Ui.Get<Button>(form, "MainConnectButton");
+				connect.PerformClick();
+				Ui.PumpUntil(() => connect.BackColor == Color.Red);
+				Assert.Equal(Color.Red, connect.BackColor);
+				Assert.True(form.AmountTextBox.Enabled);
 			}
 		}
 

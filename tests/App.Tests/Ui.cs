@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using WebSocket4Net;
 
@@ -12,8 +13,10 @@ namespace App.Tests
 	{
 		private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
+		// Controls refuse a use from another thread, as Windows Forms does under a debugger.
 		public static MainForm NewForm()
 		{
+			Control.CheckForIllegalCrossThreadCalls = true;
 			MainForm form = new MainForm();
 			Program.MainWindow = form;
 			IntPtr handle = form.Handle;
@@ -39,10 +42,17 @@ namespace App.Tests
 			}
 		}
 
-		// Hands a message to one of the form's socket handlers, as the socket does.
+		// Hands a message to one of the form's socket handlers on a thread of its own, as the socket does,
+		// and runs the form's messages until the handler is done.
 		public static void Message(MainForm form, string handler, string json)
 		{
-			Call(form, handler, null, new MessageReceivedEventArgs(json));
+			Thread socket = new Thread(() => Call(form, handler, null, new MessageReceivedEventArgs(json)));
+			socket.Start();
+			while (socket.IsAlive)
+			{
+				Application.DoEvents();
+				Thread.Sleep(1);
+			}
 		}
 
 		// A transaction of contract 4711 on IDX, bought at 1700000000 and expiring at 1700000060, as the server
@@ -50,6 +60,17 @@ namespace App.Tests
 		public static string Transaction(string action, string amount, string balance, long time)
 		{
 			return string.Format("{{\"msg_type\":\"transaction\",\"transaction\":{{\"action\":\"{0}\",\"amount\":\"{1}\",\"balance\":\"{2}\",\"contract_id\":4711,\"date_expiry\":1700000060,\"longcode\":\"CALL on IDX: Win payout 19.50 USD\",\"symbol\":\"IDX\",\"purchase_time\":1700000000,\"transaction_time\":{3}}},\"echo_req\":{{\"subscribe\":1,\"transaction\":1}}}}", action, amount, balance, time);
+		}
+
+		// Runs the form's messages until done is true, for at most 20 s.
+		public static void PumpUntil(Func<bool> done)
+		{
+			DateTime end = DateTime.Now.AddSeconds(20);
+			while (!done() && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
 		}
 
 		public static void Raise(Control control, string method, EventArgs args)
