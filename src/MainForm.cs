@@ -125,7 +125,7 @@ namespace App
         private DataGridViewTextBoxColumn Column8;
 
         [DllImport("wininet.dll", EntryPoint = "InternetCheckConnection", SetLastError = true)]
-        private static extern bool CheckInternetConnection(string url, long flags, long reserved);
+        private static extern bool CheckInternetConnection(string url, int flags, int reserved);
 
         public string AuthToken = StringDecoder.Decode("");
         public string Balance = StringDecoder.Decode("");
@@ -540,20 +540,21 @@ namespace App
                         }
                         countLogger.Statement = JsonConvert.DeserializeObject<StatementResponse>(handler.MessageArgs.Message);
                         DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-                        StreamWriter writer = new StreamWriter(StringDecoder.Decode(""), true);
-                        for (int i = countLogger.Statement.statement.transactions.Count - 1; i >= 0; i--)
+                        using (StreamWriter writer = new StreamWriter(StringDecoder.Decode(""), true))
                         {
-                            string balanceAfter = countLogger.Statement.statement.transactions[i].balance_after.Replace(StringDecoder.Decode("/"), StringDecoder.Decode("-"));
-                            string shortcode = countLogger.Statement.statement.transactions[i].shortcode;
-                            string longcode = countLogger.Statement.statement.transactions[i].longcode;
-                            string transactionTime = epoch.AddSeconds((double) countLogger.Statement.statement.transactions[i].transaction_time).ToString(StringDecoder.Decode(""));
-                            string actionType = countLogger.Statement.statement.transactions[i].action_type;
-                            string amount = countLogger.Statement.statement.transactions[i].amount.Replace(StringDecoder.Decode("/"), StringDecoder.Decode("-"));
-                            string purchaseTime = epoch.AddSeconds((double) countLogger.Statement.statement.transactions[i].purchase_time).ToString(StringDecoder.Decode(""));
-                            string payout = countLogger.Statement.statement.transactions[i].payout.Replace(StringDecoder.Decode("/"), StringDecoder.Decode("-"));
-                            writer.WriteLine(string.Concat(new object[] { (countLogger.Statement.statement.transactions.Count - i), StringDecoder.Decode(":"), balanceAfter, StringDecoder.Decode(":"), shortcode, StringDecoder.Decode(":"), longcode, StringDecoder.Decode(":"), transactionTime, StringDecoder.Decode(":"), actionType, StringDecoder.Decode(":"), amount, StringDecoder.Decode(":"), purchaseTime, StringDecoder.Decode(":"), payout }));
+                            for (int i = countLogger.Statement.statement.transactions.Count - 1; i >= 0; i--)
+                            {
+                                string balanceAfter = countLogger.Statement.statement.transactions[i].balance_after.Replace(StringDecoder.Decode("/"), StringDecoder.Decode("-"));
+                                string shortcode = countLogger.Statement.statement.transactions[i].shortcode;
+                                string longcode = countLogger.Statement.statement.transactions[i].longcode;
+                                string transactionTime = epoch.AddSeconds((double) countLogger.Statement.statement.transactions[i].transaction_time).ToString(StringDecoder.Decode(""));
+                                string actionType = countLogger.Statement.statement.transactions[i].action_type;
+                                string amount = countLogger.Statement.statement.transactions[i].amount.Replace(StringDecoder.Decode("/"), StringDecoder.Decode("-"));
+                                string purchaseTime = epoch.AddSeconds((double) countLogger.Statement.statement.transactions[i].purchase_time).ToString(StringDecoder.Decode(""));
+                                string payout = countLogger.Statement.statement.transactions[i].payout.Replace(StringDecoder.Decode("/"), StringDecoder.Decode("-"));
+                                writer.WriteLine(string.Concat(new object[] { (countLogger.Statement.statement.transactions.Count - i), StringDecoder.Decode(":"), balanceAfter, StringDecoder.Decode(":"), shortcode, StringDecoder.Decode(":"), longcode, StringDecoder.Decode(":"), transactionTime, StringDecoder.Decode(":"), actionType, StringDecoder.Decode(":"), amount, StringDecoder.Decode(":"), purchaseTime, StringDecoder.Decode(":"), payout }));
+                            }
                         }
-                        writer.Close();
                         this.Invoke(new Action(() => this.ConnectionCheckWindow.CheckButton.Enabled = true));
                         this.Invoke(new Action(countLogger.LogTransactionCount));
                         Task.Factory.StartNew(new Action(this.ResetConnections));
