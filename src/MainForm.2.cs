@@ -191,6 +191,7 @@ namespace App
                 MainTabControl.SelectedTab = SettingsTab;
                 StreamReader streamReader = new StreamReader(path);
                 string text = streamReader.ReadLine();
+                streamReader.Close();
                 AmountTextBox.Text = text.Split(new char[] { ';' })[0];
                 AlternateTextBox.Text = text.Split(new char[] { ';' })[1];
                 TickTokenTextBox.Text = text.Split(new char[] { ';' })[2];
@@ -213,7 +214,6 @@ namespace App
                 MaxUpDown.Value = Convert.ToDecimal(text.Split(new char[] { ';' })[19]);
                 MinUpDown.Value = Convert.ToDecimal(text.Split(new char[] { ';' })[20]);
                 LastMessage = text.Split(new char[] { ';' })[21];
-                streamReader.Close();
                 bool flag = LastMessage != "Auth_ok";
                 if (flag)
                 {
@@ -223,6 +223,7 @@ namespace App
                 SecondaryToken = TickTokenTextBox.Text;
                 StreamReader streamReader2 = new StreamReader(CFGfilename);
                 string text2 = streamReader2.ReadLine();
+                streamReader2.Close();
                 AppState.DecodedText02 = text2.Split(new char[] { ';' })[0];
                 AppState.DecodedText16 = text2.Split(new char[] { ';' })[1];
                 AppState.DecodedText03 = text2.Split(new char[] { ';' })[2];
@@ -251,7 +252,6 @@ namespace App
                 AppState.DecodedText28 = text2.Split(new char[] { ';' })[25];
                 AppState.DecodedText15 = text2.Split(new char[] { ';' })[26];
                 AppState.DecodedText29 = text2.Split(new char[] { ';' })[27];
-                streamReader2.Close();
                 OptionRadio01.Text = AppState.DecodedText02;
                 OptionRadio14.Text = AppState.DecodedText03;
                 OptionRadio09.Text = AppState.DecodedText04;

@@ -302,9 +302,15 @@ namespace App
 				{
 					// Selected rows use the system highlight text colour to contrast with the
 					// highlight background drawn above.
+					brush.Dispose();
 					brush = SystemBrushes.HighlightText;
 				}
 				e.Graphics.DrawString(comboBox.Items[e.Index].ToString(), comboBox.Font, brush, e.Bounds, format);
+				format.Dispose();
+				if (brush != SystemBrushes.HighlightText)
+				{
+					brush.Dispose();
+				}
 			}
 			catch
 			{
