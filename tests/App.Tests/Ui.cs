@@ -48,11 +48,7 @@ namespace App.Tests
 		{
 			Thread socket = new Thread(() => Call(form, handler, null, new MessageReceivedEventArgs(json)));
 			socket.Start();
-			while (socket.IsAlive)
-			{
-				Application.DoEvents();
-				Thread.Sleep(1);
-			}
+			PumpUntil(() => !socket.IsAlive);
 		}
 
 		// A transaction of contract 4711 on IDX, bought at 1700000000 and expiring at 1700000060, as the server
