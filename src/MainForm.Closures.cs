@@ -455,81 +455,72 @@ namespace App
 				Program.LogMessage("Statement written: " + this.Statement.statement.transactions.Count + " transactions.");
 			}
 		}
-		// The cached actions that capture nothing: one line each in the log of the account they report on.
+		// The actions that capture nothing: one line each in the log of the account they report on.
 		public class ActionCache
 		{
 			public static readonly ActionCache Instance = new ActionCache();
-			public static Action CachedLogEmptyErrorA;
-			public static Action CachedLogEmptyErrorB;
-			public static Action CachedLogEmptyErrorC;
-			public static Action CachedLogEmptyErrorD;
-			public static Action CachedLogEmptyErrorE;
-			public static Action CachedLogEmptyErrorF;
-			public static Action CachedLogEmptyErrorG;
-			public static Action CachedLogEmptyStatusA;
-			public static Action CachedLogEmptyStatusB;
 
-			public void LogEmptyErrorA()
+			public void LogMainOpened()
 			{
 				Program.LogMessage("Main account: connection opened.");
 			}
 
-			public void LogEmptyErrorB()
+			public void LogMainClosed()
 			{
 				Program.LogMessage("Main account: connection closed.");
 			}
 
-			public void LogEmptyErrorC()
+			public void LogMainServerError()
 			{
 				Program.LogMessage("Main account: the server answered with an error:");
 			}
 
-			public void LogEmptyErrorD()
+			public void LogMainAuthorized()
 			{
 				Program.LogMessage("Main account: authorized.");
 			}
 
-			public void LogEmptyErrorE()
+			public void LogMainRefused()
 			{
 				Program.LogMessage("Main account: the server refused the account.");
 			}
 
-			public void LogEmptyErrorF()
+			public void LogNoHistoryRow()
 			{
 				Program.LogMessage("Main account: no history row for this transaction yet.");
 			}
 
-			public void LogEmptyErrorG()
+			public void LogBuyRefused()
 			{
 				Program.LogMessage("Main account: the server refused the buy.");
 			}
 
-			public void LogEmptyStatusA()
+			public void LogSecondaryOpened()
 			{
 				Program.MainWindow.SymbolListBox.Items.Add("Second account: connection opened.");
 			}
 
-			public void LogEmptyStatusB()
+			public void LogSecondaryClosed()
 			{
 				Program.MainWindow.SymbolListBox.Items.Add("Second account: connection closed.");
 			}
 
-			public void LogEmptyStatusC()
+			public void LogSecondaryServerError()
 			{
 				Program.MainWindow.SymbolListBox.Items.Add("Second account: the server answered with an error:");
 			}
 
-			public void LogEmptyStatusD()
+			public void LogSecondaryAuthorized()
 			{
 				Program.MainWindow.SymbolListBox.Items.Add("Second account: authorized.");
 			}
 
-			public void LogEmptyStatusE()
+			public void LogSecondaryRefused()
 			{
 				Program.MainWindow.SymbolListBox.Items.Add("Second account: the server refused the account.");
 			}
 
-			public void LogEmptyStatusF()
+			public void LogLossLimitReached()
 			{
 				Program.MainWindow.SymbolListBox.Items.Add("Second account: loss limit reached, the trade is not copied.");
 			}

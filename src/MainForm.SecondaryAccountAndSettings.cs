@@ -19,14 +19,14 @@ namespace App
             {
                 if (context.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ")))
                 {
-                    Invoke(new Action(ActionCache.Instance.LogEmptyStatusC));
+                    Invoke(new Action(ActionCache.Instance.LogSecondaryServerError));
                     Invoke(new Action(context.LogMessageText));
                 }
                 if (context.MessageArgs.Message.Contains("{\"msg_type\":\"authorize\"") && !context.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ")))
                 {
                     try
                     {
-                        Invoke(new Action(ActionCache.Instance.LogEmptyStatusD));
+                        Invoke(new Action(ActionCache.Instance.LogSecondaryAuthorized));
                         IsTickConnected = true;
                         Invoke(new Action(() =>
                         {
@@ -50,7 +50,7 @@ namespace App
                     {
                         if (IsTickStreaming)
                         {
-                            Invoke(new Action(ActionCache.Instance.LogEmptyStatusE));
+                            Invoke(new Action(ActionCache.Instance.LogSecondaryRefused));
                             IsTickStreaming = false;
                             TickSocket.Close();
                             SaveDataAsync();
@@ -159,7 +159,7 @@ namespace App
                         }
                         else
                         {
-                            Invoke(new Action(ActionCache.Instance.LogEmptyStatusF));
+                            Invoke(new Action(ActionCache.Instance.LogLossLimitReached));
                         }
                     }
                     catch (Exception error)

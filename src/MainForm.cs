@@ -184,12 +184,7 @@ namespace App
             try
             {
                 this.IsLoggedIn = true;
-                Action logAction;
-                if ((logAction = ActionCache.CachedLogEmptyErrorA) == null)
-                {
-                    logAction = (ActionCache.CachedLogEmptyErrorA = new Action(ActionCache.Instance.LogEmptyErrorA));
-                }
-                this.Invoke(logAction);
+                this.Invoke(new Action(ActionCache.Instance.LogMainOpened));
                 this.Invoke(new Action(this.SendPrimaryToken));
             }
             catch (Exception ex)
@@ -204,12 +199,7 @@ namespace App
             try
             {
                 this.IsTickStreaming = true;
-                Action logAction;
-                if ((logAction = ActionCache.CachedLogEmptyStatusA) == null)
-                {
-                    logAction = (ActionCache.CachedLogEmptyStatusA = new Action(ActionCache.Instance.LogEmptyStatusA));
-                }
-                this.Invoke(logAction);
+                this.Invoke(new Action(ActionCache.Instance.LogSecondaryOpened));
                 this.Invoke(new Action(this.SendSecondaryToken));
             }
             catch (Exception ex)
@@ -249,12 +239,7 @@ namespace App
             {
                 this.MainSocket.Dispose();
                 this.IsMainConnected = false;
-                Action logAction;
-                if ((logAction = ActionCache.CachedLogEmptyErrorB) == null)
-                {
-                    logAction = (ActionCache.CachedLogEmptyErrorB = new Action(ActionCache.Instance.LogEmptyErrorB));
-                }
-                this.Invoke(logAction);
+                this.Invoke(new Action(ActionCache.Instance.LogMainClosed));
                 if (!this.IsLoggedIn)
                 {
                     this.Invoke(new Action(() =>
@@ -291,12 +276,7 @@ namespace App
             {
                 this.TickSocket.Dispose();
                 this.IsTickConnected = false;
-                Action logAction;
-                if ((logAction = ActionCache.CachedLogEmptyStatusB) == null)
-                {
-                    logAction = (ActionCache.CachedLogEmptyStatusB = new Action(ActionCache.Instance.LogEmptyStatusB));
-                }
-                this.Invoke(logAction);
+                this.Invoke(new Action(ActionCache.Instance.LogSecondaryClosed));
                 if (!this.IsTickStreaming)
                 {
                     this.Invoke(new Action(() =>
@@ -327,12 +307,7 @@ namespace App
             {
                 if (handler.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ")))
                 {
-                    Action logAction;
-                    if ((logAction = ActionCache.CachedLogEmptyErrorC) == null)
-                    {
-                        logAction = (ActionCache.CachedLogEmptyErrorC = new Action(ActionCache.Instance.LogEmptyErrorC));
-                    }
-                    this.Invoke(logAction);
+                    this.Invoke(new Action(ActionCache.Instance.LogMainServerError));
                     this.Invoke(new Action(handler.LogMessage));
                 }
                 if ((handler.MessageArgs.Message.Contains(StringDecoder.Decode("")) && !handler.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ"))))
@@ -340,12 +315,7 @@ namespace App
                     try
                     {
                         JsonConvert.DeserializeObject<AuthorizeResponse>(handler.MessageArgs.Message);
-                        Action logAction;
-                        if ((logAction = ActionCache.CachedLogEmptyErrorD) == null)
-                        {
-                            logAction = (ActionCache.CachedLogEmptyErrorD = new Action(ActionCache.Instance.LogEmptyErrorD));
-                        }
-                        this.Invoke(logAction);
+                        this.Invoke(new Action(ActionCache.Instance.LogMainAuthorized));
                         this.IsMainConnected = true;
                         this.Invoke(new Action(() =>
                         {
@@ -378,12 +348,7 @@ namespace App
                     {
                         if (this.IsLoggedIn)
                         {
-                            Action logAction;
-                            if ((logAction = ActionCache.CachedLogEmptyErrorE) == null)
-                            {
-                                logAction = (ActionCache.CachedLogEmptyErrorE = new Action(ActionCache.Instance.LogEmptyErrorE));
-                            }
-                            this.Invoke(logAction);
+                            this.Invoke(new Action(ActionCache.Instance.LogMainRefused));
                             this.IsLoggedIn = false;
                             this.MainSocket.Close();
                             this.LoadDataAsync();
@@ -463,12 +428,7 @@ namespace App
                         }
                         else
                         {
-                            Action logAction;
-                            if ((logAction = ActionCache.CachedLogEmptyErrorF) == null)
-                            {
-                                logAction = (ActionCache.CachedLogEmptyErrorF = new Action(ActionCache.Instance.LogEmptyErrorF));
-                            }
-                            this.Invoke(logAction);
+                            this.Invoke(new Action(ActionCache.Instance.LogNoHistoryRow));
                         }
                     }
                     catch (Exception ex)
@@ -571,12 +531,7 @@ namespace App
                     try
                     {
                         JsonConvert.DeserializeObject<BuyInfo>(handler.MessageArgs.Message);
-                        Action logAction;
-                        if ((logAction = ActionCache.CachedLogEmptyErrorG) == null)
-                        {
-                            logAction = (ActionCache.CachedLogEmptyErrorG = new Action(ActionCache.Instance.LogEmptyErrorG));
-                        }
-                        this.Invoke(logAction);
+                        this.Invoke(new Action(ActionCache.Instance.LogBuyRefused));
                     }
                     catch (Exception ex)
                     {
