@@ -9,7 +9,7 @@ namespace App
 	{
 		// The classes that carry the state of the handlers of MainForm into the actions they invoke.
 		// Those of the main account and of the form log to LogListBox, those of the second account to
-		// SymbolListBox.
+		// SecondaryLogListBox.
 		public class ErrorLogger
 		{
 			public Exception Error;
@@ -186,7 +186,7 @@ namespace App
 
 			public void LogStatusError()
 			{
-				Program.MainWindow.SymbolListBox.Items.Add(this.Error.Message);
+				Program.MainWindow.SecondaryLogListBox.Items.Add(this.Error.Message);
 			}
 		}
 
@@ -196,7 +196,7 @@ namespace App
 
 			public void LogConnectionStatus()
 			{
-				Program.MainWindow.SymbolListBox.Items.Add(this.Error.Message);
+				Program.MainWindow.SecondaryLogListBox.Items.Add(this.Error.Message);
 			}
 		}
 
@@ -206,7 +206,7 @@ namespace App
 
 			public void LogRetryStatus()
 			{
-				Program.MainWindow.SymbolListBox.Items.Add(this.Error.Message);
+				Program.MainWindow.SecondaryLogListBox.Items.Add(this.Error.Message);
 			}
 		}
 
@@ -216,7 +216,7 @@ namespace App
 
 			public void LogResetStatus()
 			{
-				Program.MainWindow.SymbolListBox.Items.Add(this.Error.Message);
+				Program.MainWindow.SecondaryLogListBox.Items.Add(this.Error.Message);
 			}
 		}
 
@@ -226,7 +226,7 @@ namespace App
 
 			public void LogCancelStatus()
 			{
-				Program.MainWindow.SymbolListBox.Items.Add(this.Error.Message);
+				Program.MainWindow.SecondaryLogListBox.Items.Add(this.Error.Message);
 			}
 		}
 
@@ -236,7 +236,7 @@ namespace App
 
 			public void LogCompleteStatus()
 			{
-				Program.MainWindow.SymbolListBox.Items.Add(this.Error.Message);
+				Program.MainWindow.SecondaryLogListBox.Items.Add(this.Error.Message);
 			}
 		}
 
@@ -246,7 +246,7 @@ namespace App
 
 			public void LogResumeStatus()
 			{
-				Program.MainWindow.SymbolListBox.Items.Add(this.Error.Message);
+				Program.MainWindow.SecondaryLogListBox.Items.Add(this.Error.Message);
 			}
 		}
 
@@ -256,7 +256,7 @@ namespace App
 
 			public void LogPauseStatus()
 			{
-				Program.MainWindow.SymbolListBox.Items.Add(this.Error.Message);
+				Program.MainWindow.SecondaryLogListBox.Items.Add(this.Error.Message);
 			}
 		}
 
@@ -276,7 +276,7 @@ namespace App
 
 			public void LogSocketStatus()
 			{
-				Program.MainWindow.SymbolListBox.Items.Add(this.ErrorArgs.Exception.Message);
+				Program.MainWindow.SecondaryLogListBox.Items.Add(this.ErrorArgs.Exception.Message);
 			}
 		}
 
@@ -298,7 +298,7 @@ namespace App
 
 			public void LogMessageText()
 			{
-				this.Owner.SymbolListBox.Items.Add(this.MessageArgs.Message);
+				this.Owner.SecondaryLogListBox.Items.Add(this.MessageArgs.Message);
 			}
 		}
 
@@ -309,7 +309,7 @@ namespace App
 
 			public void UpdateBalanceLabel()
 			{
-				this.Owner.Owner.ApiUrlTextBox.Text = this.Balance.balance.balance;
+				this.Owner.Owner.MainBalanceTextBox.Text = this.Balance.balance.balance;
 			}
 
 			public void UpdateDifferenceLabel()
@@ -330,7 +330,7 @@ namespace App
 
 			public void UpdateBalanceLabel()
 			{
-				this.Owner.Owner.FromTextBox.Text = this.Balance.balance.balance;
+				this.Owner.Owner.SecondaryBalanceTextBox.Text = this.Balance.balance.balance;
 			}
 
 			public void UpdateDifferenceLabel()
@@ -340,7 +340,7 @@ namespace App
 
 			public void LogBalanceStatus()
 			{
-				this.Owner.Owner.SymbolListBox.Items.Add(this.Balance.balance.balance + " " + this.Balance.balance.currency);
+				this.Owner.Owner.SecondaryLogListBox.Items.Add(this.Balance.balance.balance + " " + this.Balance.balance.currency);
 			}
 		}
 
@@ -359,7 +359,7 @@ namespace App
 
 			public void ShowText()
 			{
-				this.Owner.Owner.ApiUrlTextBox.Text = this.Text;
+				this.Owner.Owner.MainBalanceTextBox.Text = this.Text;
 			}
 		}
 
@@ -372,12 +372,12 @@ namespace App
 
 			public void LogTransactionStatus()
 			{
-				this.Owner.Owner.SymbolListBox.Items.Add(this.Transaction.transaction.symbol + " " + this.Price + " " + this.Transaction.transaction.contract_id + " " + this.Transaction.transaction.amount);
+				this.Owner.Owner.SecondaryLogListBox.Items.Add(this.Transaction.transaction.symbol + " " + this.Price + " " + this.Transaction.transaction.contract_id + " " + this.Transaction.transaction.amount);
 			}
 
 			public void ShowStatusText()
 			{
-				this.Owner.Owner.FromTextBox.Text = this.StatusText;
+				this.Owner.Owner.SecondaryBalanceTextBox.Text = this.StatusText;
 			}
 		}
 
@@ -388,7 +388,7 @@ namespace App
 
 			public void ShowText()
 			{
-				this.Owner.Owner.FromTextBox.Text = this.Text;
+				this.Owner.Owner.SecondaryBalanceTextBox.Text = this.Text;
 			}
 		}
 
@@ -399,7 +399,7 @@ namespace App
 
 			public void UpdateBuyBalance()
 			{
-				this.Owner.Owner.ApiUrlTextBox.Text = this.Buy.buy.balance_after;
+				this.Owner.Owner.MainBalanceTextBox.Text = this.Buy.buy.balance_after;
 			}
 		}
 
@@ -497,32 +497,32 @@ namespace App
 
 			public void LogSecondaryOpened()
 			{
-				Program.MainWindow.SymbolListBox.Items.Add("Second account: connection opened.");
+				Program.MainWindow.SecondaryLogListBox.Items.Add("Second account: connection opened.");
 			}
 
 			public void LogSecondaryClosed()
 			{
-				Program.MainWindow.SymbolListBox.Items.Add("Second account: connection closed.");
+				Program.MainWindow.SecondaryLogListBox.Items.Add("Second account: connection closed.");
 			}
 
 			public void LogSecondaryServerError()
 			{
-				Program.MainWindow.SymbolListBox.Items.Add("Second account: the server answered with an error:");
+				Program.MainWindow.SecondaryLogListBox.Items.Add("Second account: the server answered with an error:");
 			}
 
 			public void LogSecondaryAuthorized()
 			{
-				Program.MainWindow.SymbolListBox.Items.Add("Second account: authorized.");
+				Program.MainWindow.SecondaryLogListBox.Items.Add("Second account: authorized.");
 			}
 
 			public void LogSecondaryRefused()
 			{
-				Program.MainWindow.SymbolListBox.Items.Add("Second account: the server refused the account.");
+				Program.MainWindow.SecondaryLogListBox.Items.Add("Second account: the server refused the account.");
 			}
 
 			public void LogLossLimitReached()
 			{
-				Program.MainWindow.SymbolListBox.Items.Add("Second account: loss limit reached, the trade is not copied.");
+				Program.MainWindow.SecondaryLogListBox.Items.Add("Second account: loss limit reached, the trade is not copied.");
 			}
 		}
 	}

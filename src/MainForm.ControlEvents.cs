@@ -140,13 +140,13 @@ namespace App
 			{
 				// The field turns red when it holds the decoded string and green otherwise, on
 				// every change.
-				if (NoteTextBox.Text.Contains(StringDecoder.Decode(",")))
+				if (MainProfitTextBox.Text.Contains(StringDecoder.Decode(",")))
 				{
-					NoteTextBox.BackColor = Color.Red;
+					MainProfitTextBox.BackColor = Color.Red;
 				}
 				else
 				{
-					NoteTextBox.BackColor = Color.Green;
+					MainProfitTextBox.BackColor = Color.Green;
 				}
 			}
 			catch (Exception ex)
@@ -165,17 +165,17 @@ namespace App
 				// PrimaryToken unchanged.
 				if (AccountComboBox.SelectedIndex == 0)
 				{
-					AmountTextBox.Visible = true;
-					AlternateTextBox.Visible = false;
+					MainTokenTextBox.Visible = true;
+					AlternateTokenTextBox.Visible = false;
 					// PrimaryToken takes the text as it is at the moment of switching; it is not
 					// updated by later edits here.
-					PrimaryToken = AmountTextBox.Text;
+					PrimaryToken = MainTokenTextBox.Text;
 				}
 				else if (AccountComboBox.SelectedIndex == 1)
 				{
-					AmountTextBox.Visible = false;
-					AlternateTextBox.Visible = true;
-					PrimaryToken = AlternateTextBox.Text;
+					MainTokenTextBox.Visible = false;
+					AlternateTokenTextBox.Visible = true;
+					PrimaryToken = AlternateTokenTextBox.Text;
 				}
 			}
 			catch (Exception ex)
@@ -193,8 +193,8 @@ namespace App
 				// Exactly one pair of controls is visible for each of the two contract kinds.
 				if (ContractComboBox.SelectedIndex == 0)
 				{
-					LowerSpinner.Visible = false;
-					TakeProfitUpDown.Visible = false;
+					HourSpinner.Visible = false;
+					MinuteSpinner.Visible = false;
 					DetailSpinner.Visible = true;
 					DetailCombo.Visible = true;
 				}
@@ -202,8 +202,8 @@ namespace App
 				{
 					DetailSpinner.Visible = false;
 					DetailCombo.Visible = false;
-					LowerSpinner.Visible = true;
-					TakeProfitUpDown.Visible = true;
+					HourSpinner.Visible = true;
+					MinuteSpinner.Visible = true;
 				}
 			}
 			catch (Exception ex)
@@ -214,7 +214,7 @@ namespace App
 			}
 		}
 
-		private void ClampUpperSpinner(object sender, EventArgs e)
+		private void WrapMinuteSpinner(object sender, EventArgs e)
 		{
 			try
 			{
@@ -222,17 +222,17 @@ namespace App
 				// and carries one. The value is reset before the hour spinner is nudged, and the
 				// reset value fires this handler again without matching either branch, so it does
 				// not loop.
-				if (TakeProfitUpDown.Value == -5m)
+				if (MinuteSpinner.Value == -5m)
 				{
-					TakeProfitUpDown.Value = 55m;
+					MinuteSpinner.Value = 55m;
 					// DownButton and UpButton raise the hour spinner's own change event, so
-					// ClampLowerSpinner wraps the hour when it passes 0 or 23.
-					LowerSpinner.DownButton();
+					// WrapHourSpinner wraps the hour when it passes 0 or 23.
+					HourSpinner.DownButton();
 				}
-				else if (TakeProfitUpDown.Value == 60m)
+				else if (MinuteSpinner.Value == 60m)
 				{
-					TakeProfitUpDown.Value = decimal.Zero;
-					LowerSpinner.UpButton();
+					MinuteSpinner.Value = decimal.Zero;
+					HourSpinner.UpButton();
 				}
 			}
 			catch
@@ -240,20 +240,20 @@ namespace App
 			}
 		}
 
-		private void ClampLowerSpinner(object sender, EventArgs e)
+		private void WrapHourSpinner(object sender, EventArgs e)
 		{
 			try
 			{
 				// Hours wrap between 0 and 23. The spinner's range must reach -1 and 24, or these
 				// values can never occur; a Value setter outside the range throws and is swallowed
 				// below.
-				if (LowerSpinner.Value == -1m)
+				if (HourSpinner.Value == -1m)
 				{
-					LowerSpinner.Value = 23m;
+					HourSpinner.Value = 23m;
 				}
-				else if (LowerSpinner.Value == 24m)
+				else if (HourSpinner.Value == 24m)
 				{
-					LowerSpinner.Value = decimal.Zero;
+					HourSpinner.Value = decimal.Zero;
 				}
 			}
 			catch

@@ -20,18 +20,18 @@ namespace App
 			this.SettingsTab = new System.Windows.Forms.TabPage();
 			this.Label1 = new System.Windows.Forms.Label();
 			this.AccountComboBox = new System.Windows.Forms.ComboBox();
-			this.AmountTextBox = new System.Windows.Forms.TextBox();
-			this.AlternateTextBox = new System.Windows.Forms.TextBox();
+			this.MainTokenTextBox = new System.Windows.Forms.TextBox();
+			this.AlternateTokenTextBox = new System.Windows.Forms.TextBox();
 			this.TokenTextBox = new System.Windows.Forms.TextBox();
 			this.MainConnectButton = new System.Windows.Forms.Button();
-			this.ApiUrlTextBox = new System.Windows.Forms.TextBox();
-			this.NoteTextBox = new System.Windows.Forms.TextBox();
+			this.MainBalanceTextBox = new System.Windows.Forms.TextBox();
+			this.MainProfitTextBox = new System.Windows.Forms.TextBox();
 			this.Label2 = new System.Windows.Forms.Label();
-			this.TickTokenTextBox = new System.Windows.Forms.TextBox();
-			this.TickConnectButton = new System.Windows.Forms.Button();
-			this.FromTextBox = new System.Windows.Forms.TextBox();
-			this.ToTextBox = new System.Windows.Forms.TextBox();
-			this.StatementTextBox = new System.Windows.Forms.TextBox();
+			this.SecondaryTokenTextBox = new System.Windows.Forms.TextBox();
+			this.SecondaryConnectButton = new System.Windows.Forms.Button();
+			this.SecondaryBalanceTextBox = new System.Windows.Forms.TextBox();
+			this.SecondaryProfitTextBox = new System.Windows.Forms.TextBox();
+			this.SecondaryDrawdownTextBox = new System.Windows.Forms.TextBox();
 			this.Label3 = new System.Windows.Forms.Label();
 			this.OptionRadio01 = new System.Windows.Forms.RadioButton();
 			this.OptionRadio02 = new System.Windows.Forms.RadioButton();
@@ -51,16 +51,16 @@ namespace App
 			this.ContractComboBox = new System.Windows.Forms.ComboBox();
 			this.DetailSpinner = new System.Windows.Forms.NumericUpDown();
 			this.DetailCombo = new System.Windows.Forms.ComboBox();
-			this.LowerSpinner = new System.Windows.Forms.NumericUpDown();
-			this.TakeProfitUpDown = new System.Windows.Forms.NumericUpDown();
+			this.HourSpinner = new System.Windows.Forms.NumericUpDown();
+			this.MinuteSpinner = new System.Windows.Forms.NumericUpDown();
 			this.Label5 = new System.Windows.Forms.Label();
-			this.IntervalUpDown = new System.Windows.Forms.NumericUpDown();
+			this.DrawdownLimitUpDown = new System.Windows.Forms.NumericUpDown();
 			this.RepeatUpDown = new System.Windows.Forms.NumericUpDown();
-			this.MaxUpDown = new System.Windows.Forms.NumericUpDown();
-			this.MinUpDown = new System.Windows.Forms.NumericUpDown();
+			this.LossLimitUpDown = new System.Windows.Forms.NumericUpDown();
+			this.CopyPercentUpDown = new System.Windows.Forms.NumericUpDown();
 			this.StopButton = new System.Windows.Forms.Button();
 			this.LogListBox = new System.Windows.Forms.ListBox();
-			this.SymbolListBox = new System.Windows.Forms.ListBox();
+			this.SecondaryLogListBox = new System.Windows.Forms.ListBox();
 			this.HistoryGrid = new System.Windows.Forms.DataGridView();
 			this.Button2 = new System.Windows.Forms.Button();
 			this.Label6 = new System.Windows.Forms.Label();
@@ -91,12 +91,12 @@ namespace App
 			this.HistoryTab.SuspendLayout();
 			this.SettingsTab.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.DetailSpinner)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.LowerSpinner)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.TakeProfitUpDown)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.IntervalUpDown)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.HourSpinner)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.MinuteSpinner)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.DrawdownLimitUpDown)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.RepeatUpDown)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.MaxUpDown)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.MinUpDown)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.LossLimitUpDown)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.CopyPercentUpDown)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.HistoryGrid)).BeginInit();
 			this.SuspendLayout();
 			// 
@@ -116,18 +116,18 @@ namespace App
 			// 
 			this.TradeTab.Controls.Add(this.Label1);
 			this.TradeTab.Controls.Add(this.AccountComboBox);
-			this.TradeTab.Controls.Add(this.AmountTextBox);
-			this.TradeTab.Controls.Add(this.AlternateTextBox);
+			this.TradeTab.Controls.Add(this.MainTokenTextBox);
+			this.TradeTab.Controls.Add(this.AlternateTokenTextBox);
 			this.TradeTab.Controls.Add(this.TokenTextBox);
 			this.TradeTab.Controls.Add(this.MainConnectButton);
-			this.TradeTab.Controls.Add(this.ApiUrlTextBox);
-			this.TradeTab.Controls.Add(this.NoteTextBox);
+			this.TradeTab.Controls.Add(this.MainBalanceTextBox);
+			this.TradeTab.Controls.Add(this.MainProfitTextBox);
 			this.TradeTab.Controls.Add(this.Label2);
-			this.TradeTab.Controls.Add(this.TickTokenTextBox);
-			this.TradeTab.Controls.Add(this.TickConnectButton);
-			this.TradeTab.Controls.Add(this.FromTextBox);
-			this.TradeTab.Controls.Add(this.ToTextBox);
-			this.TradeTab.Controls.Add(this.StatementTextBox);
+			this.TradeTab.Controls.Add(this.SecondaryTokenTextBox);
+			this.TradeTab.Controls.Add(this.SecondaryConnectButton);
+			this.TradeTab.Controls.Add(this.SecondaryBalanceTextBox);
+			this.TradeTab.Controls.Add(this.SecondaryProfitTextBox);
+			this.TradeTab.Controls.Add(this.SecondaryDrawdownTextBox);
 			this.TradeTab.Controls.Add(this.Label3);
 			this.TradeTab.Controls.Add(this.OptionRadio01);
 			this.TradeTab.Controls.Add(this.OptionRadio02);
@@ -147,16 +147,16 @@ namespace App
 			this.TradeTab.Controls.Add(this.ContractComboBox);
 			this.TradeTab.Controls.Add(this.DetailSpinner);
 			this.TradeTab.Controls.Add(this.DetailCombo);
-			this.TradeTab.Controls.Add(this.LowerSpinner);
-			this.TradeTab.Controls.Add(this.TakeProfitUpDown);
+			this.TradeTab.Controls.Add(this.HourSpinner);
+			this.TradeTab.Controls.Add(this.MinuteSpinner);
 			this.TradeTab.Controls.Add(this.Label5);
-			this.TradeTab.Controls.Add(this.IntervalUpDown);
+			this.TradeTab.Controls.Add(this.DrawdownLimitUpDown);
 			this.TradeTab.Controls.Add(this.RepeatUpDown);
-			this.TradeTab.Controls.Add(this.MaxUpDown);
-			this.TradeTab.Controls.Add(this.MinUpDown);
+			this.TradeTab.Controls.Add(this.LossLimitUpDown);
+			this.TradeTab.Controls.Add(this.CopyPercentUpDown);
 			this.TradeTab.Controls.Add(this.StopButton);
 			this.TradeTab.Controls.Add(this.LogListBox);
-			this.TradeTab.Controls.Add(this.SymbolListBox);
+			this.TradeTab.Controls.Add(this.SecondaryLogListBox);
 			this.TradeTab.Location = new System.Drawing.Point(4, 22);
 			this.TradeTab.Name = "TradeTab";
 			this.TradeTab.Padding = new System.Windows.Forms.Padding(3);
@@ -188,20 +188,20 @@ namespace App
 			this.AccountComboBox.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.DrawComboItem);
 			this.AccountComboBox.SelectedIndexChanged += new System.EventHandler(this.SwitchSourceInput);
 			// 
-			// AmountTextBox
+			// MainTokenTextBox
 			// 
-			this.AmountTextBox.Location = new System.Drawing.Point(210, 8);
-			this.AmountTextBox.Name = "AmountTextBox";
-			this.AmountTextBox.Size = new System.Drawing.Size(220, 20);
-			this.AmountTextBox.TabIndex = 2;
+			this.MainTokenTextBox.Location = new System.Drawing.Point(210, 8);
+			this.MainTokenTextBox.Name = "MainTokenTextBox";
+			this.MainTokenTextBox.Size = new System.Drawing.Size(220, 20);
+			this.MainTokenTextBox.TabIndex = 2;
 			// 
-			// AlternateTextBox
+			// AlternateTokenTextBox
 			// 
-			this.AlternateTextBox.Location = new System.Drawing.Point(210, 8);
-			this.AlternateTextBox.Name = "AlternateTextBox";
-			this.AlternateTextBox.Size = new System.Drawing.Size(220, 20);
-			this.AlternateTextBox.TabIndex = 3;
-			this.AlternateTextBox.Visible = false;
+			this.AlternateTokenTextBox.Location = new System.Drawing.Point(210, 8);
+			this.AlternateTokenTextBox.Name = "AlternateTokenTextBox";
+			this.AlternateTokenTextBox.Size = new System.Drawing.Size(220, 20);
+			this.AlternateTokenTextBox.TabIndex = 3;
+			this.AlternateTokenTextBox.Visible = false;
 			// 
 			// TokenTextBox
 			// 
@@ -220,22 +220,22 @@ namespace App
 			this.MainConnectButton.UseVisualStyleBackColor = true;
 			this.MainConnectButton.Click += new System.EventHandler(this.ConnectMainAccount);
 			// 
-			// ApiUrlTextBox
+			// MainBalanceTextBox
 			// 
-			this.ApiUrlTextBox.Location = new System.Drawing.Point(700, 8);
-			this.ApiUrlTextBox.Name = "ApiUrlTextBox";
-			this.ApiUrlTextBox.ReadOnly = true;
-			this.ApiUrlTextBox.Size = new System.Drawing.Size(100, 20);
-			this.ApiUrlTextBox.TabIndex = 6;
+			this.MainBalanceTextBox.Location = new System.Drawing.Point(700, 8);
+			this.MainBalanceTextBox.Name = "MainBalanceTextBox";
+			this.MainBalanceTextBox.ReadOnly = true;
+			this.MainBalanceTextBox.Size = new System.Drawing.Size(100, 20);
+			this.MainBalanceTextBox.TabIndex = 6;
 			// 
-			// NoteTextBox
+			// MainProfitTextBox
 			// 
-			this.NoteTextBox.Location = new System.Drawing.Point(810, 8);
-			this.NoteTextBox.Name = "NoteTextBox";
-			this.NoteTextBox.ReadOnly = true;
-			this.NoteTextBox.Size = new System.Drawing.Size(100, 20);
-			this.NoteTextBox.TabIndex = 7;
-			this.NoteTextBox.TextChanged += new System.EventHandler(this.UpdateStatusColor);
+			this.MainProfitTextBox.Location = new System.Drawing.Point(810, 8);
+			this.MainProfitTextBox.Name = "MainProfitTextBox";
+			this.MainProfitTextBox.ReadOnly = true;
+			this.MainProfitTextBox.Size = new System.Drawing.Size(100, 20);
+			this.MainProfitTextBox.TabIndex = 7;
+			this.MainProfitTextBox.TextChanged += new System.EventHandler(this.UpdateStatusColor);
 			// 
 			// Label2
 			// 
@@ -246,46 +246,46 @@ namespace App
 			this.Label2.TabIndex = 8;
 			this.Label2.Text = "Second account";
 			// 
-			// TickTokenTextBox
+			// SecondaryTokenTextBox
 			// 
-			this.TickTokenTextBox.Location = new System.Drawing.Point(210, 38);
-			this.TickTokenTextBox.Name = "TickTokenTextBox";
-			this.TickTokenTextBox.Size = new System.Drawing.Size(380, 20);
-			this.TickTokenTextBox.TabIndex = 9;
+			this.SecondaryTokenTextBox.Location = new System.Drawing.Point(210, 38);
+			this.SecondaryTokenTextBox.Name = "SecondaryTokenTextBox";
+			this.SecondaryTokenTextBox.Size = new System.Drawing.Size(380, 20);
+			this.SecondaryTokenTextBox.TabIndex = 9;
 			// 
-			// TickConnectButton
+			// SecondaryConnectButton
 			// 
-			this.TickConnectButton.Location = new System.Drawing.Point(600, 37);
-			this.TickConnectButton.Name = "TickConnectButton";
-			this.TickConnectButton.Size = new System.Drawing.Size(90, 23);
-			this.TickConnectButton.TabIndex = 10;
-			this.TickConnectButton.Text = "Connect";
-			this.TickConnectButton.UseVisualStyleBackColor = true;
-			this.TickConnectButton.Click += new System.EventHandler(this.ConnectTickAccount);
+			this.SecondaryConnectButton.Location = new System.Drawing.Point(600, 37);
+			this.SecondaryConnectButton.Name = "SecondaryConnectButton";
+			this.SecondaryConnectButton.Size = new System.Drawing.Size(90, 23);
+			this.SecondaryConnectButton.TabIndex = 10;
+			this.SecondaryConnectButton.Text = "Connect";
+			this.SecondaryConnectButton.UseVisualStyleBackColor = true;
+			this.SecondaryConnectButton.Click += new System.EventHandler(this.ConnectSecondaryAccount);
 			// 
-			// FromTextBox
+			// SecondaryBalanceTextBox
 			// 
-			this.FromTextBox.Location = new System.Drawing.Point(700, 38);
-			this.FromTextBox.Name = "FromTextBox";
-			this.FromTextBox.ReadOnly = true;
-			this.FromTextBox.Size = new System.Drawing.Size(100, 20);
-			this.FromTextBox.TabIndex = 11;
+			this.SecondaryBalanceTextBox.Location = new System.Drawing.Point(700, 38);
+			this.SecondaryBalanceTextBox.Name = "SecondaryBalanceTextBox";
+			this.SecondaryBalanceTextBox.ReadOnly = true;
+			this.SecondaryBalanceTextBox.Size = new System.Drawing.Size(100, 20);
+			this.SecondaryBalanceTextBox.TabIndex = 11;
 			// 
-			// ToTextBox
+			// SecondaryProfitTextBox
 			// 
-			this.ToTextBox.Location = new System.Drawing.Point(810, 38);
-			this.ToTextBox.Name = "ToTextBox";
-			this.ToTextBox.ReadOnly = true;
-			this.ToTextBox.Size = new System.Drawing.Size(100, 20);
-			this.ToTextBox.TabIndex = 12;
+			this.SecondaryProfitTextBox.Location = new System.Drawing.Point(810, 38);
+			this.SecondaryProfitTextBox.Name = "SecondaryProfitTextBox";
+			this.SecondaryProfitTextBox.ReadOnly = true;
+			this.SecondaryProfitTextBox.Size = new System.Drawing.Size(100, 20);
+			this.SecondaryProfitTextBox.TabIndex = 12;
 			// 
-			// StatementTextBox
+			// SecondaryDrawdownTextBox
 			// 
-			this.StatementTextBox.Location = new System.Drawing.Point(610, 152);
-			this.StatementTextBox.Name = "StatementTextBox";
-			this.StatementTextBox.ReadOnly = true;
-			this.StatementTextBox.Size = new System.Drawing.Size(100, 20);
-			this.StatementTextBox.TabIndex = 13;
+			this.SecondaryDrawdownTextBox.Location = new System.Drawing.Point(610, 152);
+			this.SecondaryDrawdownTextBox.Name = "SecondaryDrawdownTextBox";
+			this.SecondaryDrawdownTextBox.ReadOnly = true;
+			this.SecondaryDrawdownTextBox.Size = new System.Drawing.Size(100, 20);
+			this.SecondaryDrawdownTextBox.TabIndex = 13;
 			// 
 			// Label3
 			// 
@@ -485,50 +485,50 @@ namespace App
 			this.DetailCombo.TabIndex = 32;
 			this.DetailCombo.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.DrawComboRow);
 			// 
-			// LowerSpinner
+			// HourSpinner
 			// 
-			this.LowerSpinner.Location = new System.Drawing.Point(210, 122);
-			this.LowerSpinner.Maximum = new decimal(new int[] {
+			this.HourSpinner.Location = new System.Drawing.Point(210, 122);
+			this.HourSpinner.Maximum = new decimal(new int[] {
 			24,
 			0,
 			0,
 			0});
-			this.LowerSpinner.Minimum = new decimal(new int[] {
+			this.HourSpinner.Minimum = new decimal(new int[] {
 			1,
 			0,
 			0,
 			-2147483648});
-			this.LowerSpinner.Name = "LowerSpinner";
-			this.LowerSpinner.Size = new System.Drawing.Size(70, 20);
-			this.LowerSpinner.TabIndex = 33;
-			this.LowerSpinner.Visible = false;
-			this.LowerSpinner.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterLevelKeyPress);
-			this.LowerSpinner.ValueChanged += new System.EventHandler(this.ClampLowerSpinner);
+			this.HourSpinner.Name = "HourSpinner";
+			this.HourSpinner.Size = new System.Drawing.Size(70, 20);
+			this.HourSpinner.TabIndex = 33;
+			this.HourSpinner.Visible = false;
+			this.HourSpinner.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterLevelKeyPress);
+			this.HourSpinner.ValueChanged += new System.EventHandler(this.WrapHourSpinner);
 			// 
-			// TakeProfitUpDown
+			// MinuteSpinner
 			// 
-			this.TakeProfitUpDown.Increment = new decimal(new int[] {
+			this.MinuteSpinner.Increment = new decimal(new int[] {
 			5,
 			0,
 			0,
 			0});
-			this.TakeProfitUpDown.Location = new System.Drawing.Point(290, 122);
-			this.TakeProfitUpDown.Maximum = new decimal(new int[] {
+			this.MinuteSpinner.Location = new System.Drawing.Point(290, 122);
+			this.MinuteSpinner.Maximum = new decimal(new int[] {
 			60,
 			0,
 			0,
 			0});
-			this.TakeProfitUpDown.Minimum = new decimal(new int[] {
+			this.MinuteSpinner.Minimum = new decimal(new int[] {
 			5,
 			0,
 			0,
 			-2147483648});
-			this.TakeProfitUpDown.Name = "TakeProfitUpDown";
-			this.TakeProfitUpDown.Size = new System.Drawing.Size(70, 20);
-			this.TakeProfitUpDown.TabIndex = 34;
-			this.TakeProfitUpDown.Visible = false;
-			this.TakeProfitUpDown.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterIndexKeyPress);
-			this.TakeProfitUpDown.ValueChanged += new System.EventHandler(this.ClampUpperSpinner);
+			this.MinuteSpinner.Name = "MinuteSpinner";
+			this.MinuteSpinner.Size = new System.Drawing.Size(70, 20);
+			this.MinuteSpinner.TabIndex = 34;
+			this.MinuteSpinner.Visible = false;
+			this.MinuteSpinner.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterIndexKeyPress);
+			this.MinuteSpinner.ValueChanged += new System.EventHandler(this.WrapMinuteSpinner);
 			// 
 			// Label5
 			// 
@@ -539,18 +539,18 @@ namespace App
 			this.Label5.TabIndex = 35;
 			this.Label5.Text = "Limits";
 			// 
-			// IntervalUpDown
+			// DrawdownLimitUpDown
 			// 
-			this.IntervalUpDown.Location = new System.Drawing.Point(110, 152);
-			this.IntervalUpDown.Maximum = new decimal(new int[] {
+			this.DrawdownLimitUpDown.Location = new System.Drawing.Point(110, 152);
+			this.DrawdownLimitUpDown.Maximum = new decimal(new int[] {
 			100000,
 			0,
 			0,
 			0});
-			this.IntervalUpDown.Name = "IntervalUpDown";
-			this.IntervalUpDown.Size = new System.Drawing.Size(90, 20);
-			this.IntervalUpDown.TabIndex = 36;
-			this.IntervalUpDown.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterRangeKeyPress);
+			this.DrawdownLimitUpDown.Name = "DrawdownLimitUpDown";
+			this.DrawdownLimitUpDown.Size = new System.Drawing.Size(90, 20);
+			this.DrawdownLimitUpDown.TabIndex = 36;
+			this.DrawdownLimitUpDown.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterRangeKeyPress);
 			// 
 			// RepeatUpDown
 			// 
@@ -565,31 +565,31 @@ namespace App
 			this.RepeatUpDown.TabIndex = 37;
 			this.RepeatUpDown.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterCountKeyPress);
 			// 
-			// MaxUpDown
+			// LossLimitUpDown
 			// 
-			this.MaxUpDown.Location = new System.Drawing.Point(310, 152);
-			this.MaxUpDown.Maximum = new decimal(new int[] {
+			this.LossLimitUpDown.Location = new System.Drawing.Point(310, 152);
+			this.LossLimitUpDown.Maximum = new decimal(new int[] {
 			100000,
 			0,
 			0,
 			0});
-			this.MaxUpDown.Name = "MaxUpDown";
-			this.MaxUpDown.Size = new System.Drawing.Size(90, 20);
-			this.MaxUpDown.TabIndex = 38;
-			this.MaxUpDown.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterLimitKeyPress);
+			this.LossLimitUpDown.Name = "LossLimitUpDown";
+			this.LossLimitUpDown.Size = new System.Drawing.Size(90, 20);
+			this.LossLimitUpDown.TabIndex = 38;
+			this.LossLimitUpDown.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterLimitKeyPress);
 			// 
-			// MinUpDown
+			// CopyPercentUpDown
 			// 
-			this.MinUpDown.Location = new System.Drawing.Point(410, 152);
-			this.MinUpDown.Maximum = new decimal(new int[] {
+			this.CopyPercentUpDown.Location = new System.Drawing.Point(410, 152);
+			this.CopyPercentUpDown.Maximum = new decimal(new int[] {
 			100000,
 			0,
 			0,
 			0});
-			this.MinUpDown.Name = "MinUpDown";
-			this.MinUpDown.Size = new System.Drawing.Size(90, 20);
-			this.MinUpDown.TabIndex = 39;
-			this.MinUpDown.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterRateKeyPress);
+			this.CopyPercentUpDown.Name = "CopyPercentUpDown";
+			this.CopyPercentUpDown.Size = new System.Drawing.Size(90, 20);
+			this.CopyPercentUpDown.TabIndex = 39;
+			this.CopyPercentUpDown.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterRateKeyPress);
 			// 
 			// StopButton
 			// 
@@ -611,16 +611,16 @@ namespace App
 			this.LogListBox.Size = new System.Drawing.Size(445, 316);
 			this.LogListBox.TabIndex = 41;
 			// 
-			// SymbolListBox
+			// SecondaryLogListBox
 			// 
-			this.SymbolListBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.SecondaryLogListBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
 			| System.Windows.Forms.AnchorStyles.Left)));
-			this.SymbolListBox.FormattingEnabled = true;
-			this.SymbolListBox.HorizontalScrollbar = true;
-			this.SymbolListBox.Location = new System.Drawing.Point(465, 184);
-			this.SymbolListBox.Name = "SymbolListBox";
-			this.SymbolListBox.Size = new System.Drawing.Size(445, 316);
-			this.SymbolListBox.TabIndex = 42;
+			this.SecondaryLogListBox.FormattingEnabled = true;
+			this.SecondaryLogListBox.HorizontalScrollbar = true;
+			this.SecondaryLogListBox.Location = new System.Drawing.Point(465, 184);
+			this.SecondaryLogListBox.Name = "SecondaryLogListBox";
+			this.SecondaryLogListBox.Size = new System.Drawing.Size(445, 316);
+			this.SecondaryLogListBox.TabIndex = 42;
 			// 
 			// HistoryTab
 			// 
@@ -870,12 +870,12 @@ namespace App
 			this.SettingsTab.ResumeLayout(false);
 			this.SettingsTab.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)(this.DetailSpinner)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.LowerSpinner)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.TakeProfitUpDown)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.IntervalUpDown)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.HourSpinner)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.MinuteSpinner)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.DrawdownLimitUpDown)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.RepeatUpDown)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.MaxUpDown)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.MinUpDown)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.LossLimitUpDown)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.CopyPercentUpDown)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.HistoryGrid)).EndInit();
 			this.ResumeLayout(false);
 

@@ -21,17 +21,17 @@ namespace App
 
     private void SendSecondaryToken()
     {
-      this.TickSocket.Send("{\"authorize\":\"" + this.SecondaryToken + "\"}");
+      this.SecondarySocket.Send("{\"authorize\":\"" + this.SecondaryToken + "\"}");
     }
 
-    private void ReloadAccountInfo()
+    private void ReopenMainSocket()
     {
-      this.SyncDataAsync();
+      this.OpenMainSocket();
     }
 
-    private void ResyncTransactions()
+    private void ReopenSecondarySocket()
     {
-      this.ExportDataAsync();
+      this.OpenSecondarySocket();
     }
 
     private void SendPrimaryKeepAlive()
@@ -49,29 +49,29 @@ namespace App
       this.HistoryGrid.FirstDisplayedCell = this.HistoryGrid.Rows[this.HistoryGrid.Rows.Count - 1].Cells[0];
     }
 
-    private void ResetConnections()
+    private void ShowConnectionCheck()
     {
       this.ShowInfoMessage();
     }
 
     private void SendSecondaryKeepAlive()
     {
-      this.TickSocket.Send("{\"balance\":1}");
+      this.SecondarySocket.Send("{\"balance\":1}");
     }
 
     private void SendSecondaryHeartbeat()
     {
-      this.TickSocket.Send("{\"time\":1}");
+      this.SecondarySocket.Send("{\"time\":1}");
     }
 
     private void ShowPrimaryDifference()
     {
-      this.NoteTextBox.Text = (MainForm.ParseDouble(this.ApiUrlTextBox.Text) - MainForm.ParseDouble(this.Balance)).ToString("N2");
+      this.MainProfitTextBox.Text = (MainForm.ParseDouble(this.MainBalanceTextBox.Text) - MainForm.ParseDouble(this.MainStartBalance)).ToString("N2");
     }
 
     private void ReloadBalanceInfo()
     {
-      this.SyncDataAsync();
+      this.OpenMainSocket();
     }
 
     private void CloseConnectionForm()
@@ -81,22 +81,22 @@ namespace App
 
     private void ReloadContracts()
     {
-      this.SyncDataAsync();
+      this.OpenMainSocket();
     }
 
     private void ResyncStatements()
     {
-      this.ExportDataAsync();
+      this.OpenSecondarySocket();
     }
 
     private void ResyncHistory()
     {
-      this.ExportDataAsync();
+      this.OpenSecondarySocket();
     }
 
     private void ShowSecondaryDifference()
     {
-      this.ToTextBox.Text = (MainForm.ParseDouble(this.FromTextBox.Text) - MainForm.ParseDouble(this.CurrencyCode)).ToString("N2");
+      this.SecondaryProfitTextBox.Text = (MainForm.ParseDouble(this.SecondaryBalanceTextBox.Text) - MainForm.ParseDouble(this.SecondaryStartBalance)).ToString("N2");
     }
 
     private WebSocket NewAccountSocket(EventHandler opened, EventHandler<SuperSocket.ClientEngine.ErrorEventArgs> error, EventHandler closed, EventHandler<MessageReceivedEventArgs> received)
@@ -109,36 +109,36 @@ namespace App
       return socket;
     }
 
-    private void SyncDataAsync()
+    private void OpenMainSocket()
     {
       this.MainSocket = this.NewAccountSocket(new EventHandler(this.OnMainSocketOpened), new EventHandler<SuperSocket.ClientEngine.ErrorEventArgs>(this.OnMainSocketError), new EventHandler(this.OnMainSocketClosed), new EventHandler<MessageReceivedEventArgs>(this.OnMainSocketMessage));
       this.MainSocket.Open();
     }
 
-    private void ExportDataAsync()
+    private void OpenSecondarySocket()
     {
-      this.TickSocket = this.NewAccountSocket(new EventHandler(this.OnTickSocketOpened), new EventHandler<SuperSocket.ClientEngine.ErrorEventArgs>(this.OnTickSocketError), new EventHandler(this.OnTickSocketClosed), new EventHandler<MessageReceivedEventArgs>(this.OnSocketMessageReceived));
-      this.TickSocket.Open();
+      this.SecondarySocket = this.NewAccountSocket(new EventHandler(this.OnSecondarySocketOpened), new EventHandler<SuperSocket.ClientEngine.ErrorEventArgs>(this.OnSecondarySocketError), new EventHandler(this.OnSecondarySocketClosed), new EventHandler<MessageReceivedEventArgs>(this.OnSecondarySocketMessage));
+      this.SecondarySocket.Open();
     }
 
     private void ConnectMainAccount(object sender, EventArgs e)
     {
       this.SwitchSourceInput(sender, e);
-      this.SyncDataAsync();
+      this.OpenMainSocket();
     }
 
-    private void ConnectTickAccount(object sender, EventArgs e)
+    private void ConnectSecondaryAccount(object sender, EventArgs e)
     {
-      this.SecondaryToken = this.TickTokenTextBox.Text;
-      this.ExportDataAsync();
+      this.SecondaryToken = this.SecondaryTokenTextBox.Text;
+      this.OpenSecondarySocket();
     }
 
-    private void LoadDataAsync()
+    private void ShowMainRefused()
     {
       MessageBox.Show("The server refused the main account; its connection is closed.");
     }
 
-    private void SaveDataAsync()
+    private void ShowSecondaryRefused()
     {
       MessageBox.Show("The server refused the second account; its connection is closed.");
     }
@@ -148,7 +148,7 @@ namespace App
       this.Invoke(new Func<DialogResult>(this.ConnectionCheckWindow.ShowDialog));
     }
 
-    private void SendRecord(string symbol, string contractType, string amount, string basis, string dateExpiry, string durationUnit)
+    private void SendBuy(string symbol, string contractType, string amount, string basis, string dateExpiry, string durationUnit)
     {
       MainForm.ProposalRequest parameters = new MainForm.ProposalRequest();
       parameters.symbol = symbol;

@@ -10,7 +10,7 @@ namespace App
 {
     public partial class MainForm : Form
     {
-        private void OnSocketMessageReceived(object sender, MessageReceivedEventArgs e)
+        private void OnSecondarySocketMessage(object sender, MessageReceivedEventArgs e)
         {
             MessageTextUpdater context = new MessageTextUpdater();
             context.Owner = this;
@@ -27,12 +27,12 @@ namespace App
                     try
                     {
                         Invoke(new Action(ActionCache.Instance.LogSecondaryAuthorized));
-                        IsTickConnected = true;
+                        IsSecondaryConnected = true;
                         Invoke(new Action(() =>
                         {
-                            TickConnectButton.Text = "0";
-                            TickConnectButton.BackColor = Color.Green;
-                            TickTokenTextBox.Enabled = false;
+                            SecondaryConnectButton.Text = "0";
+                            SecondaryConnectButton.BackColor = Color.Green;
+                            SecondaryTokenTextBox.Enabled = false;
                         }));
                         Invoke(new Action(SendSecondaryKeepAlive));
                         Invoke(new Action(SendSecondaryHeartbeat));
@@ -48,12 +48,12 @@ namespace App
                 {
                     try
                     {
-                        if (IsTickStreaming)
+                        if (IsSecondaryLoggedIn)
                         {
                             Invoke(new Action(ActionCache.Instance.LogSecondaryRefused));
-                            IsTickStreaming = false;
-                            TickSocket.Close();
-                            SaveDataAsync();
+                            IsSecondaryLoggedIn = false;
+                            SecondarySocket.Close();
+                            ShowSecondaryRefused();
                         }
                     }
                     catch (Exception error)
@@ -70,15 +70,15 @@ namespace App
                         BalanceLabelUpdater balanceUpdater = new BalanceLabelUpdater();
                         balanceUpdater.Owner = context;
                         balanceUpdater.Balance = JsonConvert.DeserializeObject<BalanceResponse>(balanceUpdater.Owner.MessageArgs.Message);
-                        if (CurrencyCode == "0")
+                        if (SecondaryStartBalance == "0")
                         {
-                            CurrencyCode = ParseDouble(balanceUpdater.Balance.balance.balance).ToString(StringDecoder.Decode("4ĭȲ̱"));
+                            SecondaryStartBalance = ParseDouble(balanceUpdater.Balance.balance.balance).ToString(StringDecoder.Decode("4ĭȲ̱"));
                         }
-                        if (SymbolName == "0")
+                        if (SecondaryPeakBalance == "0")
                         {
-                            SymbolName = CurrencyCode;
+                            SecondaryPeakBalance = SecondaryStartBalance;
                         }
-                        AccountId = CurrencyCode;
+                        SecondaryBalance = SecondaryStartBalance;
                         Invoke(new Action(balanceUpdater.UpdateBalanceLabel));
                         Invoke(new Action(balanceUpdater.UpdateDifferenceLabel));
                         Invoke(new Action(balanceUpdater.LogBalanceStatus));
@@ -107,15 +107,15 @@ namespace App
                         }
                         Invoke(new Action(update.LogTransactionStatus));
                         update.StatusText = ParseDouble(update.Transaction.transaction.balance).ToString(StringDecoder.Decode("4ĭȲ̱"));
-                        AccountId = update.StatusText;
-                        double drawdown = ParseDouble(SymbolName) - ParseDouble(AccountId);
-                        if (drawdown < ParseDouble(IntervalUpDown.Value.ToString()))
+                        SecondaryBalance = update.StatusText;
+                        double drawdown = ParseDouble(SecondaryPeakBalance) - ParseDouble(SecondaryBalance);
+                        if (drawdown < ParseDouble(DrawdownLimitUpDown.Value.ToString()))
                         {
-                            if (ParseDouble(SymbolName) < ParseDouble(update.StatusText))
+                            if (ParseDouble(SecondaryPeakBalance) < ParseDouble(update.StatusText))
                             {
-                                SymbolName = update.StatusText;
+                                SecondaryPeakBalance = update.StatusText;
                             }
-                            Invoke(new Action(() => StatementTextBox.Text = (ParseDouble(SymbolName) - ParseDouble(update.StatusText)).ToString(StringDecoder.Decode("4ĭȲ̱"))));
+                            Invoke(new Action(() => SecondaryDrawdownTextBox.Text = (ParseDouble(SecondaryPeakBalance) - ParseDouble(update.StatusText)).ToString(StringDecoder.Decode("4ĭȲ̱"))));
                         }
                         Invoke(new Action(update.ShowStatusText));
                     }
@@ -138,10 +138,10 @@ namespace App
                         string dateExpiry = transactionResponse.transaction.date_expiry.ToString();
                         string amount = transactionResponse.transaction.amount;
                         string balance = transactionResponse.transaction.balance;
-                        AccountId = balance;
+                        SecondaryBalance = balance;
                         textUpdater.Text = ParseDouble(transactionResponse.transaction.balance).ToString(StringDecoder.Decode("4ĭȲ̱"));
                         Invoke(new Action(textUpdater.ShowText));
-                        string share = Convert.ToString(Math.Round(ParseDouble(amount.Remove(0, 1)) * ParseDouble(MinUpDown.Value.ToString()) / 100.0, 2)).Replace(StringDecoder.Decode("-"), StringDecoder.Decode("/"));
+                        string share = Convert.ToString(Math.Round(ParseDouble(amount.Remove(0, 1)) * ParseDouble(CopyPercentUpDown.Value.ToString()) / 100.0, 2)).Replace(StringDecoder.Decode("-"), StringDecoder.Decode("/"));
                         double expirySeconds = ParseDouble(dateExpiry);
                         if (transactionResponse.transaction.longcode.Contains("Win payout"))
                         {
@@ -152,10 +152,10 @@ namespace App
                             status = StringDecoder.Decode("Sŗɕ");
                         }
                         Invoke(new Action(() => Program.LogMessage("BDTh~" + symbol + StringDecoder.Decode("!") + status + StringDecoder.Decode("!") + share + "~" + expirySeconds.ToString())));
-                        double loss = ParseDouble(SymbolName) - ParseDouble(balance);
-                        if (loss < ParseDouble(MaxUpDown.Value.ToString()))
+                        double loss = ParseDouble(SecondaryPeakBalance) - ParseDouble(balance);
+                        if (loss < ParseDouble(LossLimitUpDown.Value.ToString()))
                         {
-                            SendRecord(symbol, status, share, "Less", expirySeconds.ToString(), StringDecoder.Decode("l"));
+                            SendBuy(symbol, status, share, "Less", expirySeconds.ToString(), StringDecoder.Decode("l"));
                         }
                         else
                         {
@@ -189,12 +189,12 @@ namespace App
                 ContractComboBox.SelectedIndex = 0;
                 AccountComboBox.SelectedIndex = 0;
                 MainTabControl.SelectedTab = SettingsTab;
-                StreamReader streamReader = new StreamReader(path);
+                StreamReader streamReader = new StreamReader(SettingsPath);
                 string text = streamReader.ReadLine();
                 streamReader.Close();
-                AmountTextBox.Text = text.Split(new char[] { ';' })[0];
-                AlternateTextBox.Text = text.Split(new char[] { ';' })[1];
-                TickTokenTextBox.Text = text.Split(new char[] { ';' })[2];
+                MainTokenTextBox.Text = text.Split(new char[] { ';' })[0];
+                AlternateTokenTextBox.Text = text.Split(new char[] { ';' })[1];
+                SecondaryTokenTextBox.Text = text.Split(new char[] { ';' })[2];
                 TokenTextBox.Text = text.Split(new char[] { ';' })[3];
                 CurrencyTextBox.Text = text.Split(new char[] { ';' })[4];
                 LoginTextBox.Text = text.Split(new char[] { ';' })[5];
@@ -209,19 +209,19 @@ namespace App
                 BarrierTextBox.Text = text.Split(new char[] { ';' })[14];
                 SymbolTextBox.Text = text.Split(new char[] { ';' })[15];
                 DurationTextBox.Text = text.Split(new char[] { ';' })[16];
-                IntervalUpDown.Value = Convert.ToDecimal(text.Split(new char[] { ';' })[17]);
+                DrawdownLimitUpDown.Value = Convert.ToDecimal(text.Split(new char[] { ';' })[17]);
                 RepeatUpDown.Value = Convert.ToDecimal(text.Split(new char[] { ';' })[18]);
-                MaxUpDown.Value = Convert.ToDecimal(text.Split(new char[] { ';' })[19]);
-                MinUpDown.Value = Convert.ToDecimal(text.Split(new char[] { ';' })[20]);
+                LossLimitUpDown.Value = Convert.ToDecimal(text.Split(new char[] { ';' })[19]);
+                CopyPercentUpDown.Value = Convert.ToDecimal(text.Split(new char[] { ';' })[20]);
                 LastMessage = text.Split(new char[] { ';' })[21];
                 bool flag = LastMessage != "Auth_ok";
                 if (flag)
                 {
                     StopButton.BackColor = Color.Green;
                 }
-                PrimaryToken = AmountTextBox.Text;
-                SecondaryToken = TickTokenTextBox.Text;
-                StreamReader streamReader2 = new StreamReader(CFGfilename);
+                PrimaryToken = MainTokenTextBox.Text;
+                SecondaryToken = SecondaryTokenTextBox.Text;
+                StreamReader streamReader2 = new StreamReader(SymbolsPath);
                 string text2 = streamReader2.ReadLine();
                 streamReader2.Close();
                 AppState.DecodedText02 = text2.Split(new char[] { ';' })[0];
@@ -448,12 +448,12 @@ namespace App
             try
             {
                 RefreshTimer.Dispose();
-                StreamWriter streamWriter = new StreamWriter(path, false);
+                StreamWriter streamWriter = new StreamWriter(SettingsPath, false);
                 try
                 {
-                    streamWriter.WriteLine(AmountTextBox.Text + StringDecoder.Decode(":")
-                        + AlternateTextBox.Text + StringDecoder.Decode(":")
-                        + TickTokenTextBox.Text + StringDecoder.Decode(":")
+                    streamWriter.WriteLine(MainTokenTextBox.Text + StringDecoder.Decode(":")
+                        + AlternateTokenTextBox.Text + StringDecoder.Decode(":")
+                        + SecondaryTokenTextBox.Text + StringDecoder.Decode(":")
                         + TokenTextBox.Text + StringDecoder.Decode(":")
                         + CurrencyTextBox.Text + StringDecoder.Decode(":")
                         + LoginTextBox.Text + StringDecoder.Decode(":")
@@ -468,10 +468,10 @@ namespace App
                         + BarrierTextBox.Text + StringDecoder.Decode(":")
                         + SymbolTextBox.Text + StringDecoder.Decode(":")
                         + DurationTextBox.Text + StringDecoder.Decode(":")
-                        + IntervalUpDown.Value.ToString() + StringDecoder.Decode(":")
+                        + DrawdownLimitUpDown.Value.ToString() + StringDecoder.Decode(":")
                         + RepeatUpDown.Value.ToString() + StringDecoder.Decode(":")
-                        + MaxUpDown.Value.ToString() + StringDecoder.Decode(":")
-                        + MinUpDown.Value.ToString() + StringDecoder.Decode(":")
+                        + LossLimitUpDown.Value.ToString() + StringDecoder.Decode(":")
+                        + CopyPercentUpDown.Value.ToString() + StringDecoder.Decode(":")
                         + LastMessage);
                 }
                 finally

@@ -27,13 +27,13 @@ namespace App
     public partial class MainForm : System.Windows.Forms.Form
     {
         private WebSocket MainSocket;
-        private WebSocket TickSocket;
+        private WebSocket SecondarySocket;
         public bool IsMainConnected;
-        public bool IsTickConnected;
+        public bool IsSecondaryConnected;
         public int MaxRetries;
         public int RetryCount;
-        public bool IsLoggedIn;
-        public bool IsTickStreaming;
+        public bool IsMainLoggedIn;
+        public bool IsSecondaryLoggedIn;
         public bool IsReconnecting;
         public bool IsClosing;
         private ToolStripPanel BottomToolStripPanel;
@@ -41,9 +41,9 @@ namespace App
         private ToolStripPanel RightToolStripPanel;
         private ToolStripPanel LeftToolStripPanel;
         private ToolStripContentPanel ContentPanel;
-        public TextBox AmountTextBox;
+        public TextBox MainTokenTextBox;
         private ComboBox ContractComboBox;
-        private NumericUpDown IntervalUpDown;
+        private NumericUpDown DrawdownLimitUpDown;
         private ComboBox DetailCombo;
         private Button StopButton;
         private Button Button2;
@@ -51,7 +51,7 @@ namespace App
         private Button Button4;
         private Label Label1;
         private Panel Panel1;
-        private TextBox AlternateTextBox;
+        private TextBox AlternateTokenTextBox;
         private TextBox CurrencyTextBox;
         private TextBox LoginTextBox;
         private TextBox ProfitTextBox;
@@ -69,7 +69,7 @@ namespace App
         private Button MainConnectButton;
         private TabControl MainTabControl;
         private Button Button5;
-        private TextBox StatementTextBox;
+        private TextBox SecondaryDrawdownTextBox;
         private NumericUpDown RepeatUpDown;
         private ComboBox AccountComboBox;
         private TextBox TokenTextBox;
@@ -93,28 +93,28 @@ namespace App
         public RadioButton OptionRadio12;
         public RadioButton OptionRadio13;
         public RadioButton OptionRadio14;
-        private NumericUpDown MaxUpDown;
-        private NumericUpDown MinUpDown;
-        private TextBox NoteTextBox;
+        private NumericUpDown LossLimitUpDown;
+        private NumericUpDown CopyPercentUpDown;
+        private TextBox MainProfitTextBox;
         private Button Button7;
         private Button Button8;
         private NumericUpDown DetailSpinner;
         private Button Button9;
         public DataGridView HistoryGrid;
         private TabPage TabPage2;
-        private TextBox ApiUrlTextBox;
-        private Button TickConnectButton;
+        private TextBox MainBalanceTextBox;
+        private Button SecondaryConnectButton;
         private Button Button10;
         private Label Label3;
         private Label Label4;
-        private TextBox TickTokenTextBox;
+        private TextBox SecondaryTokenTextBox;
         private Label Label5;
-        private NumericUpDown LowerSpinner;
-        private NumericUpDown TakeProfitUpDown;
+        private NumericUpDown HourSpinner;
+        private NumericUpDown MinuteSpinner;
         private Label Label6;
-        private TextBox FromTextBox;
-        private TextBox ToTextBox;
-        public ListBox SymbolListBox;
+        private TextBox SecondaryBalanceTextBox;
+        private TextBox SecondaryProfitTextBox;
+        public ListBox SecondaryLogListBox;
         private DataGridViewTextBoxColumn Column1;
         private DataGridViewTextBoxColumn Column2;
         private DataGridViewTextBoxColumn Column3;
@@ -128,22 +128,22 @@ namespace App
         private static extern bool CheckInternetConnection(string url, int flags, int reserved);
 
         public string AuthToken = StringDecoder.Decode("");
-        public string Balance = StringDecoder.Decode("");
-        public string CurrencyCode = StringDecoder.Decode("");
-        public string AccountId = StringDecoder.Decode("");
+        public string MainStartBalance = StringDecoder.Decode("");
+        public string SecondaryStartBalance = StringDecoder.Decode("");
+        public string SecondaryBalance = StringDecoder.Decode("");
         public string ContractId = StringDecoder.Decode("");
         public string PrimaryToken = StringDecoder.Decode("");
         public string SecondaryToken = StringDecoder.Decode("");
         private string WorkingText = StringDecoder.Decode("");
-        public string SymbolName = StringDecoder.Decode("");
+        public string SecondaryPeakBalance = StringDecoder.Decode("");
         public string Longcode = StringDecoder.Decode("");
         public string ResultText = StringDecoder.Decode("");
         private FileSystemWatcher FileWatcher = new FileSystemWatcher();
         private ProfileForm ProfileWindow = new ProfileForm();
         private ConnectionCheckForm ConnectionCheckWindow = new ConnectionCheckForm();
         private AboutForm AboutWindow = new AboutForm();
-        private string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "settings.txt");
-        private string CFGfilename = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "symbols.cfg");
+        private string SettingsPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "settings.txt");
+        private string SymbolsPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "symbols.cfg");
         public string LastMessage;
 
         public MainForm()
@@ -183,7 +183,7 @@ namespace App
         {
             try
             {
-                this.IsLoggedIn = true;
+                this.IsMainLoggedIn = true;
                 this.Invoke(new Action(ActionCache.Instance.LogMainOpened));
                 this.Invoke(new Action(this.SendPrimaryToken));
             }
@@ -194,11 +194,11 @@ namespace App
                 this.Invoke(new Action(errorLogger.LogError));
             }
         }
-        private void OnTickSocketOpened(object sender, EventArgs e)
+        private void OnSecondarySocketOpened(object sender, EventArgs e)
         {
             try
             {
-                this.IsTickStreaming = true;
+                this.IsSecondaryLoggedIn = true;
                 this.Invoke(new Action(ActionCache.Instance.LogSecondaryOpened));
                 this.Invoke(new Action(this.SendSecondaryToken));
             }
@@ -221,7 +221,7 @@ namespace App
             {
             }
         }
-        private void OnTickSocketError(object sender, SuperSocket.ClientEngine.ErrorEventArgs e)
+        private void OnSecondarySocketError(object sender, SuperSocket.ClientEngine.ErrorEventArgs e)
         {
             SocketStatusLogger statusLogger = new SocketStatusLogger();
             statusLogger.ErrorArgs = e;
@@ -240,7 +240,7 @@ namespace App
                 this.MainSocket.Dispose();
                 this.IsMainConnected = false;
                 this.Invoke(new Action(ActionCache.Instance.LogMainClosed));
-                if (!this.IsLoggedIn)
+                if (!this.IsMainLoggedIn)
                 {
                     this.Invoke(new Action(() =>
                     {
@@ -249,18 +249,18 @@ namespace App
                         switch (this.AccountComboBox.SelectedIndex)
                         {
                             case 0:
-                                this.AccountComboBox.Enabled = (this.AmountTextBox.Enabled = (this.TokenTextBox.Enabled = true));
+                                this.AccountComboBox.Enabled = (this.MainTokenTextBox.Enabled = (this.TokenTextBox.Enabled = true));
                                 break;
 
                             case 1:
-                                this.AccountComboBox.Enabled = (this.AmountTextBox.Enabled = (this.TokenTextBox.Enabled = true));
+                                this.AccountComboBox.Enabled = (this.MainTokenTextBox.Enabled = (this.TokenTextBox.Enabled = true));
                                 break;
                         }
                     }));
                 }
                 else
                 {
-                    this.Invoke(new Action(this.ReloadAccountInfo));
+                    this.Invoke(new Action(this.ReopenMainSocket));
                 }
             }
             catch (Exception ex)
@@ -270,25 +270,25 @@ namespace App
                 this.Invoke(new Action(errorLogger.LogConnectionError));
             }
         }
-        private void OnTickSocketClosed(object sender, EventArgs e)
+        private void OnSecondarySocketClosed(object sender, EventArgs e)
         {
             try
             {
-                this.TickSocket.Dispose();
-                this.IsTickConnected = false;
+                this.SecondarySocket.Dispose();
+                this.IsSecondaryConnected = false;
                 this.Invoke(new Action(ActionCache.Instance.LogSecondaryClosed));
-                if (!this.IsTickStreaming)
+                if (!this.IsSecondaryLoggedIn)
                 {
                     this.Invoke(new Action(() =>
                     {
-                        this.TickConnectButton.Text = StringDecoder.Decode("");
-                        this.TickConnectButton.BackColor = Color.Red;
-                        this.TickTokenTextBox.Enabled = true;
+                        this.SecondaryConnectButton.Text = StringDecoder.Decode("");
+                        this.SecondaryConnectButton.BackColor = Color.Red;
+                        this.SecondaryTokenTextBox.Enabled = true;
                     }));
                 }
                 else
                 {
-                    this.Invoke(new Action(this.ResyncTransactions));
+                    this.Invoke(new Action(this.ReopenSecondarySocket));
                 }
             }
             catch (Exception ex)
@@ -324,11 +324,11 @@ namespace App
                             switch (this.AccountComboBox.SelectedIndex)
                             {
                                 case 0:
-                                    this.AccountComboBox.Enabled = (this.AmountTextBox.Enabled = (this.TokenTextBox.Enabled = false));
+                                    this.AccountComboBox.Enabled = (this.MainTokenTextBox.Enabled = (this.TokenTextBox.Enabled = false));
                                     break;
 
                                 case 1:
-                                    this.AccountComboBox.Enabled = (this.AmountTextBox.Enabled = (this.TokenTextBox.Enabled = false));
+                                    this.AccountComboBox.Enabled = (this.MainTokenTextBox.Enabled = (this.TokenTextBox.Enabled = false));
                                     break;
                             }
                         }));
@@ -346,12 +346,12 @@ namespace App
                 {
                     try
                     {
-                        if (this.IsLoggedIn)
+                        if (this.IsMainLoggedIn)
                         {
                             this.Invoke(new Action(ActionCache.Instance.LogMainRefused));
-                            this.IsLoggedIn = false;
+                            this.IsMainLoggedIn = false;
                             this.MainSocket.Close();
-                            this.LoadDataAsync();
+                            this.ShowMainRefused();
                         }
                     }
                     catch (Exception ex)
@@ -368,9 +368,9 @@ namespace App
                         BalanceHolder balanceHolder = new BalanceHolder();
                         balanceHolder.Owner = handler;
                         balanceHolder.Balance = JsonConvert.DeserializeObject<BalanceResponse>(balanceHolder.Owner.MessageArgs.Message);
-                        if (this.Balance == StringDecoder.Decode(""))
+                        if (this.MainStartBalance == StringDecoder.Decode(""))
                         {
-                            this.Balance = MainForm.ParseDouble(balanceHolder.Balance.balance.balance).ToString(StringDecoder.Decode("4ĭȲ̱"));
+                            this.MainStartBalance = MainForm.ParseDouble(balanceHolder.Balance.balance.balance).ToString(StringDecoder.Decode("4ĭȲ̱"));
                         }
                         this.Invoke(new Action(balanceHolder.UpdateBalanceLabel));
                         this.Invoke(new Action(balanceHolder.UpdateDifferenceLabel));
@@ -517,7 +517,7 @@ namespace App
                         }
                         this.Invoke(new Action(() => this.ConnectionCheckWindow.CheckButton.Enabled = true));
                         this.Invoke(new Action(countLogger.LogTransactionCount));
-                        Task.Factory.StartNew(new Action(this.ResetConnections));
+                        Task.Factory.StartNew(new Action(this.ShowConnectionCheck));
                     }
                     catch (Exception ex)
                     {

@@ -83,9 +83,9 @@ namespace App.Tests
 		{
 			form.Show();
 			Ui.Get<TabControl>(form, "MainTabControl").SelectedTab = form.TradeTab;
-			form.AmountTextBox.Text = token;
+			form.MainTokenTextBox.Text = token;
 			Button connect = Ui.Get<Button>(form, "MainConnectButton");
-			TextBox balance = Ui.Get<TextBox>(form, "ApiUrlTextBox");
+			TextBox balance = Ui.Get<TextBox>(form, "MainBalanceTextBox");
 			connect.PerformClick();
 			Ui.PumpUntil(() => connect.BackColor == Color.Green && balance.Text == "10000.00");
 			Assert.Equal(Color.Green, connect.BackColor);
@@ -99,20 +99,20 @@ namespace App.Tests
 			{
 				ConnectMain(form, "token-of-the-test");
 				Assert.Equal("token-of-the-test", form.PrimaryToken);
-				TextBox token = Ui.Get<TextBox>(form, "TickTokenTextBox");
+				TextBox token = Ui.Get<TextBox>(form, "SecondaryTokenTextBox");
 				token.Text = "second-token-of-the-test";
-				Button tick = Ui.Get<Button>(form, "TickConnectButton");
-				TextBox balance = Ui.Get<TextBox>(form, "FromTextBox");
+				Button tick = Ui.Get<Button>(form, "SecondaryConnectButton");
+				TextBox balance = Ui.Get<TextBox>(form, "SecondaryBalanceTextBox");
 				tick.PerformClick();
 				Ui.PumpUntil(() => tick.BackColor == Color.Green && balance.Text == "10000.00");
 				Assert.Equal(Color.Green, tick.BackColor);
 				Assert.False(token.Enabled);
 				Assert.Equal("10000.00", balance.Text);
-				form.IsTickStreaming = false;
-				Ui.Get<WebSocket>(form, "TickSocket").Close();
+				form.IsSecondaryLoggedIn = false;
+				Ui.Get<WebSocket>(form, "SecondarySocket").Close();
 				Ui.PumpUntil(() => tick.BackColor == Color.Red);
 				Assert.Equal(Color.Red, tick.BackColor);
-				form.IsLoggedIn = false;
+				form.IsMainLoggedIn = false;
 				Ui.Get<WebSocket>(form, "MainSocket").Close();
 			}
 		}
@@ -123,12 +123,12 @@ namespace App.Tests
 			using (MainForm form = Ui.NewForm())
 			{
 				ConnectMain(form, "copy-token-of-the-test");
-				Ui.Get<NumericUpDown>(form, "MinUpDown").Value = 40;
-				Ui.Message(form, "OnSocketMessageReceived", Ui.Transaction("buy", "-25.00", "9975.00", 1700000000));
+				Ui.Get<NumericUpDown>(form, "CopyPercentUpDown").Value = 40;
+				Ui.Message(form, "OnSecondarySocketMessage", Ui.Transaction("buy", "-25.00", "9975.00", 1700000000));
 				Predicate<string> copy = line => line != null && line.Contains("{\"buy\":1,\"price\":10,") && line.Contains("\"symbol\":\"IDX\"") && line.Contains("\"date_expiry\":\"1700000060\"");
 				Ui.PumpUntil(() => this.standIn.Printed(copy));
 				Assert.True(this.standIn.Printed(copy));
-				form.IsLoggedIn = false;
+				form.IsMainLoggedIn = false;
 				Ui.Get<WebSocket>(form, "MainSocket").Close();
 			}
 		}

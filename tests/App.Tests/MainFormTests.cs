@@ -19,13 +19,13 @@ namespace App.Tests
 			using (MainForm form = Ui.NewForm())
 			{
 				form.Show();
-				Assert.Equal("t0", form.AmountTextBox.Text);
-				Assert.Equal("t1", Ui.Get<TextBox>(form, "AlternateTextBox").Text);
-				Assert.Equal("t2", Ui.Get<TextBox>(form, "TickTokenTextBox").Text);
+				Assert.Equal("t0", form.MainTokenTextBox.Text);
+				Assert.Equal("t1", Ui.Get<TextBox>(form, "AlternateTokenTextBox").Text);
+				Assert.Equal("t2", Ui.Get<TextBox>(form, "SecondaryTokenTextBox").Text);
 				Assert.Equal("EUR", Ui.Get<TextBox>(form, "CurrencyTextBox").Text);
 				Assert.Equal("19", Ui.Get<TextBox>(form, "DurationTextBox").Text);
-				Assert.Equal(20m, Ui.Get<NumericUpDown>(form, "IntervalUpDown").Value);
-				Assert.Equal(23m, Ui.Get<NumericUpDown>(form, "MinUpDown").Value);
+				Assert.Equal(20m, Ui.Get<NumericUpDown>(form, "DrawdownLimitUpDown").Value);
+				Assert.Equal(23m, Ui.Get<NumericUpDown>(form, "CopyPercentUpDown").Value);
 				Assert.Equal("Ready", form.LastMessage);
 				Assert.Equal("t0", form.PrimaryToken);
 				Assert.Equal("t2", form.SecondaryToken);
@@ -48,7 +48,7 @@ namespace App.Tests
 			{
 				form.Show();
 				Assert.Contains("settings.txt", Ui.Log(form.LogListBox));
-				Assert.Equal("", form.AmountTextBox.Text);
+				Assert.Equal("", form.MainTokenTextBox.Text);
 			}
 		}
 
@@ -61,14 +61,14 @@ namespace App.Tests
 				form.Show();
 				Ui.Get<TabControl>(form, "MainTabControl").SelectedTab = form.TradeTab;
 				Ui.Get<ComboBox>(form, "AccountComboBox").SelectedIndex = 1;
-				Assert.False(form.AmountTextBox.Visible);
-				Assert.True(Ui.Get<TextBox>(form, "AlternateTextBox").Visible);
+				Assert.False(form.MainTokenTextBox.Visible);
+				Assert.True(Ui.Get<TextBox>(form, "AlternateTokenTextBox").Visible);
 				Assert.Equal("t1", form.PrimaryToken);
 				Ui.Get<ComboBox>(form, "ContractComboBox").SelectedIndex = 1;
 				Assert.False(Ui.Get<NumericUpDown>(form, "DetailSpinner").Visible);
 				Assert.False(Ui.Get<ComboBox>(form, "DetailCombo").Visible);
-				Assert.True(Ui.Get<NumericUpDown>(form, "LowerSpinner").Visible);
-				Assert.True(Ui.Get<NumericUpDown>(form, "TakeProfitUpDown").Visible);
+				Assert.True(Ui.Get<NumericUpDown>(form, "HourSpinner").Visible);
+				Assert.True(Ui.Get<NumericUpDown>(form, "MinuteSpinner").Visible);
 			}
 		}
 
@@ -77,8 +77,8 @@ namespace App.Tests
 		{
 			using (MainForm form = Ui.NewForm())
 			{
-				NumericUpDown hour = Ui.Get<NumericUpDown>(form, "LowerSpinner");
-				NumericUpDown minute = Ui.Get<NumericUpDown>(form, "TakeProfitUpDown");
+				NumericUpDown hour = Ui.Get<NumericUpDown>(form, "HourSpinner");
+				NumericUpDown minute = Ui.Get<NumericUpDown>(form, "MinuteSpinner");
 				minute.Value = 55m;
 				minute.UpButton();
 				Assert.Equal(0m, minute.Value);
@@ -98,7 +98,7 @@ namespace App.Tests
 		{
 			using (MainForm form = Ui.NewForm())
 			{
-				foreach (Control field in new Control[] { Ui.Get<TextBox>(form, "ProfitTextBox"), Ui.Get<NumericUpDown>(form, "MaxUpDown") })
+				foreach (Control field in new Control[] { Ui.Get<TextBox>(form, "ProfitTextBox"), Ui.Get<NumericUpDown>(form, "LossLimitUpDown") })
 				{
 					foreach (char key in "a7,\b")
 					{
@@ -116,9 +116,9 @@ namespace App.Tests
 			Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
 			using (MainForm form = Ui.NewForm())
 			{
-				TextBox balance = Ui.Get<TextBox>(form, "ApiUrlTextBox");
-				TextBox profit = Ui.Get<TextBox>(form, "NoteTextBox");
-				form.Balance = "10000.00";
+				TextBox balance = Ui.Get<TextBox>(form, "MainBalanceTextBox");
+				TextBox profit = Ui.Get<TextBox>(form, "MainProfitTextBox");
+				form.MainStartBalance = "10000.00";
 				balance.Text = "10050.00";
 				Ui.Call(form, "RefreshOnUiThread", null, EventArgs.Empty);
 				Assert.Equal("50.00", profit.Text);
@@ -145,7 +145,7 @@ namespace App.Tests
 				Assert.NotNull(result.Value);
 				Assert.NotEqual(Color.Empty, result.Style.BackColor);
 				Ui.Message(form, "OnMainSocketMessage", "{\"msg_type\":\"balance\",\"balance\":{\"balance\":\"10009.50\",\"currency\":\"USD\",\"loginid\":\"ACC1\"},\"echo_req\":{\"balance\":1}}");
-				Assert.Equal("10009.50", Ui.Get<TextBox>(form, "ApiUrlTextBox").Text);
+				Assert.Equal("10009.50", Ui.Get<TextBox>(form, "MainBalanceTextBox").Text);
 			}
 		}
 
@@ -155,9 +155,9 @@ namespace App.Tests
 			Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
 			using (MainForm form = Ui.NewForm())
 			{
-				Ui.Message(form, "OnSocketMessageReceived", "{\"msg_type\":\"balance\",\"balance\":{\"balance\":\"10025.50\",\"currency\":\"USD\",\"loginid\":\"ACC2\"},\"echo_req\":{\"balance\":1}}");
-				Assert.Equal("10025.50", Ui.Get<TextBox>(form, "FromTextBox").Text);
-				Assert.Equal("10,026.50", Ui.Get<TextBox>(form, "ToTextBox").Text);
+				Ui.Message(form, "OnSecondarySocketMessage", "{\"msg_type\":\"balance\",\"balance\":{\"balance\":\"10025.50\",\"currency\":\"USD\",\"loginid\":\"ACC2\"},\"echo_req\":{\"balance\":1}}");
+				Assert.Equal("10025.50", Ui.Get<TextBox>(form, "SecondaryBalanceTextBox").Text);
+				Assert.Equal("10,026.50", Ui.Get<TextBox>(form, "SecondaryProfitTextBox").Text);
 			}
 		}
 
@@ -167,13 +167,13 @@ namespace App.Tests
 			using (MainForm form = Ui.NewForm())
 			{
 				form.Show();
-				Ui.Get<NumericUpDown>(form, "IntervalUpDown").Value = 100;
-				Ui.Message(form, "OnSocketMessageReceived", Ui.Transaction("sell", "48.75", "10023.75", 1700000060));
-				string log = Ui.Log(Ui.Get<ListBox>(form, "SymbolListBox"));
+				Ui.Get<NumericUpDown>(form, "DrawdownLimitUpDown").Value = 100;
+				Ui.Message(form, "OnSecondarySocketMessage", Ui.Transaction("sell", "48.75", "10023.75", 1700000060));
+				string log = Ui.Log(Ui.Get<ListBox>(form, "SecondaryLogListBox"));
 				Assert.StartsWith("IDX ", log);
 				Assert.Contains(" 4711 48.75\n", log);
-				Assert.NotEqual("", Ui.Get<TextBox>(form, "FromTextBox").Text);
-				Assert.NotEqual("", Ui.Get<TextBox>(form, "StatementTextBox").Text);
+				Assert.NotEqual("", Ui.Get<TextBox>(form, "SecondaryBalanceTextBox").Text);
+				Assert.NotEqual("", Ui.Get<TextBox>(form, "SecondaryDrawdownTextBox").Text);
 			}
 		}
 
@@ -189,7 +189,7 @@ namespace App.Tests
 				connect.PerformClick();
 				Ui.PumpUntil(() => connect.BackColor == Color.Red);
 				Assert.Equal(Color.Red, connect.BackColor);
-				Assert.True(form.AmountTextBox.Enabled);
+				Assert.True(form.MainTokenTextBox.Enabled);
 			}
 		}
 
@@ -208,7 +208,7 @@ namespace App.Tests
 				Ui.Message(form, "OnMainSocketMessage", "not json");
 				Assert.Equal(0, form.HistoryGrid.RowCount);
 				Assert.NotEmpty(form.LogListBox.Items);
-				Assert.Equal("", Ui.Get<TextBox>(form, "ApiUrlTextBox").Text);
+				Assert.Equal("", Ui.Get<TextBox>(form, "MainBalanceTextBox").Text);
 			}
 		}
 	}
