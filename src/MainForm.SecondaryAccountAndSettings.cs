@@ -224,49 +224,49 @@ namespace App
                 StreamReader streamReader2 = new StreamReader(SymbolsPath);
                 string text2 = streamReader2.ReadLine();
                 streamReader2.Close();
-                AppState.DecodedText02 = text2.Split(new char[] { ';' })[0];
-                AppState.DecodedText16 = text2.Split(new char[] { ';' })[1];
-                AppState.DecodedText03 = text2.Split(new char[] { ';' })[2];
-                AppState.DecodedText17 = text2.Split(new char[] { ';' })[3];
-                AppState.DecodedText04 = text2.Split(new char[] { ';' })[4];
-                AppState.DecodedText18 = text2.Split(new char[] { ';' })[5];
-                AppState.DecodedText05 = text2.Split(new char[] { ';' })[6];
-                AppState.DecodedText19 = text2.Split(new char[] { ';' })[7];
-                AppState.DecodedText06 = text2.Split(new char[] { ';' })[8];
-                AppState.DecodedText20 = text2.Split(new char[] { ';' })[9];
-                AppState.DecodedText07 = text2.Split(new char[] { ';' })[10];
-                AppState.DecodedText21 = text2.Split(new char[] { ';' })[11];
-                AppState.DecodedText08 = text2.Split(new char[] { ';' })[12];
-                AppState.DecodedText22 = text2.Split(new char[] { ';' })[13];
-                AppState.DecodedText09 = text2.Split(new char[] { ';' })[14];
-                AppState.DecodedText23 = text2.Split(new char[] { ';' })[15];
-                AppState.DecodedText10 = text2.Split(new char[] { ';' })[16];
-                AppState.DecodedText24 = text2.Split(new char[] { ';' })[17];
-                AppState.DecodedText11 = text2.Split(new char[] { ';' })[18];
-                AppState.DecodedText25 = text2.Split(new char[] { ';' })[19];
-                AppState.DecodedText12 = text2.Split(new char[] { ';' })[20];
-                AppState.DecodedText26 = text2.Split(new char[] { ';' })[21];
-                AppState.DecodedText13 = text2.Split(new char[] { ';' })[22];
-                AppState.DecodedText27 = text2.Split(new char[] { ';' })[23];
-                AppState.DecodedText14 = text2.Split(new char[] { ';' })[24];
-                AppState.DecodedText28 = text2.Split(new char[] { ';' })[25];
-                AppState.DecodedText15 = text2.Split(new char[] { ';' })[26];
-                AppState.DecodedText29 = text2.Split(new char[] { ';' })[27];
-                OptionRadio01.Text = AppState.DecodedText02;
-                OptionRadio14.Text = AppState.DecodedText03;
-                OptionRadio09.Text = AppState.DecodedText04;
-                OptionRadio10.Text = AppState.DecodedText05;
-                OptionRadio11.Text = AppState.DecodedText06;
-                OptionRadio12.Text = AppState.DecodedText07;
-                OptionRadio13.Text = AppState.DecodedText08;
-                OptionRadio05.Text = AppState.DecodedText09;
-                OptionRadio06.Text = AppState.DecodedText10;
-                OptionRadio07.Text = AppState.DecodedText11;
-                OptionRadio08.Text = AppState.DecodedText12;
-                OptionRadio04.Text = AppState.DecodedText13;
-                OptionRadio03.Text = AppState.DecodedText14;
-                OptionRadio02.Text = AppState.DecodedText15;
-                if (AppState.DecodedText02 == "no" || AppState.DecodedText16 == "no")
+                AppState.SymbolName01 = text2.Split(new char[] { ';' })[0];
+                AppState.SymbolValue01 = text2.Split(new char[] { ';' })[1];
+                AppState.SymbolName02 = text2.Split(new char[] { ';' })[2];
+                AppState.SymbolValue02 = text2.Split(new char[] { ';' })[3];
+                AppState.SymbolName03 = text2.Split(new char[] { ';' })[4];
+                AppState.SymbolValue03 = text2.Split(new char[] { ';' })[5];
+                AppState.SymbolName04 = text2.Split(new char[] { ';' })[6];
+                AppState.SymbolValue04 = text2.Split(new char[] { ';' })[7];
+                AppState.SymbolName05 = text2.Split(new char[] { ';' })[8];
+                AppState.SymbolValue05 = text2.Split(new char[] { ';' })[9];
+                AppState.SymbolName06 = text2.Split(new char[] { ';' })[10];
+                AppState.SymbolValue06 = text2.Split(new char[] { ';' })[11];
+                AppState.SymbolName07 = text2.Split(new char[] { ';' })[12];
+                AppState.SymbolValue07 = text2.Split(new char[] { ';' })[13];
+                AppState.SymbolName08 = text2.Split(new char[] { ';' })[14];
+                AppState.SymbolValue08 = text2.Split(new char[] { ';' })[15];
+                AppState.SymbolName09 = text2.Split(new char[] { ';' })[16];
+                AppState.SymbolValue09 = text2.Split(new char[] { ';' })[17];
+                AppState.SymbolName10 = text2.Split(new char[] { ';' })[18];
+                AppState.SymbolValue10 = text2.Split(new char[] { ';' })[19];
+                AppState.SymbolName11 = text2.Split(new char[] { ';' })[20];
+                AppState.SymbolValue11 = text2.Split(new char[] { ';' })[21];
+                AppState.SymbolName12 = text2.Split(new char[] { ';' })[22];
+                AppState.SymbolValue12 = text2.Split(new char[] { ';' })[23];
+                AppState.SymbolName13 = text2.Split(new char[] { ';' })[24];
+                AppState.SymbolValue13 = text2.Split(new char[] { ';' })[25];
+                AppState.SymbolName14 = text2.Split(new char[] { ';' })[26];
+                AppState.SymbolValue14 = text2.Split(new char[] { ';' })[27];
+                OptionRadio01.Text = AppState.SymbolName01;
+                OptionRadio14.Text = AppState.SymbolName02;
+                OptionRadio09.Text = AppState.SymbolName03;
+                OptionRadio10.Text = AppState.SymbolName04;
+                OptionRadio11.Text = AppState.SymbolName05;
+                OptionRadio12.Text = AppState.SymbolName06;
+                OptionRadio13.Text = AppState.SymbolName07;
+                OptionRadio05.Text = AppState.SymbolName08;
+                OptionRadio06.Text = AppState.SymbolName09;
+                OptionRadio07.Text = AppState.SymbolName10;
+                OptionRadio08.Text = AppState.SymbolName11;
+                OptionRadio04.Text = AppState.SymbolName12;
+                OptionRadio03.Text = AppState.SymbolName13;
+                OptionRadio02.Text = AppState.SymbolName14;
+                if (AppState.SymbolName01 == "no" || AppState.SymbolValue01 == "no")
                 {
                     Program.MainWindow.OptionRadio01.Enabled = false;
                 }
@@ -274,7 +274,7 @@ namespace App
                 {
                     Program.MainWindow.OptionRadio01.Enabled = true;
                 }
-                if (AppState.DecodedText03 == "no" || AppState.DecodedText17 == "no")
+                if (AppState.SymbolName02 == "no" || AppState.SymbolValue02 == "no")
                 {
                     Program.MainWindow.OptionRadio14.Enabled = false;
                 }
@@ -282,7 +282,7 @@ namespace App
                 {
                     Program.MainWindow.OptionRadio14.Enabled = true;
                 }
-                if (AppState.DecodedText04 == "no" || AppState.DecodedText18 == "no")
+                if (AppState.SymbolName03 == "no" || AppState.SymbolValue03 == "no")
                 {
                     Program.MainWindow.OptionRadio09.Enabled = false;
                 }
@@ -290,7 +290,7 @@ namespace App
                 {
                     Program.MainWindow.OptionRadio09.Enabled = true;
                 }
-                if (AppState.DecodedText05 == "no" || AppState.DecodedText19 == "no")
+                if (AppState.SymbolName04 == "no" || AppState.SymbolValue04 == "no")
                 {
                     Program.MainWindow.OptionRadio10.Enabled = false;
                 }
@@ -298,7 +298,7 @@ namespace App
                 {
                     Program.MainWindow.OptionRadio10.Enabled = true;
                 }
-                if (AppState.DecodedText06 == "no" || AppState.DecodedText20 == "no")
+                if (AppState.SymbolName05 == "no" || AppState.SymbolValue05 == "no")
                 {
                     Program.MainWindow.OptionRadio11.Enabled = false;
                 }
@@ -306,7 +306,7 @@ namespace App
                 {
                     Program.MainWindow.OptionRadio11.Enabled = true;
                 }
-                if (AppState.DecodedText07 == "no" || AppState.DecodedText21 == "no")
+                if (AppState.SymbolName06 == "no" || AppState.SymbolValue06 == "no")
                 {
                     Program.MainWindow.OptionRadio12.Enabled = false;
                 }
@@ -314,7 +314,7 @@ namespace App
                 {
                     Program.MainWindow.OptionRadio12.Enabled = true;
                 }
-                if (AppState.DecodedText08 == "no" || AppState.DecodedText22 == "no")
+                if (AppState.SymbolName07 == "no" || AppState.SymbolValue07 == "no")
                 {
                     Program.MainWindow.OptionRadio13.Enabled = false;
                 }
@@ -322,7 +322,7 @@ namespace App
                 {
                     Program.MainWindow.OptionRadio13.Enabled = true;
                 }
-                if (AppState.DecodedText09 == "no" || AppState.DecodedText23 == "no")
+                if (AppState.SymbolName08 == "no" || AppState.SymbolValue08 == "no")
                 {
                     Program.MainWindow.OptionRadio05.Enabled = false;
                 }
@@ -330,7 +330,7 @@ namespace App
                 {
                     Program.MainWindow.OptionRadio05.Enabled = true;
                 }
-                if (AppState.DecodedText10 == "no" || AppState.DecodedText24 == "no")
+                if (AppState.SymbolName09 == "no" || AppState.SymbolValue09 == "no")
                 {
                     Program.MainWindow.OptionRadio06.Enabled = false;
                 }
@@ -338,7 +338,7 @@ namespace App
                 {
                     Program.MainWindow.OptionRadio06.Enabled = true;
                 }
-                if (AppState.DecodedText11 == "no" || AppState.DecodedText25 == "no")
+                if (AppState.SymbolName10 == "no" || AppState.SymbolValue10 == "no")
                 {
                     Program.MainWindow.OptionRadio07.Enabled = false;
                 }
@@ -346,7 +346,7 @@ namespace App
                 {
                     Program.MainWindow.OptionRadio07.Enabled = true;
                 }
-                if (AppState.DecodedText12 == "no" || AppState.DecodedText26 == "no")
+                if (AppState.SymbolName11 == "no" || AppState.SymbolValue11 == "no")
                 {
                     Program.MainWindow.OptionRadio08.Enabled = false;
                 }
@@ -354,7 +354,7 @@ namespace App
                 {
                     Program.MainWindow.OptionRadio08.Enabled = true;
                 }
-                if (AppState.DecodedText13 == "no" || AppState.DecodedText27 == "no")
+                if (AppState.SymbolName12 == "no" || AppState.SymbolValue12 == "no")
                 {
                     Program.MainWindow.OptionRadio04.Enabled = false;
                 }
@@ -362,7 +362,7 @@ namespace App
                 {
                     Program.MainWindow.OptionRadio04.Enabled = true;
                 }
-                if (AppState.DecodedText14 == "no" || AppState.DecodedText28 == "no")
+                if (AppState.SymbolName13 == "no" || AppState.SymbolValue13 == "no")
                 {
                     Program.MainWindow.OptionRadio03.Enabled = false;
                 }
@@ -370,7 +370,7 @@ namespace App
                 {
                     Program.MainWindow.OptionRadio03.Enabled = true;
                 }
-                if (AppState.DecodedText15 == "no" || AppState.DecodedText29 == "no")
+                if (AppState.SymbolName14 == "no" || AppState.SymbolValue14 == "no")
                 {
                     Program.MainWindow.OptionRadio02.Enabled = false;
                 }
@@ -378,59 +378,59 @@ namespace App
                 {
                     Program.MainWindow.OptionRadio02.Enabled = true;
                 }
-                if (AppState.DecodedText02 == "" || AppState.DecodedText16 == "")
+                if (AppState.SymbolName01 == "" || AppState.SymbolValue01 == "")
                 {
                     OptionRadio01.Enabled = false;
                 }
-                if (AppState.DecodedText03 == "" || AppState.DecodedText17 == "")
+                if (AppState.SymbolName02 == "" || AppState.SymbolValue02 == "")
                 {
                     OptionRadio14.Enabled = false;
                 }
-                if (AppState.DecodedText04 == "" || AppState.DecodedText18 == "")
+                if (AppState.SymbolName03 == "" || AppState.SymbolValue03 == "")
                 {
                     OptionRadio09.Enabled = false;
                 }
-                if (AppState.DecodedText05 == "" || AppState.DecodedText19 == "")
+                if (AppState.SymbolName04 == "" || AppState.SymbolValue04 == "")
                 {
                     OptionRadio10.Enabled = false;
                 }
-                if (AppState.DecodedText06 == "" || AppState.DecodedText20 == "")
+                if (AppState.SymbolName05 == "" || AppState.SymbolValue05 == "")
                 {
                     OptionRadio11.Enabled = false;
                 }
-                if (AppState.DecodedText07 == "" || AppState.DecodedText21 == "")
+                if (AppState.SymbolName06 == "" || AppState.SymbolValue06 == "")
                 {
                     OptionRadio12.Enabled = false;
                 }
-                if (AppState.DecodedText08 == "" || AppState.DecodedText22 == "")
+                if (AppState.SymbolName07 == "" || AppState.SymbolValue07 == "")
                 {
                     OptionRadio13.Enabled = false;
                 }
-                if (AppState.DecodedText09 == "" || AppState.DecodedText23 == "")
+                if (AppState.SymbolName08 == "" || AppState.SymbolValue08 == "")
                 {
                     OptionRadio05.Enabled = false;
                 }
-                if (AppState.DecodedText10 == "" || AppState.DecodedText24 == "")
+                if (AppState.SymbolName09 == "" || AppState.SymbolValue09 == "")
                 {
                     OptionRadio06.Enabled = false;
                 }
-                if (AppState.DecodedText11 == "" || AppState.DecodedText25 == "")
+                if (AppState.SymbolName10 == "" || AppState.SymbolValue10 == "")
                 {
                     OptionRadio07.Enabled = false;
                 }
-                if (AppState.DecodedText12 == "" || AppState.DecodedText26 == "")
+                if (AppState.SymbolName11 == "" || AppState.SymbolValue11 == "")
                 {
                     OptionRadio08.Enabled = false;
                 }
-                if (AppState.DecodedText13 == "" || AppState.DecodedText27 == "")
+                if (AppState.SymbolName12 == "" || AppState.SymbolValue12 == "")
                 {
                     OptionRadio04.Enabled = false;
                 }
-                if (AppState.DecodedText14 == "" || AppState.DecodedText28 == "")
+                if (AppState.SymbolName13 == "" || AppState.SymbolValue13 == "")
                 {
                     OptionRadio03.Enabled = false;
                 }
-                if (AppState.DecodedText15 == "" || AppState.DecodedText29 == "")
+                if (AppState.SymbolName14 == "" || AppState.SymbolValue14 == "")
                 {
                     OptionRadio02.Enabled = false;
                 }
