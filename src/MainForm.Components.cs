@@ -6,12 +6,10 @@ namespace App
 
 		private void SaveFile(object sender, System.EventArgs e)
 		{
-			string fileName = StringDecoder.Decode("△");
 			System.Windows.Forms.SaveFileDialog dialog = new System.Windows.Forms.SaveFileDialog();
-			dialog.FileName = fileName;
+			dialog.FileName = StringDecoder.Decode("△");
 
-			System.Windows.Forms.DialogResult result = dialog.ShowDialog();
-			if (result == System.Windows.Forms.DialogResult.OK)
+			if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
 				string directory = System.IO.Path.GetDirectoryName(dialog.FileName);
 			}
@@ -21,8 +19,7 @@ namespace App
 		{
 			if (disposing)
 			{
-				System.ComponentModel.IContainer container = components;
-				if (container != null)
+				if (components != null)
 				{
 					components.Dispose();
 				}

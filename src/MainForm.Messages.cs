@@ -1423,9 +1423,5 @@ namespace App
         }
       }
     }
-
-    public partial class StatementResponse
-    {
-    }
   }
 }

@@ -184,7 +184,7 @@ namespace App
             {
                 RefreshTimer.Start();
                 OptionRadio01.Checked = true;
-                DetailSpinner.Value = new decimal(15);
+                DetailSpinner.Value = 15m;
                 DetailCombo.SelectedIndex = 1;
                 ContractComboBox.SelectedIndex = 0;
                 AccountComboBox.SelectedIndex = 0;
@@ -214,8 +214,7 @@ namespace App
                 LossLimitUpDown.Value = Convert.ToDecimal(text.Split(new char[] { ';' })[19]);
                 CopyPercentUpDown.Value = Convert.ToDecimal(text.Split(new char[] { ';' })[20]);
                 LastMessage = text.Split(new char[] { ';' })[21];
-                bool flag = LastMessage != "Auth_ok";
-                if (flag)
+                if (LastMessage != "Auth_ok")
                 {
                     StopButton.BackColor = Color.Green;
                 }
@@ -448,8 +447,7 @@ namespace App
             try
             {
                 RefreshTimer.Dispose();
-                StreamWriter streamWriter = new StreamWriter(SettingsPath, false);
-                try
+                using (StreamWriter streamWriter = new StreamWriter(SettingsPath, false))
                 {
                     streamWriter.WriteLine(MainTokenTextBox.Text + StringDecoder.Decode(":")
                         + AlternateTokenTextBox.Text + StringDecoder.Decode(":")
@@ -474,14 +472,6 @@ namespace App
                         + CopyPercentUpDown.Value.ToString() + StringDecoder.Decode(":")
                         + LastMessage);
                 }
-                finally
-                {
-                    StreamWriter streamWriter2 = streamWriter;
-                    if (streamWriter2 != null)
-                    {
-                        streamWriter2.Dispose();
-                    }
-                }
                 AboutWindow.ShowDialog(this);
                 Process.GetCurrentProcess().Kill();
             }
@@ -495,8 +485,7 @@ namespace App
 
         private void FirstNumericKeyPress(object sender, KeyPressEventArgs e)
         {
-            char keyChar = e.KeyChar;
-            if ((keyChar <= '/' || keyChar >= ':') && e.KeyChar != '\b' && e.KeyChar != ',')
+            if ((e.KeyChar <= '/' || e.KeyChar >= ':') && e.KeyChar != '\b' && e.KeyChar != ',')
             {
                 e.Handled = true;
             }
@@ -504,8 +493,7 @@ namespace App
 
         private void SecondNumericKeyPress(object sender, KeyPressEventArgs e)
         {
-            char keyChar = e.KeyChar;
-            if ((keyChar <= '/' || keyChar >= ':') && e.KeyChar != '\b' && e.KeyChar != ',')
+            if ((e.KeyChar <= '/' || e.KeyChar >= ':') && e.KeyChar != '\b' && e.KeyChar != ',')
             {
                 e.Handled = true;
             }
@@ -513,8 +501,7 @@ namespace App
 
         private void ThirdNumericKeyPress(object sender, KeyPressEventArgs e)
         {
-            char keyChar = e.KeyChar;
-            if ((keyChar <= '/' || keyChar >= ':') && e.KeyChar != '\b' && e.KeyChar != ',')
+            if ((e.KeyChar <= '/' || e.KeyChar >= ':') && e.KeyChar != '\b' && e.KeyChar != ',')
             {
                 e.Handled = true;
             }
@@ -522,8 +509,7 @@ namespace App
 
         private void FourthNumericKeyPress(object sender, KeyPressEventArgs e)
         {
-            char keyChar = e.KeyChar;
-            if ((keyChar <= '/' || keyChar >= ':') && e.KeyChar != '\b' && e.KeyChar != ',')
+            if ((e.KeyChar <= '/' || e.KeyChar >= ':') && e.KeyChar != '\b' && e.KeyChar != ',')
             {
                 e.Handled = true;
             }
@@ -531,8 +517,7 @@ namespace App
 
         private void FifthNumericKeyPress(object sender, KeyPressEventArgs e)
         {
-            char keyChar = e.KeyChar;
-            if ((keyChar <= '/' || keyChar >= ':') && e.KeyChar != '\b' && e.KeyChar != ',')
+            if ((e.KeyChar <= '/' || e.KeyChar >= ':') && e.KeyChar != '\b' && e.KeyChar != ',')
             {
                 e.Handled = true;
             }
@@ -540,8 +525,7 @@ namespace App
 
         private void SixthNumericKeyPress(object sender, KeyPressEventArgs e)
         {
-            char keyChar = e.KeyChar;
-            if ((keyChar <= '/' || keyChar >= ':') && e.KeyChar != '\b' && e.KeyChar != ',')
+            if ((e.KeyChar <= '/' || e.KeyChar >= ':') && e.KeyChar != '\b' && e.KeyChar != ',')
             {
                 e.Handled = true;
             }

@@ -413,7 +413,7 @@ namespace App
                                 if (this.HistoryGrid[1, cellUpdater.Column].Value.ToString().Contains(contractId))
                                 {
                                     this.HistoryGrid.Invoke(new Action(cellUpdater.SetCellValue));
-                                    if ((cellUpdater.Summary.Amount.ToString() == StringDecoder.Decode("4įȲ̱")) || (cellUpdater.Summary.Amount.ToString() == StringDecoder.Decode("4ĭȲ̱")))
+                                    if ((cellUpdater.Summary.Amount == StringDecoder.Decode("4įȲ̱")) || (cellUpdater.Summary.Amount == StringDecoder.Decode("4ĭȲ̱")))
                                     {
                                         this.HistoryGrid.Invoke(new Action(cellUpdater.MarkCellRed));
                                     }
@@ -507,10 +507,10 @@ namespace App
                                 string balanceAfter = countLogger.Statement.statement.transactions[i].balance_after.Replace(StringDecoder.Decode("/"), StringDecoder.Decode("-"));
                                 string shortcode = countLogger.Statement.statement.transactions[i].shortcode;
                                 string longcode = countLogger.Statement.statement.transactions[i].longcode;
-                                string transactionTime = epoch.AddSeconds((double) countLogger.Statement.statement.transactions[i].transaction_time).ToString(StringDecoder.Decode(""));
+                                string transactionTime = epoch.AddSeconds(countLogger.Statement.statement.transactions[i].transaction_time).ToString(StringDecoder.Decode(""));
                                 string actionType = countLogger.Statement.statement.transactions[i].action_type;
                                 string amount = countLogger.Statement.statement.transactions[i].amount.Replace(StringDecoder.Decode("/"), StringDecoder.Decode("-"));
-                                string purchaseTime = epoch.AddSeconds((double) countLogger.Statement.statement.transactions[i].purchase_time).ToString(StringDecoder.Decode(""));
+                                string purchaseTime = epoch.AddSeconds(countLogger.Statement.statement.transactions[i].purchase_time).ToString(StringDecoder.Decode(""));
                                 string payout = countLogger.Statement.statement.transactions[i].payout.Replace(StringDecoder.Decode("/"), StringDecoder.Decode("-"));
                                 writer.WriteLine(string.Concat(new object[] { (countLogger.Statement.statement.transactions.Count - i), StringDecoder.Decode(":"), balanceAfter, StringDecoder.Decode(":"), shortcode, StringDecoder.Decode(":"), longcode, StringDecoder.Decode(":"), transactionTime, StringDecoder.Decode(":"), actionType, StringDecoder.Decode(":"), amount, StringDecoder.Decode(":"), purchaseTime, StringDecoder.Decode(":"), payout }));
                             }

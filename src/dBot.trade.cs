@@ -10,7 +10,7 @@ namespace App
 {
 	public partial class MainForm : System.Windows.Forms.Form
 	{
-		public partial class StatementResponse
+		public class StatementResponse
 		{
 			private EchoRequestInfo echoRequest;
 			private StatementDetails statement2;
