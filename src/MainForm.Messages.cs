@@ -4,7 +4,6 @@ using System.Configuration;
 using System.Globalization;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Converters;
 using WebSocket4Net;
 
 

@@ -1,26 +1,12 @@
 using System;
-using System.Collections.Generic;
-using System.CodeDom;
-using System.CodeDom.Compiler;
-using System.ComponentModel;
 using System.Drawing;
 using System.IO;
-using System.Linq;
-using System.Media;
 using System.Runtime.InteropServices;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 using Newtonsoft.Json;
 using WebSocket4Net;
-using SuperSocket.ClientEngine;
-
-using System.ComponentModel.Design;
-using System.Threading;
-using System.Threading.Tasks;
-using Microsoft.Win32;
-using System.Security.Permissions;
-using System.Drawing.Drawing2D;
-using System.ComponentModel.Design.Serialization;
 
 namespace App
 {

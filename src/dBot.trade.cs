@@ -1,11 +1,3 @@
-using System.Net.Sockets;
-using System.IO.Ports;
-using System.Windows.Forms;
-using System.Security;
-using WebSocket4Net;
-using SuperSocket.ClientEngine;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Converters;
 namespace App
 {
 	public partial class MainForm : System.Windows.Forms.Form
