@@ -34,7 +34,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogReceiveError()
+			public void LogAuthorizeError()
 			{
 				Program.LogMessage(this.Error.Message);
 			}
@@ -44,7 +44,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogSendError()
+			public void LogRefusedError()
 			{
 				Program.LogMessage(this.Error.Message);
 			}
@@ -54,7 +54,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogCloseError()
+			public void LogBalanceError()
 			{
 				Program.LogMessage(this.Error.Message);
 			}
@@ -64,7 +64,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogOpenError()
+			public void LogTransactionError()
 			{
 				Program.LogMessage(this.Error.Message);
 			}
@@ -74,7 +74,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogTimeoutError()
+			public void LogBuyError()
 			{
 				Program.LogMessage(this.Error.Message);
 			}
@@ -84,7 +84,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogClientError()
+			public void LogHistoryRowError()
 			{
 				Program.LogMessage(this.Error.Message);
 			}
@@ -94,7 +94,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogDisconnectError()
+			public void LogStatementError()
 			{
 				Program.LogMessage(this.Error.Message);
 			}
@@ -104,7 +104,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogHandshakeError()
+			public void LogBuyRefusedError()
 			{
 				Program.LogMessage(this.Error.Message);
 			}
@@ -114,7 +114,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogPingError()
+			public void LogMessageError()
 			{
 				Program.LogMessage(this.Error.Message);
 			}
@@ -124,7 +124,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogConfirmError()
+			public void LogLoadError()
 			{
 				Program.LogMessage(this.Error.Message);
 			}
@@ -134,7 +134,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogValidateError()
+			public void LogCloseError()
 			{
 				Program.LogMessage(this.Error.Message);
 			}
@@ -144,7 +144,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogParseError()
+			public void LogColorError()
 			{
 				Program.LogMessage(this.Error.Message);
 			}
@@ -154,7 +154,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogFormatError()
+			public void LogTokenInputError()
 			{
 				Program.LogMessage(this.Error.Message);
 			}
@@ -164,7 +164,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogConvertError()
+			public void LogDetailPanelsError()
 			{
 				Program.LogMessage(this.Error.Message);
 			}
@@ -174,7 +174,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogSaveError()
+			public void LogRefreshError()
 			{
 				Program.LogMessage(this.Error.Message);
 			}
@@ -184,7 +184,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogStatusError()
+			public void LogError()
 			{
 				Program.MainWindow.SecondaryLogListBox.Items.Add(this.Error.Message);
 			}
@@ -194,7 +194,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogConnectionStatus()
+			public void LogConnectionError()
 			{
 				Program.MainWindow.SecondaryLogListBox.Items.Add(this.Error.Message);
 			}
@@ -204,7 +204,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogRetryStatus()
+			public void LogAuthorizeError()
 			{
 				Program.MainWindow.SecondaryLogListBox.Items.Add(this.Error.Message);
 			}
@@ -214,7 +214,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogResetStatus()
+			public void LogRefusedError()
 			{
 				Program.MainWindow.SecondaryLogListBox.Items.Add(this.Error.Message);
 			}
@@ -224,7 +224,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogCancelStatus()
+			public void LogBalanceError()
 			{
 				Program.MainWindow.SecondaryLogListBox.Items.Add(this.Error.Message);
 			}
@@ -234,7 +234,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogCompleteStatus()
+			public void LogSellError()
 			{
 				Program.MainWindow.SecondaryLogListBox.Items.Add(this.Error.Message);
 			}
@@ -244,7 +244,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogResumeStatus()
+			public void LogCopyError()
 			{
 				Program.MainWindow.SecondaryLogListBox.Items.Add(this.Error.Message);
 			}
@@ -254,7 +254,7 @@ namespace App
 		{
 			public Exception Error;
 
-			public void LogPauseStatus()
+			public void LogMessageError()
 			{
 				Program.MainWindow.SecondaryLogListBox.Items.Add(this.Error.Message);
 			}
@@ -274,7 +274,7 @@ namespace App
 		{
 			public SuperSocket.ClientEngine.ErrorEventArgs ErrorArgs;
 
-			public void LogSocketStatus()
+			public void LogSocketError()
 			{
 				Program.MainWindow.SecondaryLogListBox.Items.Add(this.ErrorArgs.Exception.Message);
 			}

@@ -153,7 +153,7 @@ namespace App
 			{
 				ParseErrorLogger logger = new ParseErrorLogger();
 				logger.Error = ex;
-				Invoke(new Action(logger.LogParseError));
+				Invoke(new Action(logger.LogColorError));
 			}
 		}
 
@@ -182,7 +182,7 @@ namespace App
 			{
 				FormatErrorLogger logger = new FormatErrorLogger();
 				logger.Error = ex;
-				Invoke(new Action(logger.LogFormatError));
+				Invoke(new Action(logger.LogTokenInputError));
 			}
 		}
 
@@ -210,7 +210,7 @@ namespace App
 			{
 				ConvertErrorLogger logger = new ConvertErrorLogger();
 				logger.Error = ex;
-				Invoke(new Action(logger.LogConvertError));
+				Invoke(new Action(logger.LogDetailPanelsError));
 			}
 		}
 
@@ -272,7 +272,7 @@ namespace App
 			{
 				RefreshErrorContext context = new RefreshErrorContext();
 				context.Error = ex;
-				Invoke(new Action(context.LogSaveError));
+				Invoke(new Action(context.LogRefreshError));
 			}
 		}
 

@@ -41,7 +41,7 @@ namespace App
                     {
                         FirstStageErrorHandler handler = new FirstStageErrorHandler();
                         handler.Error = error;
-                        Invoke(new Action(handler.LogRetryStatus));
+                        Invoke(new Action(handler.LogAuthorizeError));
                     }
                 }
                 if (context.MessageArgs.Message.Contains("{\"msg_type\":\"authorize\"") && context.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ")))
@@ -60,7 +60,7 @@ namespace App
                     {
                         ResetErrorLogger handler = new ResetErrorLogger();
                         handler.Error = error;
-                        Invoke(new Action(handler.LogResetStatus));
+                        Invoke(new Action(handler.LogRefusedError));
                     }
                 }
                 if (context.MessageArgs.Message.Contains("{\"msg_type\":\"balance\"") && !context.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ")))
@@ -87,7 +87,7 @@ namespace App
                     {
                         BalanceErrorHandler handler = new BalanceErrorHandler();
                         handler.Error = error;
-                        Invoke(new Action(handler.LogCancelStatus));
+                        Invoke(new Action(handler.LogBalanceError));
                     }
                 }
                 if (context.MessageArgs.Message.Contains("{\"msg_type\":\"transaction\"") && context.MessageArgs.Message.Contains("\"action\":\"sell\"") && !context.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ")))
@@ -123,7 +123,7 @@ namespace App
                     {
                         CompleteErrorLogger handler = new CompleteErrorLogger();
                         handler.Error = error;
-                        Invoke(new Action(handler.LogCompleteStatus));
+                        Invoke(new Action(handler.LogSellError));
                     }
                 }
                 if (context.MessageArgs.Message.Contains("{\"msg_type\":\"transaction\"") && context.MessageArgs.Message.Contains("\"action\":\"buy\"") && !context.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ")))
@@ -166,7 +166,7 @@ namespace App
                     {
                         ResumeErrorLogger handler = new ResumeErrorLogger();
                         handler.Error = error;
-                        Invoke(new Action(handler.LogResumeStatus));
+                        Invoke(new Action(handler.LogCopyError));
                     }
                 }
             }
@@ -174,7 +174,7 @@ namespace App
             {
                 MessageErrorHandler handler = new MessageErrorHandler();
                 handler.Error = error;
-                Invoke(new Action(handler.LogPauseStatus));
+                Invoke(new Action(handler.LogMessageError));
             }
         }
 
@@ -438,7 +438,7 @@ namespace App
             {
                 ConfirmErrorLogger handler = new ConfirmErrorLogger();
                 handler.Error = error;
-                Invoke(new Action(handler.LogConfirmError));
+                Invoke(new Action(handler.LogLoadError));
             }
         }
 
@@ -479,7 +479,7 @@ namespace App
             {
                 CloseErrorHandler handler = new CloseErrorHandler();
                 handler.Error = error;
-                Invoke(new Action(handler.LogValidateError));
+                Invoke(new Action(handler.LogCloseError));
             }
         }
 

@@ -192,7 +192,7 @@ namespace App
             {
                 StatusErrorLogger errorLogger = new StatusErrorLogger();
                 errorLogger.Error = ex;
-                this.Invoke(new Action(errorLogger.LogStatusError));
+                this.Invoke(new Action(errorLogger.LogError));
             }
         }
         private void OnMainSocketError(object sender, SuperSocket.ClientEngine.ErrorEventArgs e)
@@ -213,7 +213,7 @@ namespace App
             statusLogger.ErrorArgs = e;
             try
             {
-                this.Invoke(new Action(statusLogger.LogSocketStatus));
+                this.Invoke(new Action(statusLogger.LogSocketError));
             }
             catch
             {
@@ -281,7 +281,7 @@ namespace App
             {
                 ConnectionStatusLogger statusLogger = new ConnectionStatusLogger();
                 statusLogger.Error = ex;
-                this.Invoke(new Action(statusLogger.LogConnectionStatus));
+                this.Invoke(new Action(statusLogger.LogConnectionError));
             }
         }
         private void OnMainSocketMessage(object sender, MessageReceivedEventArgs e)
@@ -325,7 +325,7 @@ namespace App
                     {
                         ProposalErrorHolder errorHolder = new ProposalErrorHolder();
                         errorHolder.Error = ex;
-                        this.Invoke(new Action(errorHolder.LogReceiveError));
+                        this.Invoke(new Action(errorHolder.LogAuthorizeError));
                     }
                 }
                 if ((handler.MessageArgs.Message.Contains(StringDecoder.Decode("")) && handler.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ"))))
@@ -344,7 +344,7 @@ namespace App
                     {
                         AuthorizeErrorHolder errorHolder = new AuthorizeErrorHolder();
                         errorHolder.Error = ex;
-                        this.Invoke(new Action(errorHolder.LogSendError));
+                        this.Invoke(new Action(errorHolder.LogRefusedError));
                     }
                 }
                 if ((handler.MessageArgs.Message.Contains(StringDecoder.Decode("")) && !handler.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ"))))
@@ -366,7 +366,7 @@ namespace App
                     {
                         BalanceErrorHolder errorHolder = new BalanceErrorHolder();
                         errorHolder.Error = ex;
-                        this.Invoke(new Action(errorHolder.LogCloseError));
+                        this.Invoke(new Action(errorHolder.LogBalanceError));
                     }
                 }
                 if (((handler.MessageArgs.Message.Contains(StringDecoder.Decode("")) && handler.MessageArgs.Message.Contains(StringDecoder.Decode(""))) && !handler.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ"))))
@@ -421,7 +421,7 @@ namespace App
                     {
                         OpenErrorLogger errorLogger = new OpenErrorLogger();
                         errorLogger.Error = ex;
-                        this.Invoke(new Action(errorLogger.LogOpenError));
+                        this.Invoke(new Action(errorLogger.LogTransactionError));
                     }
                 }
                 if ((handler.MessageArgs.Message.Contains(StringDecoder.Decode("")) && !handler.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ"))))
@@ -437,7 +437,7 @@ namespace App
                     {
                         ContractUpdateErrorHolder errorHolder = new ContractUpdateErrorHolder();
                         errorHolder.Error = ex;
-                        this.Invoke(new Action(errorHolder.LogTimeoutError));
+                        this.Invoke(new Action(errorHolder.LogBuyError));
                     }
                 }
                 if (((handler.MessageArgs.Message.Contains(StringDecoder.Decode("")) && handler.MessageArgs.Message.Contains(StringDecoder.Decode(""))) && !handler.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ"))))
@@ -472,7 +472,7 @@ namespace App
                     {
                         ClientErrorLogger errorLogger = new ClientErrorLogger();
                         errorLogger.Error = ex;
-                        this.Invoke(new Action(errorLogger.LogClientError));
+                        this.Invoke(new Action(errorLogger.LogHistoryRowError));
                     }
                 }
                 if ((handler.MessageArgs.Message.Contains(StringDecoder.Decode("")) && !handler.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ"))))
@@ -509,7 +509,7 @@ namespace App
                     {
                         DisconnectErrorLogger errorLogger = new DisconnectErrorLogger();
                         errorLogger.Error = ex;
-                        this.Invoke(new Action(errorLogger.LogDisconnectError));
+                        this.Invoke(new Action(errorLogger.LogStatementError));
                     }
                 }
                 if ((handler.MessageArgs.Message.Contains(StringDecoder.Decode("`Ŷɱͭѳ")) && handler.MessageArgs.Message.Contains(StringDecoder.Decode(""))))
@@ -523,7 +523,7 @@ namespace App
                     {
                         HandshakeErrorLogger errorLogger = new HandshakeErrorLogger();
                         errorLogger.Error = ex;
-                        this.Invoke(new Action(errorLogger.LogHandshakeError));
+                        this.Invoke(new Action(errorLogger.LogBuyRefusedError));
                     }
                 }
             }
@@ -531,7 +531,7 @@ namespace App
             {
                 MessageErrorHolder errorHolder = new MessageErrorHolder();
                 errorHolder.Error = ex;
-                this.Invoke(new Action(errorHolder.LogPingError));
+                this.Invoke(new Action(errorHolder.LogMessageError));
             }
         }
     }
