@@ -348,18 +348,18 @@ namespace App
 		{
 			public MessageHandler Owner;
 			public TransactionResponse Transaction;
-			public string Symbol;
-			public string Text;
+			public string Direction;
+			public string BalanceText;
 			public string Amount;
 
 			public void LogTransaction()
 			{
-				this.Owner.Owner.LogListBox.Items.Add(this.Transaction.transaction.symbol + " " + this.Symbol + " " + this.Transaction.transaction.contract_id + " " + this.Transaction.transaction.amount);
+				this.Owner.Owner.LogListBox.Items.Add(this.Transaction.transaction.symbol + " " + this.Direction + " " + this.Transaction.transaction.contract_id + " " + this.Transaction.transaction.amount);
 			}
 
-			public void ShowText()
+			public void ShowBalance()
 			{
-				this.Owner.Owner.MainBalanceTextBox.Text = this.Text;
+				this.Owner.Owner.MainBalanceTextBox.Text = this.BalanceText;
 			}
 		}
 
@@ -367,28 +367,28 @@ namespace App
 		{
 			public MessageTextUpdater Owner;
 			public TransactionResponse Transaction;
-			public string Price;
-			public string StatusText;
+			public string Direction;
+			public string BalanceText;
 
 			public void LogTransactionStatus()
 			{
-				this.Owner.Owner.SecondaryLogListBox.Items.Add(this.Transaction.transaction.symbol + " " + this.Price + " " + this.Transaction.transaction.contract_id + " " + this.Transaction.transaction.amount);
+				this.Owner.Owner.SecondaryLogListBox.Items.Add(this.Transaction.transaction.symbol + " " + this.Direction + " " + this.Transaction.transaction.contract_id + " " + this.Transaction.transaction.amount);
 			}
 
-			public void ShowStatusText()
+			public void ShowBalance()
 			{
-				this.Owner.Owner.SecondaryBalanceTextBox.Text = this.StatusText;
+				this.Owner.Owner.SecondaryBalanceTextBox.Text = this.BalanceText;
 			}
 		}
 
 		public class TextUpdater
 		{
 			public MessageTextUpdater Owner;
-			public string Text;
+			public string BalanceText;
 
-			public void ShowText()
+			public void ShowBalance()
 			{
-				this.Owner.Owner.SecondaryBalanceTextBox.Text = this.Text;
+				this.Owner.Owner.SecondaryBalanceTextBox.Text = this.BalanceText;
 			}
 		}
 
@@ -406,12 +406,12 @@ namespace App
 		public class GridCellUpdater
 		{
 			public TransactionHolder Summary;
-			public int Column;
+			public int Row;
 
 			private DataGridViewCell ResultCell()
 			{
 				DataGridView grid = this.Summary.Owner.Owner.HistoryGrid;
-				return grid[grid.ColumnCount - 1, this.Column];
+				return grid[grid.ColumnCount - 1, this.Row];
 			}
 
 			public void SetCellValue()
@@ -432,17 +432,17 @@ namespace App
 
 		public class AuthRequestSender
 		{
-			public string Part1;
-			public string Part2;
-			public string Part3;
-			public string Part4;
-			public string Part5;
-			public string Part6;
+			public string ContractId;
+			public string Symbol;
+			public string Direction;
+			public string PurchaseTime;
+			public string ExpiryTime;
+			public string Stake;
 
-			public void SendParts()
+			public void AddHistoryRow()
 			{
 				DataGridView grid = Program.MainWindow.HistoryGrid;
-				grid.Rows.Add(grid.RowCount + 1, this.Part1, this.Part2, this.Part3, this.Part4, this.Part5, this.Part6);
+				grid.Rows.Add(grid.RowCount + 1, this.ContractId, this.Symbol, this.Direction, this.PurchaseTime, this.ExpiryTime, this.Stake);
 			}
 		}
 

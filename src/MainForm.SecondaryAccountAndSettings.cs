@@ -99,25 +99,25 @@ namespace App
                         update.Transaction = JsonConvert.DeserializeObject<TransactionResponse>(update.Owner.MessageArgs.Message);
                         if (update.Transaction.transaction.longcode.Contains("Win payout"))
                         {
-                            update.Price = StringDecoder.Decode("GłɎ͍");
+                            update.Direction = StringDecoder.Decode("GłɎ͍");
                         }
                         else
                         {
-                            update.Price = StringDecoder.Decode("Sŗɕ");
+                            update.Direction = StringDecoder.Decode("Sŗɕ");
                         }
                         Invoke(new Action(update.LogTransactionStatus));
-                        update.StatusText = ParseDouble(update.Transaction.transaction.balance).ToString(StringDecoder.Decode("4ĭȲ̱"));
-                        SecondaryBalance = update.StatusText;
+                        update.BalanceText = ParseDouble(update.Transaction.transaction.balance).ToString(StringDecoder.Decode("4ĭȲ̱"));
+                        SecondaryBalance = update.BalanceText;
                         double drawdown = ParseDouble(SecondaryPeakBalance) - ParseDouble(SecondaryBalance);
                         if (drawdown < ParseDouble(DrawdownLimitUpDown.Value.ToString()))
                         {
-                            if (ParseDouble(SecondaryPeakBalance) < ParseDouble(update.StatusText))
+                            if (ParseDouble(SecondaryPeakBalance) < ParseDouble(update.BalanceText))
                             {
-                                SecondaryPeakBalance = update.StatusText;
+                                SecondaryPeakBalance = update.BalanceText;
                             }
-                            Invoke(new Action(() => SecondaryDrawdownTextBox.Text = (ParseDouble(SecondaryPeakBalance) - ParseDouble(update.StatusText)).ToString(StringDecoder.Decode("4ĭȲ̱"))));
+                            Invoke(new Action(() => SecondaryDrawdownTextBox.Text = (ParseDouble(SecondaryPeakBalance) - ParseDouble(update.BalanceText)).ToString(StringDecoder.Decode("4ĭȲ̱"))));
                         }
-                        Invoke(new Action(update.ShowStatusText));
+                        Invoke(new Action(update.ShowBalance));
                     }
                     catch (Exception error)
                     {
@@ -139,8 +139,8 @@ namespace App
                         string amount = transactionResponse.transaction.amount;
                         string balance = transactionResponse.transaction.balance;
                         SecondaryBalance = balance;
-                        textUpdater.Text = ParseDouble(transactionResponse.transaction.balance).ToString(StringDecoder.Decode("4ĭȲ̱"));
-                        Invoke(new Action(textUpdater.ShowText));
+                        textUpdater.BalanceText = ParseDouble(transactionResponse.transaction.balance).ToString(StringDecoder.Decode("4ĭȲ̱"));
+                        Invoke(new Action(textUpdater.ShowBalance));
                         string share = Convert.ToString(Math.Round(ParseDouble(amount.Remove(0, 1)) * ParseDouble(CopyPercentUpDown.Value.ToString()) / 100.0, 2)).Replace(StringDecoder.Decode("-"), StringDecoder.Decode("/"));
                         double expirySeconds = ParseDouble(dateExpiry);
                         if (transactionResponse.transaction.longcode.Contains("Win payout"))

@@ -378,25 +378,25 @@ namespace App
                         transactionHolder.Transaction = JsonConvert.DeserializeObject<TransactionResponse>(transactionHolder.Owner.MessageArgs.Message);
                         if (transactionHolder.Transaction.transaction.longcode.Contains(StringDecoder.Decode("")))
                         {
-                            transactionHolder.Symbol = StringDecoder.Decode("GłɎ͍");
+                            transactionHolder.Direction = StringDecoder.Decode("GłɎ͍");
                         }
                         else
                         {
-                            transactionHolder.Symbol = StringDecoder.Decode("Sŗɕ");
+                            transactionHolder.Direction = StringDecoder.Decode("Sŗɕ");
                         }
                         this.Invoke(new Action(transactionHolder.LogTransaction));
                         string contractId = transactionHolder.Transaction.transaction.contract_id;
-                        transactionHolder.Text = MainForm.ParseDouble(transactionHolder.Transaction.transaction.balance).ToString(StringDecoder.Decode("4ĭȲ̱"));
-                        this.Invoke(new Action(transactionHolder.ShowText));
+                        transactionHolder.BalanceText = MainForm.ParseDouble(transactionHolder.Transaction.transaction.balance).ToString(StringDecoder.Decode("4ĭȲ̱"));
+                        this.Invoke(new Action(transactionHolder.ShowBalance));
                         transactionHolder.Amount = MainForm.ParseDouble(transactionHolder.Transaction.transaction.amount).ToString(StringDecoder.Decode("4ĭȲ̱"));
                         if (this.HistoryGrid.RowCount > 0)
                         {
                             GridCellUpdater cellUpdater = new GridCellUpdater();
                             cellUpdater.Summary = transactionHolder;
-                            cellUpdater.Column = 0;
-                            while (cellUpdater.Column < this.HistoryGrid.RowCount)
+                            cellUpdater.Row = 0;
+                            while (cellUpdater.Row < this.HistoryGrid.RowCount)
                             {
-                                if (this.HistoryGrid[1, cellUpdater.Column].Value.ToString().Contains(contractId))
+                                if (this.HistoryGrid[1, cellUpdater.Row].Value.ToString().Contains(contractId))
                                 {
                                     this.HistoryGrid.Invoke(new Action(cellUpdater.SetCellValue));
                                     if ((cellUpdater.Summary.Amount == StringDecoder.Decode("4įȲ̱")) || (cellUpdater.Summary.Amount == StringDecoder.Decode("4ĭȲ̱")))
@@ -408,7 +408,7 @@ namespace App
                                         this.HistoryGrid.Invoke(new Action(cellUpdater.MarkCellGreen));
                                     }
                                 }
-                                cellUpdater.Column += 1;
+                                cellUpdater.Row += 1;
                             }
                             this.HistoryGrid.Invoke(new Action(this.ScrollToLastRow));
                         }
@@ -446,27 +446,27 @@ namespace App
                     {
                         AuthRequestSender requestSender = new AuthRequestSender();
                         TransactionResponse transactionResponse = JsonConvert.DeserializeObject<TransactionResponse>(handler.MessageArgs.Message);
-                        requestSender.Part1 = transactionResponse.transaction.contract_id;
-                        requestSender.Part2 = transactionResponse.transaction.symbol;
-                        requestSender.Part4 = transactionResponse.transaction.transaction_time.ToString();
-                        requestSender.Part5 = transactionResponse.transaction.date_expiry.ToString();
-                        requestSender.Part6 = transactionResponse.transaction.amount;
-                        requestSender.Part6 = MainForm.ParseDouble(requestSender.Part6.Remove(0, 1)).ToString(StringDecoder.Decode("3Ĭȱ"));
-                        double purchaseSeconds = Convert.ToDouble(requestSender.Part4);
-                        double expirySeconds = Convert.ToDouble(requestSender.Part5);
+                        requestSender.ContractId = transactionResponse.transaction.contract_id;
+                        requestSender.Symbol = transactionResponse.transaction.symbol;
+                        requestSender.PurchaseTime = transactionResponse.transaction.transaction_time.ToString();
+                        requestSender.ExpiryTime = transactionResponse.transaction.date_expiry.ToString();
+                        requestSender.Stake = transactionResponse.transaction.amount;
+                        requestSender.Stake = MainForm.ParseDouble(requestSender.Stake.Remove(0, 1)).ToString(StringDecoder.Decode("3Ĭȱ"));
+                        double purchaseSeconds = Convert.ToDouble(requestSender.PurchaseTime);
+                        double expirySeconds = Convert.ToDouble(requestSender.ExpiryTime);
                         DateTime purchaseTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(purchaseSeconds);
                         DateTime expiryTime = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddSeconds(expirySeconds);
-                        requestSender.Part4 = purchaseTime.ToLongTimeString();
-                        requestSender.Part5 = expiryTime.ToLongTimeString();
+                        requestSender.PurchaseTime = purchaseTime.ToLongTimeString();
+                        requestSender.ExpiryTime = expiryTime.ToLongTimeString();
                         if (transactionResponse.transaction.longcode.Contains(StringDecoder.Decode("")))
                         {
-                            requestSender.Part3 = StringDecoder.Decode("GłɎ͍");
+                            requestSender.Direction = StringDecoder.Decode("GłɎ͍");
                         }
                         else
                         {
-                            requestSender.Part3 = StringDecoder.Decode("Sŗɕ");
+                            requestSender.Direction = StringDecoder.Decode("Sŗɕ");
                         }
-                        this.Invoke(new Action(requestSender.SendParts));
+                        this.Invoke(new Action(requestSender.AddHistoryRow));
                     }
                     catch (Exception ex)
                     {
