@@ -18,7 +18,7 @@ namespace App
 			this.TradeTab = new System.Windows.Forms.TabPage();
 			this.HistoryTab = new System.Windows.Forms.TabPage();
 			this.SettingsTab = new System.Windows.Forms.TabPage();
-			this.Label1 = new System.Windows.Forms.Label();
+			this.MainAccountLabel = new System.Windows.Forms.Label();
 			this.AccountComboBox = new System.Windows.Forms.ComboBox();
 			this.MainTokenTextBox = new System.Windows.Forms.TextBox();
 			this.AlternateTokenTextBox = new System.Windows.Forms.TextBox();
@@ -26,13 +26,13 @@ namespace App
 			this.MainConnectButton = new System.Windows.Forms.Button();
 			this.MainBalanceTextBox = new System.Windows.Forms.TextBox();
 			this.MainProfitTextBox = new System.Windows.Forms.TextBox();
-			this.Label2 = new System.Windows.Forms.Label();
+			this.SecondaryAccountLabel = new System.Windows.Forms.Label();
 			this.SecondaryTokenTextBox = new System.Windows.Forms.TextBox();
 			this.SecondaryConnectButton = new System.Windows.Forms.Button();
 			this.SecondaryBalanceTextBox = new System.Windows.Forms.TextBox();
 			this.SecondaryProfitTextBox = new System.Windows.Forms.TextBox();
 			this.SecondaryDrawdownTextBox = new System.Windows.Forms.TextBox();
-			this.Label3 = new System.Windows.Forms.Label();
+			this.SymbolsLabel = new System.Windows.Forms.Label();
 			this.OptionRadio01 = new System.Windows.Forms.RadioButton();
 			this.OptionRadio02 = new System.Windows.Forms.RadioButton();
 			this.OptionRadio03 = new System.Windows.Forms.RadioButton();
@@ -47,13 +47,13 @@ namespace App
 			this.OptionRadio12 = new System.Windows.Forms.RadioButton();
 			this.OptionRadio13 = new System.Windows.Forms.RadioButton();
 			this.OptionRadio14 = new System.Windows.Forms.RadioButton();
-			this.Label4 = new System.Windows.Forms.Label();
+			this.ContractLabel = new System.Windows.Forms.Label();
 			this.ContractComboBox = new System.Windows.Forms.ComboBox();
 			this.DetailSpinner = new System.Windows.Forms.NumericUpDown();
 			this.DetailCombo = new System.Windows.Forms.ComboBox();
 			this.HourSpinner = new System.Windows.Forms.NumericUpDown();
 			this.MinuteSpinner = new System.Windows.Forms.NumericUpDown();
-			this.Label5 = new System.Windows.Forms.Label();
+			this.LimitsLabel = new System.Windows.Forms.Label();
 			this.DrawdownLimitUpDown = new System.Windows.Forms.NumericUpDown();
 			this.RepeatUpDown = new System.Windows.Forms.NumericUpDown();
 			this.LossLimitUpDown = new System.Windows.Forms.NumericUpDown();
@@ -62,8 +62,8 @@ namespace App
 			this.LogListBox = new System.Windows.Forms.ListBox();
 			this.SecondaryLogListBox = new System.Windows.Forms.ListBox();
 			this.HistoryGrid = new System.Windows.Forms.DataGridView();
-			this.Button2 = new System.Windows.Forms.Button();
-			this.Label6 = new System.Windows.Forms.Label();
+			this.SaveButton = new System.Windows.Forms.Button();
+			this.SettingsLabel = new System.Windows.Forms.Label();
 			this.CurrencyTextBox = new System.Windows.Forms.TextBox();
 			this.LoginTextBox = new System.Windows.Forms.TextBox();
 			this.ProfitTextBox = new System.Windows.Forms.TextBox();
@@ -77,14 +77,14 @@ namespace App
 			this.BarrierTextBox = new System.Windows.Forms.TextBox();
 			this.SymbolTextBox = new System.Windows.Forms.TextBox();
 			this.DurationTextBox = new System.Windows.Forms.TextBox();
-			this.Column1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-			this.Column2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-			this.Column3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-			this.Column4 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-			this.Column5 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-			this.Column6 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-			this.Column7 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-			this.Column8 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.NumberColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.ContractColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.SymbolColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.DirectionColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.PurchaseTimeColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.ExpiryTimeColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.StakeColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.ResultColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.RefreshTimer = new System.Windows.Forms.Timer(this.components);
 			this.MainTabControl.SuspendLayout();
 			this.TradeTab.SuspendLayout();
@@ -114,7 +114,7 @@ namespace App
 			// 
 			// TradeTab
 			// 
-			this.TradeTab.Controls.Add(this.Label1);
+			this.TradeTab.Controls.Add(this.MainAccountLabel);
 			this.TradeTab.Controls.Add(this.AccountComboBox);
 			this.TradeTab.Controls.Add(this.MainTokenTextBox);
 			this.TradeTab.Controls.Add(this.AlternateTokenTextBox);
@@ -122,13 +122,13 @@ namespace App
 			this.TradeTab.Controls.Add(this.MainConnectButton);
 			this.TradeTab.Controls.Add(this.MainBalanceTextBox);
 			this.TradeTab.Controls.Add(this.MainProfitTextBox);
-			this.TradeTab.Controls.Add(this.Label2);
+			this.TradeTab.Controls.Add(this.SecondaryAccountLabel);
 			this.TradeTab.Controls.Add(this.SecondaryTokenTextBox);
 			this.TradeTab.Controls.Add(this.SecondaryConnectButton);
 			this.TradeTab.Controls.Add(this.SecondaryBalanceTextBox);
 			this.TradeTab.Controls.Add(this.SecondaryProfitTextBox);
 			this.TradeTab.Controls.Add(this.SecondaryDrawdownTextBox);
-			this.TradeTab.Controls.Add(this.Label3);
+			this.TradeTab.Controls.Add(this.SymbolsLabel);
 			this.TradeTab.Controls.Add(this.OptionRadio01);
 			this.TradeTab.Controls.Add(this.OptionRadio02);
 			this.TradeTab.Controls.Add(this.OptionRadio03);
@@ -143,13 +143,13 @@ namespace App
 			this.TradeTab.Controls.Add(this.OptionRadio12);
 			this.TradeTab.Controls.Add(this.OptionRadio13);
 			this.TradeTab.Controls.Add(this.OptionRadio14);
-			this.TradeTab.Controls.Add(this.Label4);
+			this.TradeTab.Controls.Add(this.ContractLabel);
 			this.TradeTab.Controls.Add(this.ContractComboBox);
 			this.TradeTab.Controls.Add(this.DetailSpinner);
 			this.TradeTab.Controls.Add(this.DetailCombo);
 			this.TradeTab.Controls.Add(this.HourSpinner);
 			this.TradeTab.Controls.Add(this.MinuteSpinner);
-			this.TradeTab.Controls.Add(this.Label5);
+			this.TradeTab.Controls.Add(this.LimitsLabel);
 			this.TradeTab.Controls.Add(this.DrawdownLimitUpDown);
 			this.TradeTab.Controls.Add(this.RepeatUpDown);
 			this.TradeTab.Controls.Add(this.LossLimitUpDown);
@@ -165,14 +165,14 @@ namespace App
 			this.TradeTab.Text = "Trade";
 			this.TradeTab.UseVisualStyleBackColor = true;
 			// 
-			// Label1
+			// MainAccountLabel
 			// 
-			this.Label1.AutoSize = true;
-			this.Label1.Location = new System.Drawing.Point(10, 11);
-			this.Label1.Name = "Label1";
-			this.Label1.Size = new System.Drawing.Size(95, 17);
-			this.Label1.TabIndex = 0;
-			this.Label1.Text = "Main account";
+			this.MainAccountLabel.AutoSize = true;
+			this.MainAccountLabel.Location = new System.Drawing.Point(10, 11);
+			this.MainAccountLabel.Name = "MainAccountLabel";
+			this.MainAccountLabel.Size = new System.Drawing.Size(95, 17);
+			this.MainAccountLabel.TabIndex = 0;
+			this.MainAccountLabel.Text = "Main account";
 			// 
 			// AccountComboBox
 			// 
@@ -237,14 +237,14 @@ namespace App
 			this.MainProfitTextBox.TabIndex = 7;
 			this.MainProfitTextBox.TextChanged += new System.EventHandler(this.UpdateStatusColor);
 			// 
-			// Label2
+			// SecondaryAccountLabel
 			// 
-			this.Label2.AutoSize = true;
-			this.Label2.Location = new System.Drawing.Point(10, 41);
-			this.Label2.Name = "Label2";
-			this.Label2.Size = new System.Drawing.Size(95, 17);
-			this.Label2.TabIndex = 8;
-			this.Label2.Text = "Second account";
+			this.SecondaryAccountLabel.AutoSize = true;
+			this.SecondaryAccountLabel.Location = new System.Drawing.Point(10, 41);
+			this.SecondaryAccountLabel.Name = "SecondaryAccountLabel";
+			this.SecondaryAccountLabel.Size = new System.Drawing.Size(95, 17);
+			this.SecondaryAccountLabel.TabIndex = 8;
+			this.SecondaryAccountLabel.Text = "Second account";
 			// 
 			// SecondaryTokenTextBox
 			// 
@@ -287,14 +287,14 @@ namespace App
 			this.SecondaryDrawdownTextBox.Size = new System.Drawing.Size(100, 20);
 			this.SecondaryDrawdownTextBox.TabIndex = 13;
 			// 
-			// Label3
+			// SymbolsLabel
 			// 
-			this.Label3.AutoSize = true;
-			this.Label3.Location = new System.Drawing.Point(10, 71);
-			this.Label3.Name = "Label3";
-			this.Label3.Size = new System.Drawing.Size(95, 17);
-			this.Label3.TabIndex = 14;
-			this.Label3.Text = "Symbols";
+			this.SymbolsLabel.AutoSize = true;
+			this.SymbolsLabel.Location = new System.Drawing.Point(10, 71);
+			this.SymbolsLabel.Name = "SymbolsLabel";
+			this.SymbolsLabel.Size = new System.Drawing.Size(95, 17);
+			this.SymbolsLabel.TabIndex = 14;
+			this.SymbolsLabel.Text = "Symbols";
 			// 
 			// OptionRadio01
 			// 
@@ -436,14 +436,14 @@ namespace App
 			this.OptionRadio14.Text = "OptionRadio14";
 			this.OptionRadio14.UseVisualStyleBackColor = true;
 			// 
-			// Label4
+			// ContractLabel
 			// 
-			this.Label4.AutoSize = true;
-			this.Label4.Location = new System.Drawing.Point(10, 125);
-			this.Label4.Name = "Label4";
-			this.Label4.Size = new System.Drawing.Size(95, 17);
-			this.Label4.TabIndex = 29;
-			this.Label4.Text = "Contract";
+			this.ContractLabel.AutoSize = true;
+			this.ContractLabel.Location = new System.Drawing.Point(10, 125);
+			this.ContractLabel.Name = "ContractLabel";
+			this.ContractLabel.Size = new System.Drawing.Size(95, 17);
+			this.ContractLabel.TabIndex = 29;
+			this.ContractLabel.Text = "Contract";
 			// 
 			// ContractComboBox
 			// 
@@ -530,14 +530,14 @@ namespace App
 			this.MinuteSpinner.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterIndexKeyPress);
 			this.MinuteSpinner.ValueChanged += new System.EventHandler(this.WrapMinuteSpinner);
 			// 
-			// Label5
+			// LimitsLabel
 			// 
-			this.Label5.AutoSize = true;
-			this.Label5.Location = new System.Drawing.Point(10, 155);
-			this.Label5.Name = "Label5";
-			this.Label5.Size = new System.Drawing.Size(95, 17);
-			this.Label5.TabIndex = 35;
-			this.Label5.Text = "Limits";
+			this.LimitsLabel.AutoSize = true;
+			this.LimitsLabel.Location = new System.Drawing.Point(10, 155);
+			this.LimitsLabel.Name = "LimitsLabel";
+			this.LimitsLabel.Size = new System.Drawing.Size(95, 17);
+			this.LimitsLabel.TabIndex = 35;
+			this.LimitsLabel.Text = "Limits";
 			// 
 			// DrawdownLimitUpDown
 			// 
@@ -625,7 +625,7 @@ namespace App
 			// HistoryTab
 			// 
 			this.HistoryTab.Controls.Add(this.HistoryGrid);
-			this.HistoryTab.Controls.Add(this.Button2);
+			this.HistoryTab.Controls.Add(this.SaveButton);
 			this.HistoryTab.Location = new System.Drawing.Point(4, 22);
 			this.HistoryTab.Name = "HistoryTab";
 			this.HistoryTab.Padding = new System.Windows.Forms.Padding(3);
@@ -643,34 +643,34 @@ namespace App
 			| System.Windows.Forms.AnchorStyles.Right)));
 			this.HistoryGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this.HistoryGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-			this.Column1,
-			this.Column2,
-			this.Column3,
-			this.Column4,
-			this.Column5,
-			this.Column6,
-			this.Column7,
-			this.Column8});
+			this.NumberColumn,
+			this.ContractColumn,
+			this.SymbolColumn,
+			this.DirectionColumn,
+			this.PurchaseTimeColumn,
+			this.ExpiryTimeColumn,
+			this.StakeColumn,
+			this.ResultColumn});
 			this.HistoryGrid.Location = new System.Drawing.Point(6, 6);
 			this.HistoryGrid.Name = "HistoryGrid";
 			this.HistoryGrid.ReadOnly = true;
 			this.HistoryGrid.Size = new System.Drawing.Size(904, 460);
 			this.HistoryGrid.TabIndex = 0;
 			// 
-			// Button2
+			// SaveButton
 			// 
-			this.Button2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.Button2.Location = new System.Drawing.Point(6, 475);
-			this.Button2.Name = "Button2";
-			this.Button2.Size = new System.Drawing.Size(90, 23);
-			this.Button2.TabIndex = 1;
-			this.Button2.Text = "Save...";
-			this.Button2.UseVisualStyleBackColor = true;
-			this.Button2.Click += new System.EventHandler(this.SaveFile);
+			this.SaveButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.SaveButton.Location = new System.Drawing.Point(6, 475);
+			this.SaveButton.Name = "SaveButton";
+			this.SaveButton.Size = new System.Drawing.Size(90, 23);
+			this.SaveButton.TabIndex = 1;
+			this.SaveButton.Text = "Save...";
+			this.SaveButton.UseVisualStyleBackColor = true;
+			this.SaveButton.Click += new System.EventHandler(this.SaveFile);
 			// 
 			// SettingsTab
 			// 
-			this.SettingsTab.Controls.Add(this.Label6);
+			this.SettingsTab.Controls.Add(this.SettingsLabel);
 			this.SettingsTab.Controls.Add(this.CurrencyTextBox);
 			this.SettingsTab.Controls.Add(this.LoginTextBox);
 			this.SettingsTab.Controls.Add(this.ProfitTextBox);
@@ -692,14 +692,14 @@ namespace App
 			this.SettingsTab.Text = "Settings";
 			this.SettingsTab.UseVisualStyleBackColor = true;
 			// 
-			// Label6
+			// SettingsLabel
 			// 
-			this.Label6.AutoSize = true;
-			this.Label6.Location = new System.Drawing.Point(10, 11);
-			this.Label6.Name = "Label6";
-			this.Label6.Size = new System.Drawing.Size(95, 17);
-			this.Label6.TabIndex = 0;
-			this.Label6.Text = "Settings";
+			this.SettingsLabel.AutoSize = true;
+			this.SettingsLabel.Location = new System.Drawing.Point(10, 11);
+			this.SettingsLabel.Name = "SettingsLabel";
+			this.SettingsLabel.Size = new System.Drawing.Size(95, 17);
+			this.SettingsLabel.TabIndex = 0;
+			this.SettingsLabel.Text = "Settings";
 			// 
 			// CurrencyTextBox
 			// 
@@ -800,53 +800,53 @@ namespace App
 			this.DurationTextBox.TabIndex = 13;
 			this.DurationTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FilterSizeKeyPress);
 			// 
-			// Column1
+			// NumberColumn
 			// 
-			this.Column1.HeaderText = "#";
-			this.Column1.Name = "Column1";
-			this.Column1.ReadOnly = true;
+			this.NumberColumn.HeaderText = "#";
+			this.NumberColumn.Name = "NumberColumn";
+			this.NumberColumn.ReadOnly = true;
 			// 
-			// Column2
+			// ContractColumn
 			// 
-			this.Column2.HeaderText = "Contract";
-			this.Column2.Name = "Column2";
-			this.Column2.ReadOnly = true;
+			this.ContractColumn.HeaderText = "Contract";
+			this.ContractColumn.Name = "ContractColumn";
+			this.ContractColumn.ReadOnly = true;
 			// 
-			// Column3
+			// SymbolColumn
 			// 
-			this.Column3.HeaderText = "Symbol";
-			this.Column3.Name = "Column3";
-			this.Column3.ReadOnly = true;
+			this.SymbolColumn.HeaderText = "Symbol";
+			this.SymbolColumn.Name = "SymbolColumn";
+			this.SymbolColumn.ReadOnly = true;
 			// 
-			// Column4
+			// DirectionColumn
 			// 
-			this.Column4.HeaderText = "Direction";
-			this.Column4.Name = "Column4";
-			this.Column4.ReadOnly = true;
+			this.DirectionColumn.HeaderText = "Direction";
+			this.DirectionColumn.Name = "DirectionColumn";
+			this.DirectionColumn.ReadOnly = true;
 			// 
-			// Column5
+			// PurchaseTimeColumn
 			// 
-			this.Column5.HeaderText = "Purchase time";
-			this.Column5.Name = "Column5";
-			this.Column5.ReadOnly = true;
+			this.PurchaseTimeColumn.HeaderText = "Purchase time";
+			this.PurchaseTimeColumn.Name = "PurchaseTimeColumn";
+			this.PurchaseTimeColumn.ReadOnly = true;
 			// 
-			// Column6
+			// ExpiryTimeColumn
 			// 
-			this.Column6.HeaderText = "Expiry time";
-			this.Column6.Name = "Column6";
-			this.Column6.ReadOnly = true;
+			this.ExpiryTimeColumn.HeaderText = "Expiry time";
+			this.ExpiryTimeColumn.Name = "ExpiryTimeColumn";
+			this.ExpiryTimeColumn.ReadOnly = true;
 			// 
-			// Column7
+			// StakeColumn
 			// 
-			this.Column7.HeaderText = "Stake";
-			this.Column7.Name = "Column7";
-			this.Column7.ReadOnly = true;
+			this.StakeColumn.HeaderText = "Stake";
+			this.StakeColumn.Name = "StakeColumn";
+			this.StakeColumn.ReadOnly = true;
 			// 
-			// Column8
+			// ResultColumn
 			// 
-			this.Column8.HeaderText = "Result";
-			this.Column8.Name = "Column8";
-			this.Column8.ReadOnly = true;
+			this.ResultColumn.HeaderText = "Result";
+			this.ResultColumn.Name = "ResultColumn";
+			this.ResultColumn.ReadOnly = true;
 			// 
 			// RefreshTimer
 			// 

@@ -32,10 +32,10 @@ namespace App
         private NumericUpDown DrawdownLimitUpDown;
         private ComboBox DetailCombo;
         private Button StopButton;
-        private Button Button2;
+        private Button SaveButton;
         private Button Button3;
         private Button Button4;
-        private Label Label1;
+        private Label MainAccountLabel;
         private Panel Panel1;
         private TextBox AlternateTokenTextBox;
         private TextBox CurrencyTextBox;
@@ -51,7 +51,7 @@ namespace App
         private TextBox BarrierTextBox;
         private TextBox SymbolTextBox;
         private TextBox DurationTextBox;
-        private Label Label2;
+        private Label SecondaryAccountLabel;
         private Button MainConnectButton;
         private TabControl MainTabControl;
         private Button Button5;
@@ -91,24 +91,24 @@ namespace App
         private TextBox MainBalanceTextBox;
         private Button SecondaryConnectButton;
         private Button Button10;
-        private Label Label3;
-        private Label Label4;
+        private Label SymbolsLabel;
+        private Label ContractLabel;
         private TextBox SecondaryTokenTextBox;
-        private Label Label5;
+        private Label LimitsLabel;
         private NumericUpDown HourSpinner;
         private NumericUpDown MinuteSpinner;
-        private Label Label6;
+        private Label SettingsLabel;
         private TextBox SecondaryBalanceTextBox;
         private TextBox SecondaryProfitTextBox;
         public ListBox SecondaryLogListBox;
-        private DataGridViewTextBoxColumn Column1;
-        private DataGridViewTextBoxColumn Column2;
-        private DataGridViewTextBoxColumn Column3;
-        private DataGridViewTextBoxColumn Column4;
-        private DataGridViewTextBoxColumn Column5;
-        private DataGridViewTextBoxColumn Column6;
-        private DataGridViewTextBoxColumn Column7;
-        private DataGridViewTextBoxColumn Column8;
+        private DataGridViewTextBoxColumn NumberColumn;
+        private DataGridViewTextBoxColumn ContractColumn;
+        private DataGridViewTextBoxColumn SymbolColumn;
+        private DataGridViewTextBoxColumn DirectionColumn;
+        private DataGridViewTextBoxColumn PurchaseTimeColumn;
+        private DataGridViewTextBoxColumn ExpiryTimeColumn;
+        private DataGridViewTextBoxColumn StakeColumn;
+        private DataGridViewTextBoxColumn ResultColumn;
 
         [DllImport("wininet.dll", EntryPoint = "InternetCheckConnection", SetLastError = true)]
         private static extern bool CheckInternetConnection(string url, int flags, int reserved);
