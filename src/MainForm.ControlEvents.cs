@@ -134,7 +134,7 @@ namespace App
 			AllowDigitsOnly(e);
 		}
 
-		private void UpdateStatusColor(object sender, EventArgs e)
+		private void UpdateProfitColor(object sender, EventArgs e)
 		{
 			try
 			{

@@ -235,7 +235,7 @@ namespace App
 			this.MainProfitTextBox.ReadOnly = true;
 			this.MainProfitTextBox.Size = new System.Drawing.Size(100, 20);
 			this.MainProfitTextBox.TabIndex = 7;
-			this.MainProfitTextBox.TextChanged += new System.EventHandler(this.UpdateStatusColor);
+			this.MainProfitTextBox.TextChanged += new System.EventHandler(this.UpdateProfitColor);
 			// 
 			// SecondaryAccountLabel
 			// 

@@ -33,12 +33,12 @@ namespace App
       this.OpenSecondarySocket();
     }
 
-    private void SendPrimaryKeepAlive()
+    private void SendPrimaryBalanceRequest()
     {
       this.MainSocket.Send("{\"balance\":1}");
     }
 
-    private void SendPrimaryHeartbeat()
+    private void SendPrimaryTimeRequest()
     {
       this.MainSocket.Send("{\"time\":1}");
     }
@@ -53,12 +53,12 @@ namespace App
       this.ShowInfoMessage();
     }
 
-    private void SendSecondaryKeepAlive()
+    private void SendSecondaryBalanceRequest()
     {
       this.SecondarySocket.Send("{\"balance\":1}");
     }
 
-    private void SendSecondaryHeartbeat()
+    private void SendSecondaryTimeRequest()
     {
       this.SecondarySocket.Send("{\"time\":1}");
     }

@@ -34,8 +34,8 @@ namespace App
                             SecondaryConnectButton.BackColor = Color.Green;
                             SecondaryTokenTextBox.Enabled = false;
                         }));
-                        Invoke(new Action(SendSecondaryKeepAlive));
-                        Invoke(new Action(SendSecondaryHeartbeat));
+                        Invoke(new Action(SendSecondaryBalanceRequest));
+                        Invoke(new Action(SendSecondaryTimeRequest));
                     }
                     catch (Exception error)
                     {

@@ -318,8 +318,8 @@ namespace App
                                     break;
                             }
                         }));
-                        this.Invoke(new Action(this.SendPrimaryKeepAlive));
-                        this.Invoke(new Action(this.SendPrimaryHeartbeat));
+                        this.Invoke(new Action(this.SendPrimaryBalanceRequest));
+                        this.Invoke(new Action(this.SendPrimaryTimeRequest));
                     }
                     catch (Exception ex)
                     {
