@@ -396,7 +396,7 @@ namespace App
                             cellUpdater.Row = 0;
                             while (cellUpdater.Row < this.HistoryGrid.RowCount)
                             {
-                                if (this.HistoryGrid[1, cellUpdater.Row].Value.ToString().Contains(contractId))
+                                if (this.HistoryGrid[this.ContractColumn.Index, cellUpdater.Row].Value.ToString().Contains(contractId))
                                 {
                                     this.HistoryGrid.Invoke(new Action(cellUpdater.SetCellValue));
                                     if ((cellUpdater.Summary.Amount == StringDecoder.Decode("4įȲ̱")) || (cellUpdater.Summary.Amount == StringDecoder.Decode("4ĭȲ̱")))
