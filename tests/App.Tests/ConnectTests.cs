@@ -101,17 +101,17 @@ namespace App.Tests
 				Assert.Equal("token-of-the-test", form.PrimaryToken);
 				TextBox token = Ui.Get<TextBox>(form, "SecondaryTokenTextBox");
 				token.Text = "second-token-of-the-test";
-				Button tick = Ui.Get<Button>(form, "SecondaryConnectButton");
+				Button secondaryConnect = Ui.Get<Button>(form, "SecondaryConnectButton");
 				TextBox balance = Ui.Get<TextBox>(form, "SecondaryBalanceTextBox");
-				tick.PerformClick();
-				Ui.PumpUntil(() => tick.BackColor == Color.Green && balance.Text == "10000.00");
-				Assert.Equal(Color.Green, tick.BackColor);
+				secondaryConnect.PerformClick();
+				Ui.PumpUntil(() => secondaryConnect.BackColor == Color.Green && balance.Text == "10000.00");
+				Assert.Equal(Color.Green, secondaryConnect.BackColor);
 				Assert.False(token.Enabled);
 				Assert.Equal("10000.00", balance.Text);
 				form.IsSecondaryLoggedIn = false;
 				Ui.Get<WebSocket>(form, "SecondarySocket").Close();
-				Ui.PumpUntil(() => tick.BackColor == Color.Red);
-				Assert.Equal(Color.Red, tick.BackColor);
+				Ui.PumpUntil(() => secondaryConnect.BackColor == Color.Red);
+				Assert.Equal(Color.Red, secondaryConnect.BackColor);
 				form.IsMainLoggedIn = false;
 				Ui.Get<WebSocket>(form, "MainSocket").Close();
 			}
